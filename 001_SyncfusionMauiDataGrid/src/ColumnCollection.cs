@@ -24,6 +24,11 @@ public sealed class ColumnCollection : System.Collections.ObjectModel.Observable
     /// </summary>
     internal bool SuspendUpdate;
 
+    /// <summary>
+    /// The data grid that owns the columns, when the collection was made for one.
+    /// </summary>
+    internal SfDataGrid? DataGrid;
+
     #endregion
 
     #region Constructor
@@ -33,6 +38,15 @@ public sealed class ColumnCollection : System.Collections.ObjectModel.Observable
     /// </summary>
     public ColumnCollection()
     {
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ColumnCollection"/> class for a data grid.
+    /// </summary>
+    /// <param name="dataGrid">The data grid that owns the columns.</param>
+    internal ColumnCollection(SfDataGrid dataGrid)
+    {
+        DataGrid = dataGrid;
     }
     #endregion
 

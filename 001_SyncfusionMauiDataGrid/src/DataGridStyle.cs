@@ -1094,6 +1094,634 @@ namespace Syncfusion.Maui.DataGrid
             get { return (Color)GetValue(ToolTipBackgroundProperty); }
             set { SetValue(ToolTipBackgroundProperty, value); }
         }
+
+        /// <summary>
+        /// Gets or sets the text color of the tool tip.
+        /// </summary>
+        public Color ToolTipTextColor
+        {
+            get { return (Color)GetValue(ToolTipTextColorProperty); }
+            set { SetValue(ToolTipTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke thickness of the group drop area.
+        /// </summary>
+        public float GroupDropAreaStrokeThickness
+        {
+            get { return (float)GetValue(GroupDropAreaStrokeThicknessProperty); }
+            set { SetValue(GroupDropAreaStrokeThicknessProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke color of the group drop area.
+        /// </summary>
+        public Color GroupDropAreaStroke
+        {
+            get { return (Color)GetValue(GroupDropAreaStrokeProperty); }
+            set { SetValue(GroupDropAreaStrokeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the group drop area.
+        /// </summary>
+        public Color GroupDropAreaBackgroundColor
+        {
+            get { return (Color)GetValue(GroupDropAreaBackgroundColorProperty); }
+            set { SetValue(GroupDropAreaBackgroundColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the group drop area.
+        /// </summary>
+        public Color GroupDropAreaTextColor
+        {
+            get { return (Color)GetValue(GroupDropAreaTextColorProperty); }
+            set { SetValue(GroupDropAreaTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font size of the group drop area text.
+        /// </summary>
+        public double GroupDropAreaFontSize
+        {
+            get { return (double)GetValue(GroupDropAreaFontSizeProperty); }
+            set { SetValue(GroupDropAreaFontSizeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font attributes of the group drop area text.
+        /// </summary>
+        public FontAttributes GroupDropAreaFontAttribute
+        {
+            get { return (FontAttributes)GetValue(GroupDropAreaFontAttributeProperty); }
+            set { SetValue(GroupDropAreaFontAttributeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font family of the group drop area text.
+        /// </summary>
+        public string GroupDropAreaFontFamily
+        {
+            get { return (string)GetValue(GroupDropAreaFontFamilyProperty); }
+            set { SetValue(GroupDropAreaFontFamilyProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke color of the group drop item.
+        /// </summary>
+        public Color GroupDropItemStroke
+        {
+            get { return (Color)GetValue(GroupDropItemStrokeProperty); }
+            set { SetValue(GroupDropItemStrokeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the close icon in the group drop item.
+        /// </summary>
+        public Color GroupDropItemCloseIconColor
+        {
+            get { return (Color)GetValue(GroupDropItemCloseIconColorProperty); }
+            set { SetValue(GroupDropItemCloseIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke thickness of the group drop item.
+        /// </summary>
+        public float GroupDropItemStrokeThickness
+        {
+            get { return (float)GetValue(GroupDropItemStrokeThicknessProperty); }
+            set { SetValue(GroupDropItemStrokeThicknessProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the group drop item.
+        /// </summary>
+        public Color GroupDropItemBackgroundColor
+        {
+            get { return (Color)GetValue(GroupDropItemBackgroundColorProperty); }
+            set { SetValue(GroupDropItemBackgroundColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the group drop item.
+        /// </summary>
+        public Color GroupDropItemTextColor
+        {
+            get { return (Color)GetValue(GroupDropItemTextColorProperty); }
+            set { SetValue(GroupDropItemTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font size of the group drop item text.
+        /// </summary>
+        public double GroupDropItemFontSize
+        {
+            get { return (double)GetValue(GroupDropItemFontSizeProperty); }
+            set { SetValue(GroupDropItemFontSizeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font attributes of the group drop item text.
+        /// </summary>
+        public FontAttributes GroupDropItemFontAttribute
+        {
+            get { return (FontAttributes)GetValue(GroupDropItemFontAttributeProperty); }
+            set { SetValue(GroupDropItemFontAttributeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font family of the group drop item text.
+        /// </summary>
+        public string GroupDropItemFontFamily
+        {
+            get { return (string)GetValue(GroupDropItemFontFamilyProperty); }
+            set { SetValue(GroupDropItemFontFamilyProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke color of the drag view when the column cannot be grouped.
+        /// </summary>
+        internal Color DisableGroupDragViewStroke
+        {
+            get { return (Color)GetValue(DisableGroupDragViewStrokeProperty); }
+            set { SetValue(DisableGroupDragViewStrokeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the drag view when the column cannot be grouped.
+        /// </summary>
+        internal Color DisableGroupDragViewTextColor
+        {
+            get { return (Color)GetValue(DisableGroupDragViewTextColorProperty); }
+            set { SetValue(DisableGroupDragViewTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the drag view when the column cannot be grouped.
+        /// </summary>
+        internal Color DisableGroupDragViewBackgroundColor
+        {
+            get { return (Color)GetValue(DisableGroupDragViewBackgroundColorProperty); }
+            set { SetValue(DisableGroupDragViewBackgroundColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the badge in the row drag view.
+        /// </summary>
+        internal Color RowDragViewBadgeBackgroundColor
+        {
+            get { return (Color)GetValue(RowDragViewBadgeBackgroundColorProperty); }
+            set { SetValue(RowDragViewBadgeBackgroundColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the badge in the row drag view.
+        /// </summary>
+        internal Color RowDragViewBadgeTextColor
+        {
+            get { return (Color)GetValue(RowDragViewBadgeTextColorProperty); }
+            set { SetValue(RowDragViewBadgeTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the filter icon when hovered.
+        /// </summary>
+        public Color FilterIconHoverBackground
+        {
+            get { return (Color)GetValue(FilterIconHoverBackgroundProperty); }
+            set { SetValue(FilterIconHoverBackgroundProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font size of the filter row text.
+        /// </summary>
+        public double FilterRowFontSize
+        {
+            get { return (double)GetValue(FilterRowFontSizeProperty); }
+            set { SetValue(FilterRowFontSizeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font attributes of the filter row text.
+        /// </summary>
+        public FontAttributes FilterRowFontAttributes
+        {
+            get { return (FontAttributes)GetValue(FilterRowFontAttributesProperty); }
+            set { SetValue(FilterRowFontAttributesProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the font family of the filter row text.
+        /// </summary>
+        public string FilterRowFontFamily
+        {
+            get { return (string)GetValue(FilterRowFontFamilyProperty); }
+            set { SetValue(FilterRowFontFamilyProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the filter row.
+        /// </summary>
+        public Color FilterRowTextColor
+        {
+            get { return (Color)GetValue(FilterRowTextColorProperty); }
+            set { SetValue(FilterRowTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background brush of the filter row.
+        /// </summary>
+        public Brush FilterRowBackground
+        {
+            get { return (Brush)GetValue(FilterRowBackgroundProperty); }
+            set { SetValue(FilterRowBackgroundProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the input views in the filter row.
+        /// </summary>
+        internal Color FilterRowInputBackgroundColor
+        {
+            get { return (Color)GetValue(FilterRowInputBackgroundColorProperty); }
+            set { SetValue(FilterRowInputBackgroundColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the filter icon.
+        /// </summary>
+        public Color FilterIconColor
+        {
+            get { return (Color)GetValue(FilterIconColorProperty); }
+            set { SetValue(FilterIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the filter popup.
+        /// </summary>
+        public Color FilterPopupTextColor
+        {
+            get { return (Color)GetValue(FilterPopupTextColorProperty); }
+            set { SetValue(FilterPopupTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background brush of the filter popup.
+        /// </summary>
+        public Brush FilterPopupBackground
+        {
+            get { return (Brush)GetValue(FilterPopupBackgroundProperty); }
+            set { SetValue(FilterPopupBackgroundProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the icons in the filter popup.
+        /// </summary>
+        public Color FilterPopupIconColor
+        {
+            get { return (Color)GetValue(FilterPopupIconColorProperty); }
+            set { SetValue(FilterPopupIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the checked check boxes in the filter popup.
+        /// </summary>
+        public Color FilterPopupCheckboxCheckedColor
+        {
+            get { return (Color)GetValue(FilterPopupCheckboxCheckedColorProperty); }
+            set { SetValue(FilterPopupCheckboxCheckedColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke color of the search bar in the filter popup.
+        /// </summary>
+        public Color FilterPopupSearchBarStroke
+        {
+            get { return (Color)GetValue(FilterPopupSearchBarStrokeProperty); }
+            set { SetValue(FilterPopupSearchBarStrokeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the disabled icons in the filter popup.
+        /// </summary>
+        public Color FilterPopupDisabledIconColor
+        {
+            get { return (Color)GetValue(FilterPopupDisabledIconColorProperty); }
+            set { SetValue(FilterPopupDisabledIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the drop-down icon in the advanced filter.
+        /// </summary>
+        public Color AdvanceFilterDropdownIconColor
+        {
+            get { return (Color)GetValue(AdvanceFilterDropdownIconColorProperty); }
+            set { SetValue(AdvanceFilterDropdownIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the no matches text in the filter popup.
+        /// </summary>
+        public Color FilterPopupNoMatchesTextColor
+        {
+            get { return (Color)GetValue(FilterPopupNoMatchesTextColorProperty); }
+            set { SetValue(FilterPopupNoMatchesTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the cancel button in the filter popup.
+        /// </summary>
+        public Color FilterPopupCancelButtonBackgroundColor
+        {
+            get { return (Color)GetValue(FilterPopupCancelButtonBackgroundColorProperty); }
+            set { SetValue(FilterPopupCancelButtonBackgroundColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the cancel button in the filter popup.
+        /// </summary>
+        public Color FilterPopupCancelButtonTextColor
+        {
+            get { return (Color)GetValue(FilterPopupCancelButtonTextColorProperty); }
+            set { SetValue(FilterPopupCancelButtonTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the OK button in the filter popup.
+        /// </summary>
+        public Color FilterPopupOkButtonTextColor
+        {
+            get { return (Color)GetValue(FilterPopupOkButtonTextColorProperty); }
+            set { SetValue(FilterPopupOkButtonTextColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the unchecked radio buttons in the filter popup.
+        /// </summary>
+        public Color FilterPopupRadioButtonUncheckedColor
+        {
+            get { return (Color)GetValue(FilterPopupRadioButtonUncheckedColorProperty); }
+            set { SetValue(FilterPopupRadioButtonUncheckedColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the checked radio buttons in the filter popup.
+        /// </summary>
+        public Color FilterPopupRadioButtonCheckedColor
+        {
+            get { return (Color)GetValue(FilterPopupRadioButtonCheckedColorProperty); }
+            set { SetValue(FilterPopupRadioButtonCheckedColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the calendar icon in the filter popup.
+        /// </summary>
+        public Color FilterPopupCalendarIconColor
+        {
+            get { return (Color)GetValue(FilterPopupCalendarIconColorProperty); }
+            set { SetValue(FilterPopupCalendarIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the search bar icon in the filter popup.
+        /// </summary>
+        public Color FilterPopupSearchBarIconColor
+        {
+            get { return (Color)GetValue(FilterPopupSearchBarIconColorProperty); }
+            set { SetValue(FilterPopupSearchBarIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the case-sensitive icon in the filter popup when it is active.
+        /// </summary>
+        public Color FilterPopupCaseSensitiveActiveColor
+        {
+            get { return (Color)GetValue(FilterPopupCaseSensitiveActiveColorProperty); }
+            set { SetValue(FilterPopupCaseSensitiveActiveColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the case-sensitive icon in the filter popup when it is inactive.
+        /// </summary>
+        public Color FilterPopupCaseSensitiveInactiveColor
+        {
+            get { return (Color)GetValue(FilterPopupCaseSensitiveInactiveColorProperty); }
+            set { SetValue(FilterPopupCaseSensitiveInactiveColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the drop-down icon of the value box in the advanced filter.
+        /// </summary>
+        public Color AdvanceFilterValueDropdownIconColor
+        {
+            get { return (Color)GetValue(AdvanceFilterValueDropdownIconColorProperty); }
+            set { SetValue(AdvanceFilterValueDropdownIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the drop-down icon of the filter type box in the advanced filter.
+        /// </summary>
+        public Color AdvanceFilterTypeDropdownIconColor
+        {
+            get { return (Color)GetValue(AdvanceFilterTypeDropdownIconColorProperty); }
+            set { SetValue(AdvanceFilterTypeDropdownIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the OK button in the filter popup when it is disabled.
+        /// </summary>
+        public Color FilterPopupOkButtonDisabledColor
+        {
+            get { return (Color)GetValue(FilterPopupOkButtonDisabledColorProperty); }
+            set { SetValue(FilterPopupOkButtonDisabledColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the cancel icon in the filter popup header.
+        /// </summary>
+        public Color FilterPopupHeaderCancelIconColor
+        {
+            get { return (Color)GetValue(FilterPopupHeaderCancelIconColorProperty); }
+            set { SetValue(FilterPopupHeaderCancelIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the OK icon in the filter popup header.
+        /// </summary>
+        public Color FilterPopupHeaderOkIconColor
+        {
+            get { return (Color)GetValue(FilterPopupHeaderOkIconColorProperty); }
+            set { SetValue(FilterPopupHeaderOkIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the OK button in the filter popup.
+        /// </summary>
+        public Color FilterPopupOkButtonBackgroundColor
+        {
+            get { return (Color)GetValue(FilterPopupOkButtonBackgroundColorProperty); }
+            set { SetValue(FilterPopupOkButtonBackgroundColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the top divider in the filter popup.
+        /// </summary>
+        public Color FilterPopupTopDividerColor
+        {
+            get { return (Color)GetValue(FilterPopupTopDividerColorProperty); }
+            set { SetValue(FilterPopupTopDividerColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the case-sensitive icon in the filter popup when hovered.
+        /// </summary>
+        public Color FilterPopupCaseSensitiveHoverColor
+        {
+            get { return (Color)GetValue(FilterPopupCaseSensitiveHoverColorProperty); }
+            set { SetValue(FilterPopupCaseSensitiveHoverColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the placeholder text color in the filter popup.
+        /// </summary>
+        public Color FilterPopupPlaceholderColor
+        {
+            get { return (Color)GetValue(FilterPopupPlaceholderColorProperty); }
+            set { SetValue(FilterPopupPlaceholderColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke color of the filter type drop-down in the advanced filter.
+        /// </summary>
+        public Color AdvanceFilterTypeDropdownStroke
+        {
+            get { return (Color)GetValue(AdvanceFilterTypeDropdownStrokeProperty); }
+            set { SetValue(AdvanceFilterTypeDropdownStrokeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the stroke color of the value drop-down in the advanced filter.
+        /// </summary>
+        public Color AdvanceFilterValueDropdownStroke
+        {
+            get { return (Color)GetValue(AdvanceFilterValueDropdownStrokeProperty); }
+            set { SetValue(AdvanceFilterValueDropdownStrokeProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the indicator shown while dragging a column to group.
+        /// </summary>
+        internal Color GroupDragIndicatorColor
+        {
+            get { return (Color)GetValue(GroupDragIndicatorColorProperty); }
+            set { SetValue(GroupDragIndicatorColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the multi-column combo box popup.
+        /// </summary>
+        internal Color MultiColumnComboBoxPopupBackground
+        {
+            get { return (Color)GetValue(MultiColumnComboBoxPopupBackgroundProperty); }
+            set { SetValue(MultiColumnComboBoxPopupBackgroundProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the background color of the multi-column combo box.
+        /// </summary>
+        internal Color MultiColumnComboBoxBackground
+        {
+            get { return (Color)GetValue(MultiColumnComboBoxBackgroundProperty); }
+            set { SetValue(MultiColumnComboBoxBackgroundProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the drop-down icon of the multi-column combo box.
+        /// </summary>
+        internal Color MultiColumnComboBoxPopupIconColor
+        {
+            get { return (Color)GetValue(MultiColumnComboBoxPopupIconColorProperty); }
+            set { SetValue(MultiColumnComboBoxPopupIconColorProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the text color of the multi-column combo box.
+        /// </summary>
+        internal Color MultiColumnComboBoxTextColor
+        {
+            get { return (Color)GetValue(MultiColumnComboBoxTextColorProperty); }
+            set { SetValue(MultiColumnComboBoxTextColorProperty, value); }
+        }
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Redraws the rows and cells of the grid that uses this style.
+        /// </summary>
+        private static void RefreshGrid(BindableObject bindable)
+        {
+            ((bindable as DataGridStyle)?.Parent as SfDataGrid)?.RowGenerator.RefreshCellStyles();
+        }
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when the current cell border colour changes.
+        /// </summary>
+        private static void OnCurrentCellBorderColorChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when the sort icon colour changes.
+        /// </summary>
+        private static void OnSortIconColorPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when the check box colour changes.
+        /// </summary>
+        private static void OnCheckBoxColorPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when an input background colour changes.
+        /// </summary>
+        private static void OnInputBackgroundColorPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when the group icon colour changes.
+        /// </summary>
+        private static void OnGroupIconColorPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when the sort number text colour changes.
+        /// </summary>
+        private static void OnSortNumberTextColorPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when the sort number background changes.
+        /// </summary>
+        private static void OnSortNumberBackgroundPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        /// <summary>
+        /// Redraws the cells of the grid that uses this style when a group drop area setting changes.
+        /// </summary>
+        private static void OnGroupDropAreaStyleChanged(BindableObject bindable, object oldValue, object newValue) => RefreshGrid(bindable);
+
+        #endregion
+
+        #region IThemeElement
+
+        /// <summary>
+        /// Called when the control theme changes; the style keeps its values.
+        /// </summary>
+        public void OnControlThemeChanged(string oldTheme, string newTheme)
+        {
+        }
+
+        /// <summary>
+        /// Called when the common theme changes; the style keeps its values.
+        /// </summary>
+        public void OnCommonThemeChanged(string oldTheme, string newTheme)
+        {
+        }
+
         #endregion
     }
 }

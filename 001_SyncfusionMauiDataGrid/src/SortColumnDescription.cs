@@ -11,6 +11,35 @@ namespace Syncfusion.Maui.DataGrid
 	public class SortColumnDescriptionCollection : System.Collections.ObjectModel.ObservableCollection<SortColumnDescription>
 	{
 		/// <summary>
+		/// Initializes a new instance of the <see cref="SortColumnDescriptionCollection"/> class.
+		/// </summary>
+		public SortColumnDescriptionCollection()
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="SortColumnDescriptionCollection"/> class
+		/// for the columns of a data grid.
+		/// </summary>
+		/// <param name="columns">The columns the descriptions sort by.</param>
+		/// <param name="dataGrid">The data grid that owns the descriptions.</param>
+		internal SortColumnDescriptionCollection(ColumnCollection columns, SfDataGrid dataGrid)
+		{
+			Columns = columns;
+			DataGrid = dataGrid;
+		}
+
+		/// <summary>
+		/// Gets the columns the descriptions sort by, when the collection was made for a data grid.
+		/// </summary>
+		internal ColumnCollection? Columns { get; }
+
+		/// <summary>
+		/// Gets the data grid that owns the descriptions.
+		/// </summary>
+		internal SfDataGrid? DataGrid { get; }
+
+		/// <summary>
 		/// Gets the <see cref="SortColumnDescription"/> with the specified column name.
 		/// </summary>
 		/// <value>The sort column description with column name in the collection.</value>

@@ -246,4 +246,95 @@ namespace Syncfusion.Maui.DataGrid
 		}
 	}
 
+	/// <summary>
+	/// Shows a cell value through the column's <see cref="DataGridColumn.Format"/> and culture; a
+	/// value that cannot be formatted is shown as it is.
+	/// </summary>
+	internal class ColumnValueConverter : Microsoft.Maui.Controls.IValueConverter
+	{
+		private readonly DataGridColumn cacheColumn;
+
+		public ColumnValueConverter(DataGridColumn column)
+		{
+			cacheColumn = column;
+		}
+
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			if (value is IFormattable formattable && !string.IsNullOrEmpty(cacheColumn?.Format))
+			{
+				return formattable.ToString(cacheColumn.Format, cacheColumn.GetCulture());
+			}
+
+			return value;
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return value;
+		}
+	}
+
+	/// <summary>
+	/// Shows a number through the numeric column's format, or its null value when the value is null.
+	/// </summary>
+	internal class NumericColumnValueConverter : Microsoft.Maui.Controls.IValueConverter
+	{
+		private readonly DataGridNumericColumn cacheColumn;
+
+		public NumericColumnValueConverter(DataGridNumericColumn column)
+		{
+			cacheColumn = column;
+		}
+
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			if (value == null || System.DBNull.Value == value)
+			{
+				return cacheColumn != null && cacheColumn.AllowNullValue ? cacheColumn.NullValue : null;
+			}
+
+			if (!double.TryParse(System.Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture, out double numericValue))
+			{
+				return value;
+			}
+
+			return numericValue.ToString(string.IsNullOrEmpty(cacheColumn?.Format) ? "N2" : cacheColumn.Format, cacheColumn?.GetCulture());
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return value;
+		}
+	}
+
+	/// <summary>
+	/// Shows, for a cell value, the display member of the item of the column's items source that
+	/// holds that value in its value member.
+	/// </summary>
+	internal class DisplayMemberConverter : Microsoft.Maui.Controls.IValueConverter
+	{
+		private readonly DataGridComboBoxColumn cacheColumn;
+
+		public DisplayMemberConverter(DataGridColumn column)
+		{
+			cacheColumn = (DataGridComboBoxColumn)column;
+		}
+
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			var item = cacheColumn.GetSelectedItem(value);
+			if (item == null)
+			{
+				return value;
+			}
+
+			return string.IsNullOrEmpty(cacheColumn.DisplayMemberPath) ? item : Helper.SfDataGridHelpers.GetPropertyValue(item, cacheColumn.DisplayMemberPath);
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return value;
+		}
+	}
 }

@@ -1,0 +1,200 @@
+namespace Syncfusion.Maui.DataGrid
+{
+    using Microsoft.Maui;
+    using Microsoft.Maui.Controls;
+    using Microsoft.Maui.Graphics;
+    using Syncfusion.Maui.Core;
+
+    /// <summary>
+    /// Represents the view of one cell of <see cref="SfDataGrid"/>. The cell either holds the
+    /// view its renderer made, or draws its formatted value itself; it draws its grid lines.
+    /// </summary>
+    public class DataGridCell : SfView
+    {
+        #region Fields
+
+        private View? content;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DataGridCell"/> class.
+        /// </summary>
+        internal DataGridCell(DataColumnBase dataColumn)
+        {
+            DataColumn = dataColumn;
+            DrawingOrder = DrawingOrder.BelowContent;
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the cell this view shows.
+        /// </summary>
+        public DataColumnBase DataColumn { get; }
+
+        /// <summary>
+        /// Gets or sets the view the renderer made to show the value, or null when the cell draws
+        /// the value itself.
+        /// </summary>
+        internal View? Content
+        {
+            get => content;
+            set
+            {
+                if (ReferenceEquals(content, value))
+                {
+                    return;
+                }
+
+                if (content != null)
+                {
+                    Children.Remove(content);
+                }
+
+                content = value;
+                if (content != null)
+                {
+                    Children.Add(content);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the colour of the cell's text.
+        /// </summary>
+        public Color TextColor { get; private set; } = Colors.Black;
+
+        /// <summary>
+        /// Gets the size of the cell's font.
+        /// </summary>
+        public double FontSize { get; private set; } = 14;
+
+        /// <summary>
+        /// Gets the family of the cell's font.
+        /// </summary>
+        public string? FontFamily { get; private set; }
+
+        /// <summary>
+        /// Gets the attributes of the cell's font.
+        /// </summary>
+        public FontAttributes FontAttributes { get; private set; }
+
+        /// <summary>
+        /// Gets the alignment of the cell's text.
+        /// </summary>
+        public TextAlignment TextAlignment { get; private set; }
+
+        /// <summary>
+        /// Gets the colour of the cell's grid lines.
+        /// </summary>
+        public Color GridLineColor { get; private set; } = Colors.Transparent;
+
+        /// <summary>
+        /// Gets the widths of the grid lines drawn at the cell's edges; only the right (vertical
+        /// lines) and bottom (horizontal lines) edges get one.
+        /// </summary>
+        public Thickness GridLineThickness { get; private set; }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Takes the fonts, colours, alignment and grid lines of the cell from the grid's
+        /// <see cref="SfDataGrid.DefaultStyle"/> and settings, and hands them to the content view.
+        /// </summary>
+        internal void UpdateCellStyle()
+        {
+            var grid = DataColumn.DataRow.DataGrid;
+            var style = grid.DefaultStyle;
+            bool isHeader = DataColumn.DataRow.RowType == RowType.HeaderRow;
+            TextColor = isHeader ? style.HeaderRowTextColor : style.RowTextColor;
+            FontSize = isHeader ? style.HeaderRowFontSize : style.RowFontSize;
+            FontFamily = isHeader ? style.HeaderRowFontFamily : style.RowFontFamily;
+            FontAttributes = isHeader ? style.HeaderRowFontAttributes : style.RowFontAttributes;
+            TextAlignment = DataColumn.DataGridColumn == null ? TextAlignment.Start
+                : isHeader ? DataColumn.DataGridColumn.HeaderTextAlignment : DataColumn.DataGridColumn.CellTextAlignment;
+            GridLineColor = isHeader ? style.HeaderGridLineColor : style.GridLineColor;
+            double lineWidth = isHeader ? style.HeaderGridLineStrokeThickness : style.GridLineStrokeThickness;
+            var lines = isHeader ? grid.HeaderGridLinesVisibility : grid.GridLinesVisibility;
+            bool vertical = lines == GridLinesVisibility.Vertical || lines == GridLinesVisibility.Both;
+            bool horizontal = lines == GridLinesVisibility.Horizontal || lines == GridLinesVisibility.Both;
+            GridLineThickness = new Thickness(0, 0, vertical ? lineWidth : 0, horizontal ? lineWidth : 0);
+            Padding = DataColumn.DataGridColumn?.CellPadding ?? Thickness.Zero;
+
+            if (content is Label label)
+            {
+                label.TextColor = TextColor;
+                label.FontSize = FontSize;
+                label.FontFamily = FontFamily;
+                label.FontAttributes = FontAttributes;
+                label.HorizontalTextAlignment = TextAlignment;
+                label.VerticalTextAlignment = TextAlignment.Center;
+            }
+
+            InvalidateDrawable();
+        }
+
+        /// <inheritdoc/>
+        protected override Size MeasureContent(double widthConstraint, double heightConstraint)
+        {
+            content?.Measure(Math.Max(0, widthConstraint - Padding.HorizontalThickness), Math.Max(0, heightConstraint - GridLineThickness.Bottom));
+            return new Size(widthConstraint, heightConstraint);
+        }
+
+        /// <inheritdoc/>
+        protected override Size ArrangeContent(Rect bounds)
+        {
+            content?.Arrange(new Rect(
+                bounds.X + Padding.Left,
+                bounds.Y,
+                Math.Max(0, bounds.Width - Padding.HorizontalThickness - GridLineThickness.Right),
+                Math.Max(0, bounds.Height - GridLineThickness.Bottom)));
+            return bounds.Size;
+        }
+
+        /// <summary>
+        /// Draws the formatted value when there is no content view, then the grid lines.
+        /// </summary>
+        protected override void OnDraw(ICanvas canvas, RectF dirtyRect)
+        {
+            if (content == null && !string.IsNullOrEmpty(DataColumn.FormattedCellValue))
+            {
+                canvas.FontColor = TextColor;
+                canvas.FontSize = (float)FontSize;
+                canvas.Font = new Microsoft.Maui.Graphics.Font(FontFamily, FontAttributes.HasFlag(FontAttributes.Bold) ? FontWeights.Bold : FontWeights.Normal,
+                    FontAttributes.HasFlag(FontAttributes.Italic) ? FontStyleType.Italic : FontStyleType.Normal);
+                var alignment = TextAlignment == TextAlignment.Center ? HorizontalAlignment.Center
+                    : TextAlignment == TextAlignment.End ? HorizontalAlignment.Right : HorizontalAlignment.Left;
+                canvas.DrawString(
+                    DataColumn.FormattedCellValue,
+                    dirtyRect.X + (float)Padding.Left,
+                    dirtyRect.Y,
+                    Math.Max(0, dirtyRect.Width - (float)Padding.HorizontalThickness),
+                    dirtyRect.Height,
+                    alignment,
+                    VerticalAlignment.Center);
+            }
+
+            canvas.StrokeColor = GridLineColor;
+            if (GridLineThickness.Right > 0)
+            {
+                canvas.StrokeSize = (float)GridLineThickness.Right;
+                canvas.DrawLine(dirtyRect.Right, dirtyRect.Top, dirtyRect.Right, dirtyRect.Bottom);
+            }
+
+            if (GridLineThickness.Bottom > 0)
+            {
+                canvas.StrokeSize = (float)GridLineThickness.Bottom;
+                canvas.DrawLine(dirtyRect.Left, dirtyRect.Bottom, dirtyRect.Right, dirtyRect.Bottom);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,287 @@
+namespace Syncfusion.Maui.DataGrid
+{
+    using System.Collections.Generic;
+    using Microsoft.Maui.Controls;
+    using Syncfusion.Maui.DataGrid.Helper;
+
+    /// <summary>
+    /// Shows the cells of one cell type of <see cref="SfDataGrid"/>.
+    /// </summary>
+    public interface IDataGridCellRenderer
+    {
+        /// <summary>
+        /// Gets or sets the grid whose cells the renderer shows.
+        /// </summary>
+        SfDataGrid? DataGrid { get; set; }
+
+        /// <summary>
+        /// Makes a cell show its column's value of its row's record.
+        /// </summary>
+        void PrepareColumn(DataColumnBase dataColumn);
+
+        /// <summary>
+        /// Makes a cell show the current value again.
+        /// </summary>
+        void RefreshDisplayValue(DataColumnBase dataColumn);
+
+        /// <summary>
+        /// Releases what the renderer set on a cell, before another renderer takes it.
+        /// </summary>
+        void UnloadColumn(DataColumnBase dataColumn);
+    }
+
+    /// <summary>
+    /// The base of the renderers that show a cell through a display view of type
+    /// <typeparamref name="TDisplayElement"/> and edit it through a view of type
+    /// <typeparamref name="TEditElement"/>.
+    /// </summary>
+    /// <typeparam name="TDisplayElement">The type of the view that shows the value.</typeparam>
+    /// <typeparam name="TEditElement">The type of the view that edits the value.</typeparam>
+    public abstract class DataGridCellRenderer<TDisplayElement, TEditElement> : IDataGridCellRenderer
+        where TDisplayElement : View
+        where TEditElement : View
+    {
+        /// <inheritdoc/>
+        public SfDataGrid? DataGrid { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the renderer's cells can be edited.
+        /// </summary>
+        public bool IsEditable { get; protected set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the renderer's cells can take focus.
+        /// </summary>
+        public bool IsFocusable { get; protected set; }
+
+        /// <inheritdoc/>
+        public virtual void PrepareColumn(DataColumnBase dataColumn)
+        {
+            OnUpdateCellValue(dataColumn);
+            var cell = dataColumn.ColumnElement;
+            if (LoadsDisplayView(dataColumn))
+            {
+                if (cell.Content is not TDisplayElement view)
+                {
+                    view = OnCreateDisplayUIView();
+                    cell.Content = view;
+                }
+
+                OnInitializeDisplayView(dataColumn, view);
+            }
+            else
+            {
+                UnloadColumn(dataColumn);
+            }
+
+            cell.InvalidateDrawable();
+        }
+
+        /// <inheritdoc/>
+        public virtual void RefreshDisplayValue(DataColumnBase dataColumn)
+        {
+            PrepareColumn(dataColumn);
+        }
+
+        /// <inheritdoc/>
+        public virtual void UnloadColumn(DataColumnBase dataColumn)
+        {
+            if (dataColumn.ColumnElement.Content is TDisplayElement view)
+            {
+                SuspendBinding(dataColumn, view);
+            }
+
+            dataColumn.ColumnElement.Content = null;
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether a cell shows its value through a display view; when not,
+        /// the cell draws its formatted value.
+        /// </summary>
+        protected virtual bool LoadsDisplayView(DataColumnBase dataColumn)
+        {
+            return dataColumn.DataGridColumn?.LoadUIView == true;
+        }
+
+        /// <summary>
+        /// Makes the view that shows a cell's value.
+        /// </summary>
+        protected abstract TDisplayElement OnCreateDisplayUIView();
+
+        /// <summary>
+        /// Reads the cell value from the record and, when the column loads no view, the text the
+        /// cell draws. A multi binding has no single path, so its value is read at the mapping name.
+        /// </summary>
+        protected virtual void OnUpdateCellValue(DataColumnBase dataColumn)
+        {
+            var column = dataColumn.DataGridColumn;
+            if (column == null)
+            {
+                return;
+            }
+
+            var path = dataColumn.ColumnDisplayBinding is Binding binding ? binding.Path : column.MappingName;
+            dataColumn.CellValue = SfDataGridHelpers.GetCellValue(DataGrid, dataColumn.RowData, path);
+            if (!column.LoadUIView)
+            {
+                dataColumn.FormattedCellValue = column.GetFormattedValue(dataColumn.CellValue)?.ToString() ?? dataColumn.CellValue?.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Sets a display view up to show a cell: its binding context is the row's record and its
+        /// binding is set anew.
+        /// </summary>
+        public virtual void OnInitializeDisplayView(DataColumnBase dataColumn, TDisplayElement view)
+        {
+            SuspendBinding(dataColumn, view);
+            view.BindingContext = dataColumn.RowData;
+            ResumeBinding(dataColumn, view);
+        }
+
+        /// <summary>
+        /// Sets the binding of a display view.
+        /// </summary>
+        protected internal virtual void ResumeBinding(DataColumnBase dataColumn, TDisplayElement view)
+        {
+        }
+
+        /// <summary>
+        /// Removes the binding of a display view.
+        /// </summary>
+        protected internal virtual void SuspendBinding(DataColumnBase dataColumn, TDisplayElement view)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Shows a cell as text: a label bound through the column's display binding, or the
+    /// formatted value the cell draws.
+    /// </summary>
+    public class DataGridTextCellRenderer : DataGridCellRenderer<SfDataGridLabel, Entry>
+    {
+        /// <inheritdoc/>
+        protected override SfDataGridLabel OnCreateDisplayUIView() => new SfDataGridLabel();
+
+        /// <inheritdoc/>
+        protected internal override void ResumeBinding(DataColumnBase dataColumn, SfDataGridLabel view)
+        {
+            var binding = BindingUtility.CreateBinding(dataColumn.ColumnDisplayBinding);
+            if (binding != null)
+            {
+                view.SetBinding(Label.TextProperty, binding);
+            }
+        }
+
+        /// <inheritdoc/>
+        protected internal override void SuspendBinding(DataColumnBase dataColumn, SfDataGridLabel view)
+        {
+            view.RemoveBinding(Label.TextProperty);
+        }
+    }
+
+    /// <summary>
+    /// Shows a header cell: the column's <see cref="DataGridColumn.HeaderText"/>, or its mapping
+    /// name when there is no header text.
+    /// </summary>
+    public class DataGridHeaderCellRenderer : DataGridCellRenderer<SfDataGridLabel, View>
+    {
+        /// <inheritdoc/>
+        protected override SfDataGridLabel OnCreateDisplayUIView() => new SfDataGridLabel();
+
+        /// <inheritdoc/>
+        protected override void OnUpdateCellValue(DataColumnBase dataColumn)
+        {
+            dataColumn.CellValue = dataColumn.DataGridColumn?.HeaderText ?? dataColumn.DataGridColumn?.MappingName;
+            dataColumn.FormattedCellValue = dataColumn.CellValue as string;
+        }
+
+        /// <inheritdoc/>
+        protected internal override void ResumeBinding(DataColumnBase dataColumn, SfDataGridLabel view)
+        {
+            view.Text = dataColumn.FormattedCellValue;
+        }
+    }
+
+    /// <summary>
+    /// Shows the cell of a <see cref="DataGridCheckBoxSelectorColumn"/>: a check box that is
+    /// checked while the row's record is selected.
+    /// </summary>
+    public class DataGridCheckBoxSelectorCellRenderer : DataGridCellRenderer<CheckBox, CheckBox>
+    {
+        /// <inheritdoc/>
+        protected override CheckBox OnCreateDisplayUIView() => new CheckBox();
+
+        /// <inheritdoc/>
+        protected override bool LoadsDisplayView(DataColumnBase dataColumn) => true;
+
+        /// <inheritdoc/>
+        protected override void OnUpdateCellValue(DataColumnBase dataColumn)
+        {
+            dataColumn.CellValue = DataGrid?.IsSelectedRecord(dataColumn.RowData) == true;
+            dataColumn.FormattedCellValue = null;
+        }
+
+        /// <inheritdoc/>
+        protected internal override void ResumeBinding(DataColumnBase dataColumn, CheckBox view)
+        {
+            view.IsChecked = dataColumn.CellValue is true;
+        }
+    }
+
+    /// <summary>
+    /// The renderers of <see cref="SfDataGrid"/>, by cell type.
+    /// </summary>
+    public class GridCellRendererCollection
+    {
+        private readonly Dictionary<string, IDataGridCellRenderer> renderers = new Dictionary<string, IDataGridCellRenderer>();
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GridCellRendererCollection"/> class.
+        /// </summary>
+        /// <param name="dataGrid">The grid whose cells the renderers show.</param>
+        public GridCellRendererCollection(SfDataGrid dataGrid)
+        {
+            DataGrid = dataGrid;
+        }
+
+        /// <summary>
+        /// Gets the grid whose cells the renderers show.
+        /// </summary>
+        public SfDataGrid DataGrid { get; }
+
+        /// <summary>
+        /// Gets the renderer of a cell type, or null when there is none.
+        /// </summary>
+        public IDataGridCellRenderer? this[string cellType] => renderers.TryGetValue(cellType, out var renderer) ? renderer : null;
+
+        /// <summary>
+        /// Adds the renderer of a cell type, or replaces the one it has.
+        /// </summary>
+        public void Add(string cellType, IDataGridCellRenderer renderer)
+        {
+            renderer.DataGrid = DataGrid;
+            renderers[cellType] = renderer;
+        }
+
+        /// <summary>
+        /// Removes the renderer of a cell type.
+        /// </summary>
+        public void Remove(string cellType)
+        {
+            renderers.Remove(cellType);
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether a cell type has a renderer.
+        /// </summary>
+        public bool ContainsKey(string cellType) => renderers.ContainsKey(cellType);
+    }
+
+    /// <summary>
+    /// The label that shows a value in a cell of <see cref="SfDataGrid"/>.
+    /// </summary>
+    public class SfDataGridLabel : Label
+    {
+    }
+}
