@@ -1,0 +1,133 @@
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.DataGrid;
+
+namespace Syncfusion.Maui.DataGrid.Tests;
+
+/// <summary>Columns, widths, row realisation and style of a laid-out grid.</summary>
+public class GridLayoutTests
+{
+    [Fact]
+    public void ColumnsAreGeneratedForPropertiesNoGivenColumnMaps()
+    {
+        var grid = GridHost.Create();
+        grid.Columns.Add(new DataGridCurrencyColumn { MappingName = "Price" });
+        grid.ItemsSource = GridHost.Products();
+
+        Assert.Equal(new[] { "Price", "Name", "Discount", "Duration" }, grid.Columns.Select(c => c.MappingName));
+        Assert.IsType<DataGridNumericColumn>(grid.Columns["Discount"]);
+        Assert.IsType<DataGridTimePickerColumn>(grid.Columns["Duration"]);
+        Assert.Equal(new[] { "$1,234.50", "Chai", "0.25", "10:30:00" }, grid.Layout().Rows()[1].Texts());
+
+        grid.ItemsSource = new[] { new { Id = 7 } };
+        Assert.Equal(new[] { "Price", "Id" }, grid.Columns.Select(c => c.MappingName));
+        Assert.Equal(new[] { null, "7" }, grid.Layout().Rows()[1].Texts());
+
+        var manual = GridHost.Create();
+        manual.AutoGenerateColumnsMode = AutoGenerateColumnsMode.None;
+        manual.ItemsSource = GridHost.Products();
+        Assert.Empty(manual.Columns);
+    }
+
+    [Fact]
+    public void FillSharesTheWidthLeftByFixedColumns()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = GridHost.Products();
+        grid.Layout();
+        Assert.All(grid.Columns, c => Assert.Equal(100, c.ActualWidth));
+
+        grid.ColumnWidthMode = ColumnWidthMode.Fill;
+        grid.Columns["Name"]!.Width = 200;
+        grid.Layout();
+        Assert.Equal(new[] { 200d, 200, 200, 200 }, grid.Columns.Select(c => c.ActualWidth));
+
+        grid.Columns["Price"]!.Visible = false;
+        grid.Layout();
+        Assert.Equal(new[] { 200d, 0, 300, 300 }, grid.Columns.Select(c => c.ActualWidth));
+        Assert.Equal(new Rect(500, 0, 300, 47), grid.Rows()[1].VisibleColumns.Single(c => c.ColumnIndex == 3).ColumnElement.Frame);
+    }
+
+    [Fact]
+    public void OnlyTheRowsThatFitAreRealisedAndRowHeightsApply()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = Enumerable.Range(0, 100).Select(i => new { Id = i }).ToList();
+        var rows = grid.Layout().Rows();
+        Assert.Equal(13, rows.Count);
+        Assert.Equal("11", rows[^1].Texts()[0]);
+
+        grid.RowHeight = 100;
+        grid.HeaderRowHeight = 45;
+        rows = grid.Layout().Rows();
+        Assert.Equal(7, rows.Count);
+        Assert.Equal(new Rect(0, 145, 800, 100), rows[2].RowElement.Frame);
+        Assert.True(grid.GetVisualTreeDescendants().OfType<DataGridRow>().Count() <= 13);
+    }
+
+    [Fact]
+    public void ItemsSourceChangesRebuildTheRows()
+    {
+        var grid = GridHost.Create();
+        grid.Layout();
+        Assert.Single(grid.Rows());
+
+        grid.ItemsSource = GridHost.Products();
+        Assert.Equal(6, grid.Layout().Rows().Count);
+
+        grid.ItemsSource = GridHost.Products().Take(2).Reverse().ToList();
+        var rows = grid.Layout().Rows();
+        Assert.Equal(new[] { "Chang", "Chai" }, rows.Skip(1).Select(r => r.Texts()[0]));
+
+        grid.ItemsSource = null;
+        Assert.Equal(RowType.HeaderRow, grid.Layout().Rows().Single().RowType);
+    }
+
+    [Fact]
+    public void StyleAndGridLinesReachRowsAndCells()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = GridHost.Products();
+        var rows = grid.Layout().Rows();
+        var cell = rows[1].VisibleColumns[0].ColumnElement;
+        Assert.Equal(new Thickness(0, 0, 0, 1), cell.GridLineThickness);
+
+        grid.DefaultStyle = new DataGridStyle { RowTextColor = Colors.Red, HeaderRowBackground = Brush.Blue, AlternateRowBackground = Brush.Gray, RowFontSize = 20 };
+        grid.GridLinesVisibility = GridLinesVisibility.Both;
+        Assert.Equal(Colors.Red, cell.TextColor);
+        Assert.Equal(20, cell.FontSize);
+        Assert.Equal(new Thickness(0, 0, 1, 1), cell.GridLineThickness);
+        Assert.Equal(Brush.Blue, rows[0].RowElement.Background);
+        Assert.Equal(Brush.Gray, rows[2].RowElement.Background);
+        Assert.NotEqual(Brush.Gray, rows[1].RowElement.Background);
+
+        grid.DefaultStyle.GridLineStrokeThickness = 2;
+        grid.DefaultStyle.RowTextColor = Colors.Green;
+        grid.DefaultStyle.CheckBoxColor = Colors.Pink;
+        Assert.Equal(Colors.Green, cell.TextColor);
+        Assert.Equal(new Thickness(0, 0, 2, 2), cell.GridLineThickness);
+    }
+
+    [Fact]
+    public void ViewLoadingColumnsAndSelectorColumnShowViews()
+    {
+        var grid = GridHost.Create();
+        var products = GridHost.Products();
+        grid.AutoGenerateColumnsMode = AutoGenerateColumnsMode.None;
+        grid.Columns.Add(new DataGridCheckBoxSelectorColumn());
+        grid.Columns.Add(new DataGridTextColumn { MappingName = "Name", LoadUIView = true });
+        var multi = new MultiBinding { Bindings = { new Binding("Name"), new Binding("Missing"), new Binding("Price") } };
+        grid.Columns.Add(new DataGridTextColumn { MappingName = "Name", DisplayBinding = multi, LoadUIView = true });
+        grid.ItemsSource = products;
+        grid.SelectedRow = products[1];
+
+        var rows = grid.Layout().Rows();
+        var cells = rows[2].VisibleColumns.OrderBy(c => c.ColumnIndex).Select(c => c.ColumnElement).ToList();
+        Assert.True(Assert.IsType<CheckBox>(cells[0].Content).IsChecked);
+        Assert.False(Assert.IsType<CheckBox>(rows[1].VisibleColumns.Single(c => c.ColumnIndex == 0).ColumnElement.Content).IsChecked);
+        Assert.Equal("Chang", Assert.IsType<SfDataGridLabel>(cells[1].Content).Text);
+        Assert.Equal("Chang 19", ((Label)cells[2].Content!).Text);
+
+        grid.Columns[1].MappingName = "Price";
+        Assert.Equal("19", ((Label)cells[1].Content!).Text);
+    }
+}
