@@ -20,7 +20,10 @@ namespace Syncfusion.Maui.DataGrid
         {
             DataGrid = dataGrid;
             RowType = rowType;
-            RowElement = rowType == RowType.HeaderRow ? new DataGridHeaderRow() : new DataGridRow();
+            var multiRowView = dataGrid.MultiRowViewDefinition != null;
+            RowElement = rowType == RowType.HeaderRow
+                ? (multiRowView ? new DataGridMultiRowHeaderView() : new DataGridHeaderRow())
+                : (multiRowView ? new DataGridMultiRowView() : new DataGridRow());
             RowElement.DataGrid = dataGrid;
             RowElement.DataRow = this;
         }

@@ -15,6 +15,11 @@ namespace Syncfusion.Maui.DataGrid
 
         private readonly SfDataGrid dataGrid;
 
+        /// <summary>
+        /// The multi row view definition the rows were made for.
+        /// </summary>
+        private DataGridMultiRowViewDefinition? multiRowViewDefinition;
+
         #endregion
 
         #region Constructor
@@ -47,6 +52,26 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         internal void EnsureRows(IReadOnlyList<VisibleLineInfo> rowLines, IReadOnlyList<VisibleLineInfo> columnLines)
         {
+            var definition = dataGrid.MultiRowViewDefinition;
+            if (definition != null)
+            {
+                // A multi row view places every column inside the row itself, so every column
+                // line gets a cell.
+                definition.Validate(dataGrid.Columns);
+                columnLines = Enumerable.Range(0, dataGrid.VisualContainer.ColumnCount)
+                    .Select(index => new VisibleLineInfo(index, index, 0, dataGrid.VisualContainer.ColumnWidths.GetLineExtent(index), false, false)).ToList();
+            }
+
+            if (!ReferenceEquals(definition, multiRowViewDefinition))
+            {
+                // The rows are made again as views of the new kind, at the new heights.
+                multiRowViewDefinition = definition;
+                Items.ForEach(row => dataGrid.VisualContainer.Children.Remove(row.RowElement));
+                Items.Clear();
+                dataGrid.RefreshRowHeights();
+                rowLines = dataGrid.VisualContainer.ScrollRows.GetVisibleLines();
+            }
+
             var lineIndexes = new HashSet<int>(rowLines.Select(line => line.LineIndex));
             foreach (var row in Items)
             {

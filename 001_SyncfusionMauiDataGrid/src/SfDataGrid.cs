@@ -175,14 +175,16 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Gives the record rows <see cref="RowHeight"/> and the header row <see cref="HeaderRowHeight"/>.
+        /// Gives the record rows <see cref="RowHeight"/> and the header row <see cref="HeaderRowHeight"/>,
+        /// once for each row of the <see cref="MultiRowViewDefinition"/> when one is set.
         /// </summary>
-        private void RefreshRowHeights()
+        internal void RefreshRowHeights()
         {
+            var rowsCount = MultiRowViewDefinition?.RowsCount ?? 1;
             VisualContainer.RowHeights.SuspendUpdates();
-            VisualContainer.RowHeights.DefaultLineSize = RowHeight;
+            VisualContainer.RowHeights.DefaultLineSize = RowHeight * rowsCount;
             VisualContainer.RowHeights.ResetLineSizes();
-            VisualContainer.RowHeights[GridIndexResolver.GetHeaderIndex(this)] = HeaderRowHeight;
+            VisualContainer.RowHeights[GridIndexResolver.GetHeaderIndex(this)] = HeaderRowHeight * rowsCount;
             VisualContainer.RowHeights.ResumeUpdates();
             VisualContainer.InvalidateForceLayout(false);
         }

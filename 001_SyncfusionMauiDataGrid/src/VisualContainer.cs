@@ -148,9 +148,8 @@ namespace Syncfusion.Maui.DataGrid
 
             double height = double.IsInfinity(heightConstraint) ? RowHeights.TotalExtent : heightConstraint;
             ScrollRows.ViewSize = height;
-            var rowLines = ScrollRows.GetVisibleLines();
-            dataGrid.RowGenerator.EnsureRows(rowLines, ScrollColumns.GetVisibleLines());
-            foreach (var line in rowLines)
+            dataGrid.RowGenerator.EnsureRows(ScrollRows.GetVisibleLines(), ScrollColumns.GetVisibleLines());
+            foreach (var line in ScrollRows.GetVisibleLines())
             {
                 dataGrid.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == line.LineIndex)?.RowElement.Measure(width, line.Size);
             }
