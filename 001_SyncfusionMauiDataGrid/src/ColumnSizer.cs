@@ -68,6 +68,7 @@ namespace Syncfusion.Maui.DataGrid
 
             for (int lineIndex = 0; lineIndex < GridIndexResolver.GetStartColumnIndex(dataGrid); lineIndex++)
             {
+                widths[lineIndex] = dataGrid.IndentColumnWidth;
                 usedWidth += widths.GetLineExtent(lineIndex);
             }
 

@@ -9,6 +9,12 @@ namespace Syncfusion.Maui.DataGrid
     /// </summary>
     public class DataColumnBase
     {
+        #region Fields
+
+        private object? cellValue;
+
+        #endregion
+
         #region Constructor
 
         /// <summary>
@@ -60,14 +66,33 @@ namespace Syncfusion.Maui.DataGrid
         public object? RowData => DataRow.RowData;
 
         /// <summary>
-        /// Gets the kind of the cell.
+        /// Gets the last column line the cell stands on; a cell shown over several columns
+        /// spans from <see cref="ColumnIndex"/> to it.
         /// </summary>
-        internal CellType CellType => DataRow.RowType == RowType.HeaderRow ? CellType.HeaderCell : CellType.DefaultCell;
+        internal int LastColumnIndex { get; set; } = -1;
 
         /// <summary>
-        /// Gets or sets the value of the record property the cell shows.
+        /// Gets the kind of the cell.
         /// </summary>
-        public object? CellValue { get; set; }
+        internal CellType CellType { get; private set; }
+
+        /// <summary>
+        /// Gets or sets the value of the record property the cell shows. For a record cell that
+        /// draws its value, setting it also sets <see cref="FormattedCellValue"/> and redraws the cell.
+        /// </summary>
+        public object? CellValue
+        {
+            get => cellValue;
+            set
+            {
+                cellValue = value;
+                if (CellType == CellType.DefaultCell && DataGridColumn is { LoadUIView: false } column)
+                {
+                    FormattedCellValue = column.GetFormattedValue(value!)?.ToString() ?? value?.ToString();
+                    ColumnElement.InvalidateDrawable();
+                }
+            }
+        }
 
         /// <summary>
         /// Gets or sets the text the cell shows when its column loads no view.
@@ -99,31 +124,42 @@ namespace Syncfusion.Maui.DataGrid
         #region Methods
 
         /// <summary>
-        /// Makes the cell show a column of its row's record, through the renderer of the column's
-        /// cell type (the header renderer in the header row).
+        /// Makes the cell show a column of its row's data through the renderer of a key.
         /// </summary>
-        internal void Prepare(DataGridColumn column)
+        internal void Prepare(DataGridColumn? column, CellType cellType, string rendererKey)
         {
-            var grid = DataRow.DataGrid;
-            var renderer = grid.CellRenderers?[DataRow.RowType == RowType.HeaderRow ? "Header" : column.CellType];
+            var renderer = DataRow.DataGrid.CellRenderers?[rendererKey];
             if (Renderer != null && !ReferenceEquals(Renderer, renderer))
             {
                 Renderer.UnloadColumn(this);
             }
 
             DataGridColumn = column;
+            CellType = cellType;
             Renderer = renderer;
             Renderer?.PrepareColumn(this);
             ColumnElement.UpdateCellStyle();
         }
 
         /// <summary>
-        /// Shows the record value again, after the record or the column changed.
+        /// Shows the value anew, after the data or the column changed.
         /// </summary>
-        internal void Refresh()
+        internal void RefreshCellValue()
         {
             Renderer?.RefreshDisplayValue(this);
             ColumnElement.UpdateCellStyle();
+        }
+
+        /// <summary>
+        /// Shows the value anew for the row's data.
+        /// </summary>
+        internal void UpdateColumn(object rowData, bool updateStyle)
+        {
+            Renderer?.RefreshDisplayValue(this);
+            if (updateStyle)
+            {
+                ColumnElement.UpdateCellStyle();
+            }
         }
 
         #endregion

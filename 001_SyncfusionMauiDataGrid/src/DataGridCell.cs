@@ -90,6 +90,17 @@ namespace Syncfusion.Maui.DataGrid
         public TextAlignment TextAlignment { get; private set; }
 
         /// <summary>
+        /// Gets the direction a header cell's column is sorted in, or null when it is not sorted.
+        /// </summary>
+        public System.ComponentModel.ListSortDirection? SortDirection { get; internal set; }
+
+        /// <summary>
+        /// Gets the place of a header cell's column in the sort order, counted from 1, when the
+        /// grid shows sort numbers and sorts by more than one column; otherwise 0.
+        /// </summary>
+        public int SortNumber { get; internal set; }
+
+        /// <summary>
         /// Gets the colour of the cell's grid lines.
         /// </summary>
         public Color GridLineColor { get; private set; } = Colors.Transparent;
@@ -113,11 +124,12 @@ namespace Syncfusion.Maui.DataGrid
             var grid = DataColumn.DataRow.DataGrid;
             var style = grid.DefaultStyle;
             bool isHeader = DataColumn.DataRow.RowType == RowType.HeaderRow;
-            TextColor = isHeader ? style.HeaderRowTextColor : style.RowTextColor;
-            FontSize = isHeader ? style.HeaderRowFontSize : style.RowFontSize;
-            FontFamily = isHeader ? style.HeaderRowFontFamily : style.RowFontFamily;
-            FontAttributes = isHeader ? style.HeaderRowFontAttributes : style.RowFontAttributes;
-            TextAlignment = DataColumn.DataGridColumn == null ? TextAlignment.Start
+            var rowStyle = DataGridRow.GetRowStyle(style, DataColumn.DataRow.RowType);
+            TextColor = rowStyle.TextColor;
+            FontSize = rowStyle.FontSize;
+            FontFamily = rowStyle.FontFamily;
+            FontAttributes = rowStyle.FontAttributes;
+            TextAlignment = DataColumn.DataGridColumn == null || DataColumn.CellType == CellType.CaptionSummaryCell || DataColumn.LastColumnIndex > DataColumn.ColumnIndex ? TextAlignment.Start
                 : isHeader ? DataColumn.DataGridColumn.HeaderTextAlignment : DataColumn.DataGridColumn.CellTextAlignment;
             GridLineColor = isHeader ? style.HeaderGridLineColor : style.GridLineColor;
             double lineWidth = isHeader ? style.HeaderGridLineStrokeThickness : style.GridLineStrokeThickness;
@@ -179,6 +191,29 @@ namespace Syncfusion.Maui.DataGrid
                     dirtyRect.Height,
                     alignment,
                     VerticalAlignment.Center);
+            }
+
+            if (SortDirection != null)
+            {
+                // A small triangle at the end of the header cell points up for ascending and down
+                // for descending; the sort number is written beside it.
+                var style = DataColumn.DataRow.DataGrid.DefaultStyle;
+                float x = dirtyRect.Right - (float)Padding.Right - 10, y = dirtyRect.Center.Y;
+                var path = new PathF();
+                path.MoveTo(x - 5, SortDirection == System.ComponentModel.ListSortDirection.Ascending ? y + 3 : y - 3);
+                path.LineTo(x + 5, SortDirection == System.ComponentModel.ListSortDirection.Ascending ? y + 3 : y - 3);
+                path.LineTo(x, SortDirection == System.ComponentModel.ListSortDirection.Ascending ? y - 3 : y + 3);
+                path.Close();
+                canvas.FillColor = style.SortIconColor;
+                canvas.FillPath(path);
+                if (SortNumber > 0)
+                {
+                    canvas.FillColor = style.SortNumberBackground;
+                    canvas.FillCircle(x - 14, y, 7);
+                    canvas.FontColor = style.SortNumberTextColor;
+                    canvas.FontSize = 10;
+                    canvas.DrawString(SortNumber.ToString(), x - 21, y - 7, 14, 14, HorizontalAlignment.Center, VerticalAlignment.Center);
+                }
             }
 
             canvas.StrokeColor = GridLineColor;

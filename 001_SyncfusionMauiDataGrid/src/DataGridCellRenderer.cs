@@ -2,6 +2,7 @@ namespace Syncfusion.Maui.DataGrid
 {
     using System.Collections.Generic;
     using Microsoft.Maui.Controls;
+    using Syncfusion.Maui.Data;
     using Syncfusion.Maui.DataGrid.Helper;
 
     /// <summary>
@@ -109,8 +110,9 @@ namespace Syncfusion.Maui.DataGrid
         protected abstract TDisplayElement OnCreateDisplayUIView();
 
         /// <summary>
-        /// Reads the cell value from the record and, when the column loads no view, the text the
-        /// cell draws. A multi binding has no single path, so its value is read at the mapping name.
+        /// Reads the cell value from the record; a record cell whose column loads no view takes the
+        /// text it draws from the value. A multi binding has no single path, so its value is read
+        /// at the mapping name.
         /// </summary>
         protected virtual void OnUpdateCellValue(DataColumnBase dataColumn)
         {
@@ -122,10 +124,6 @@ namespace Syncfusion.Maui.DataGrid
 
             var path = dataColumn.ColumnDisplayBinding is Binding binding ? binding.Path : column.MappingName;
             dataColumn.CellValue = SfDataGridHelpers.GetCellValue(DataGrid, dataColumn.RowData, path);
-            if (!column.LoadUIView)
-            {
-                dataColumn.FormattedCellValue = column.GetFormattedValue(dataColumn.CellValue)?.ToString() ?? dataColumn.CellValue?.ToString();
-            }
         }
 
         /// <summary>
@@ -189,11 +187,18 @@ namespace Syncfusion.Maui.DataGrid
         /// <inheritdoc/>
         protected override SfDataGridLabel OnCreateDisplayUIView() => new SfDataGridLabel();
 
-        /// <inheritdoc/>
+        /// <summary>
+        /// Takes the header text, and the sort direction and sort number of the column from
+        /// <see cref="SfDataGrid.SortColumnDescriptions"/>.
+        /// </summary>
         protected override void OnUpdateCellValue(DataColumnBase dataColumn)
         {
             dataColumn.CellValue = dataColumn.DataGridColumn?.HeaderText ?? dataColumn.DataGridColumn?.MappingName;
             dataColumn.FormattedCellValue = dataColumn.CellValue as string;
+            var sortColumns = DataGrid?.SortColumnDescriptions;
+            var sortColumn = dataColumn.DataGridColumn == null ? null : sortColumns?[dataColumn.DataGridColumn.MappingName];
+            dataColumn.ColumnElement.SortDirection = sortColumn?.SortDirection;
+            dataColumn.ColumnElement.SortNumber = sortColumn != null && DataGrid!.ShowSortNumbers && sortColumns!.Count > 1 ? sortColumns.IndexOf(sortColumn) + 1 : 0;
         }
 
         /// <inheritdoc/>
@@ -226,6 +231,67 @@ namespace Syncfusion.Maui.DataGrid
         protected internal override void ResumeBinding(DataColumnBase dataColumn, CheckBox view)
         {
             view.IsChecked = dataColumn.CellValue is true;
+        }
+    }
+
+    /// <summary>
+    /// Shows a cell that has no value: an indent cell, or a cell of an unbound row.
+    /// </summary>
+    public class DataGridIndentCellRenderer : DataGridCellRenderer<SfDataGridLabel, View>
+    {
+        /// <inheritdoc/>
+        protected override SfDataGridLabel OnCreateDisplayUIView() => new SfDataGridLabel();
+
+        /// <inheritdoc/>
+        protected override bool LoadsDisplayView(DataColumnBase dataColumn) => false;
+
+        /// <inheritdoc/>
+        protected override void OnUpdateCellValue(DataColumnBase dataColumn)
+        {
+            dataColumn.CellValue = null;
+            dataColumn.FormattedCellValue = null;
+        }
+    }
+
+    /// <summary>
+    /// Shows the caption of a group: its text from <see cref="SfDataGrid.GroupCaptionTextFormat"/>.
+    /// </summary>
+    public class DataGridCaptionSummaryCellRenderer : DataGridCellRenderer<SfDataGridLabel, View>
+    {
+        /// <inheritdoc/>
+        protected override SfDataGridLabel OnCreateDisplayUIView() => new SfDataGridLabel();
+
+        /// <inheritdoc/>
+        protected override bool LoadsDisplayView(DataColumnBase dataColumn) => false;
+
+        /// <inheritdoc/>
+        protected override void OnUpdateCellValue(DataColumnBase dataColumn)
+        {
+            dataColumn.CellValue = dataColumn.RowData as Group;
+            dataColumn.FormattedCellValue = dataColumn.RowData is Group group ? DataGrid?.GetGroupCaptionText(group) : null;
+        }
+    }
+
+    /// <summary>
+    /// Shows a summary cell: the aggregate of the summary column mapped to the cell's column,
+    /// or, for a summary shown in one piece, the summary row's title with its aggregates.
+    /// </summary>
+    public class DataGridSummaryCellRenderer : DataGridCellRenderer<SfDataGridLabel, View>
+    {
+        /// <inheritdoc/>
+        protected override SfDataGridLabel OnCreateDisplayUIView() => new SfDataGridLabel();
+
+        /// <inheritdoc/>
+        protected override bool LoadsDisplayView(DataColumnBase dataColumn) => false;
+
+        /// <inheritdoc/>
+        protected override void OnUpdateCellValue(DataColumnBase dataColumn)
+        {
+            var entry = dataColumn.RowData as SummaryRecordEntry ?? (dataColumn.RowData as Group)?.CaptionSummary;
+            dataColumn.CellValue = entry;
+            dataColumn.FormattedCellValue = entry == null ? null
+                : dataColumn.LastColumnIndex > dataColumn.ColumnIndex ? SfDataGridHelpers.GetSummaryTitle(entry, dataColumn.DataGridColumn?.GetCulture())
+                : SfDataGridHelpers.GetSummaryText(entry, dataColumn.DataGridColumn);
         }
     }
 

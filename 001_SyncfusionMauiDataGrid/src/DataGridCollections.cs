@@ -1,6 +1,9 @@
 namespace Syncfusion.Maui.DataGrid
 {
+    using System;
+    using System.Collections.Generic;
     using System.Collections.ObjectModel;
+    using System.Linq;
     using Microsoft.Maui.Controls;
 
     /// <summary>
@@ -22,6 +25,27 @@ namespace Syncfusion.Maui.DataGrid
             get { return (string)GetValue(ColumnNameProperty); }
             set { SetValue(ColumnNameProperty, value); }
         }
+
+        /// <summary>
+        /// Gets or sets the converter that turns a column value into the key of its group.
+        /// </summary>
+        public IValueConverter? Converter { get; set; }
+
+        /// <summary>
+        /// Gets or sets the comparer that orders the groups by key.
+        /// </summary>
+        public IComparer<object>? Comparer { get; set; }
+
+        /// <summary>
+        /// Gets or sets the function that gives the group key of a record from the column name and the record.
+        /// </summary>
+        public Func<string, object, object>? KeySelector { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the records of each group are sorted too when
+        /// the groups are ordered by <see cref="Comparer"/>.
+        /// </summary>
+        public bool SortGroupRecords { get; set; }
     }
 
     /// <summary>
@@ -53,26 +77,164 @@ namespace Syncfusion.Maui.DataGrid
         /// Gets or sets the data grid that owns the rows.
         /// </summary>
         internal SfDataGrid? Grid { get; set; }
+
+        /// <summary>
+        /// Gets the number of rows at <see cref="DataGridUnboundRowPosition.Top"/>, which scroll with the records.
+        /// </summary>
+        internal int TopBodyUnboundRowCount { get; private set; }
+
+        /// <summary>
+        /// Gets the number of rows at <see cref="DataGridUnboundRowPosition.Bottom"/>, which scroll with the records.
+        /// </summary>
+        internal int BottomBodyUnboundRowCount { get; private set; }
+
+        /// <summary>
+        /// Gets the number of rows at <see cref="DataGridUnboundRowPosition.FixedTop"/>, frozen below the header.
+        /// </summary>
+        internal int FrozenUnboundRowCount { get; private set; }
+
+        /// <summary>
+        /// Gets the number of rows at <see cref="DataGridUnboundRowPosition.FixedBottom"/>, frozen at the bottom.
+        /// </summary>
+        internal int FooterUnboundRowCount { get; private set; }
+
+        /// <summary>
+        /// Counts the rows at each position anew.
+        /// </summary>
+        internal void ReCalculateUnboundRowsCount()
+        {
+            TopBodyUnboundRowCount = this.Count(row => row.Position == DataGridUnboundRowPosition.Top);
+            BottomBodyUnboundRowCount = this.Count(row => row.Position == DataGridUnboundRowPosition.Bottom);
+            FrozenUnboundRowCount = this.Count(row => row.Position == DataGridUnboundRowPosition.FixedTop);
+            FooterUnboundRowCount = this.Count(row => row.Position == DataGridUnboundRowPosition.FixedBottom);
+        }
+
+        /// <inheritdoc/>
+        protected override void OnCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            if (e.Action != System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
+            {
+                ReCalculateUnboundRowsCount();
+            }
+
+            base.OnCollectionChanged(e);
+        }
     }
 
     /// <summary>
-    /// Represents a summary row of <see cref="SfDataGrid"/>.
+    /// Represents a summary row of <see cref="SfDataGrid"/>: the aggregates of its
+    /// <see cref="SummaryColumns"/>, shown under the columns they sum, or as one text made from
+    /// <see cref="Title"/> when <see cref="ShowSummaryInRow"/> is set.
     /// </summary>
-    public class DataGridSummaryRow : BindableObject
+    public class DataGridSummaryRow : BindableObject, Syncfusion.Maui.Data.ISummaryRow
     {
+        /// <summary>
+        /// Gets or sets the name of the row.
+        /// </summary>
+        public string Name { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the row shows one text, made from
+        /// <see cref="Title"/>, across all columns.
+        /// </summary>
+        public bool ShowSummaryInRow { get; set; }
+
+        /// <summary>
+        /// Gets or sets the text shown when <see cref="ShowSummaryInRow"/> is set; each
+        /// "{Name}" in it is replaced by the aggregate of the summary column of that name.
+        /// </summary>
+        public string Title { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Gets the aggregates of the row.
+        /// </summary>
+        public ObservableCollection<Syncfusion.Maui.Data.ISummaryColumn> SummaryColumns { get; } = new ObservableCollection<Syncfusion.Maui.Data.ISummaryColumn>();
     }
 
     /// <summary>
-    /// Represents a summary row over all records of <see cref="SfDataGrid"/>.
+    /// Represents one aggregate of a <see cref="DataGridSummaryRow"/>.
     /// </summary>
-    public class DataGridTableSummaryRow : DataGridSummaryRow
+    public class DataGridSummaryColumn : Syncfusion.Maui.Data.ISummaryColumn
     {
+        /// <summary>
+        /// Gets or sets the name of the aggregate.
+        /// </summary>
+        public string Name { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Gets or sets the mapping name of the column the aggregate is computed over and shown under.
+        /// </summary>
+        public string MappingName { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Gets or sets the aggregate computed.
+        /// </summary>
+        public Syncfusion.Maui.Data.SummaryType SummaryType { get; set; }
+
+        /// <summary>
+        /// Gets or sets the text shown; "{Count}", "{Sum}", "{Average}", "{Min}" or "{Max}" in it,
+        /// with an optional format such as "{Sum:C}", is replaced by the aggregate. When it is
+        /// null, the aggregate is shown alone.
+        /// </summary>
+        public string? Format { get; set; }
+    }
+
+    /// <summary>
+    /// Represents a summary row over all records of <see cref="SfDataGrid"/>, shown above or below them.
+    /// </summary>
+    public class DataGridTableSummaryRow : DataGridSummaryRow, IDisposable
+    {
+        /// <summary>
+        /// Identifies the <see cref="Position"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty PositionProperty =
+            BindableProperty.Create(nameof(Position), typeof(SummaryRowPosition), typeof(DataGridTableSummaryRow), SummaryRowPosition.Bottom, propertyChanged: OnPositionChanged);
+
+        /// <summary>
+        /// Gets or sets whether the row is shown above or below the records.
+        /// </summary>
+        public SummaryRowPosition Position
+        {
+            get { return (SummaryRowPosition)GetValue(PositionProperty); }
+            set { SetValue(PositionProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the data grid that shows the row.
+        /// </summary>
+        internal SfDataGrid? DataGrid { get; set; }
+
+        /// <summary>
+        /// Releases the row from its data grid.
+        /// </summary>
+        public void Dispose()
+        {
+            DataGrid = null;
+            GC.SuppressFinalize(this);
+        }
+
+        private static void OnPositionChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var row = (DataGridTableSummaryRow)bindable;
+            row.DataGrid?.GridModel?.OnTableSummaryPositionChanged(row, newValue);
+        }
     }
 
     /// <summary>
     /// Represents a header row above the column headers that spans several columns.
     /// </summary>
     public class DataGridStackedHeaderRow : BindableObject
+    {
+        /// <summary>
+        /// Gets the stacked columns of the row.
+        /// </summary>
+        public ObservableCollection<DataGridStackedColumn> Columns { get; } = new ObservableCollection<DataGridStackedColumn>();
+    }
+
+    /// <summary>
+    /// Represents a cell of a <see cref="DataGridStackedHeaderRow"/> over several columns.
+    /// </summary>
+    public class DataGridStackedColumn : BindableObject
     {
     }
 

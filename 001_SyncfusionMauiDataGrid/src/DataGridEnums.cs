@@ -559,6 +559,21 @@ namespace Syncfusion.Maui.DataGrid
         /// A cell that shows a record value.
         /// </summary>
         DefaultCell,
+
+        /// <summary>
+        /// A cell that shows a group caption.
+        /// </summary>
+        CaptionSummaryCell,
+
+        /// <summary>
+        /// A cell that shows a summary value.
+        /// </summary>
+        SummaryCell,
+
+        /// <summary>
+        /// A cell of an unbound row.
+        /// </summary>
+        UnboundCell,
     }
 
     /// <summary>

@@ -1,10 +1,11 @@
 namespace Syncfusion.Maui.DataGrid
 {
+    using System.Collections.Generic;
+    using System.Linq;
     using Microsoft.Maui;
     using Microsoft.Maui.Controls;
     using Microsoft.Maui.Graphics;
     using Syncfusion.Maui.Core;
-    using Syncfusion.Maui.DataGrid.Helper;
 
     /// <summary>
     /// Represents the view of one row of <see cref="SfDataGrid"/>: it places its cells on their
@@ -24,7 +25,7 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Takes the row background from the grid's <see cref="SfDataGrid.DefaultStyle"/>: the
-        /// header background for the header row; for records, the alternate background on every
+        /// background of the row's kind; for records, the alternate background on every
         /// <see cref="SfDataGrid.AlternationRowCount"/>-th record and the row background otherwise.
         /// </summary>
         internal void UpdateRowStyle()
@@ -35,29 +36,71 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             var style = DataGrid.DefaultStyle;
-            if (DataRow.RowType == RowType.HeaderRow)
+            if (DataRow.RowType != RowType.DefaultRow)
             {
-                Background = style.HeaderRowBackground;
+                Background = GetRowStyle(style, DataRow.RowType).Background;
                 return;
             }
 
-            var recordIndex = GridIndexResolver.ResolveToRecordIndex(DataGrid, DataRow.RowIndex);
+            var recordIndex = DataGrid.View?.Records.FindIndex(record => Equals(record.Data, DataRow.RowData)) ?? -1;
             var count = DataGrid.AlternationRowCount;
             Background = count > 1 && recordIndex % count == count - 1 ? style.AlternateRowBackground : style.RowBackground;
+        }
+
+        /// <summary>
+        /// Has the cells measured and drawn anew.
+        /// </summary>
+        internal void NeedToInvalidateColumns()
+        {
+            InvalidateMeasure();
+            DataRow?.VisibleColumns.ForEach(column => column.ColumnElement.InvalidateDrawable());
+        }
+
+        /// <summary>
+        /// Gets the background, text colour and font of a kind of row from a style.
+        /// </summary>
+        internal static (Brush Background, Color TextColor, double FontSize, string FontFamily, FontAttributes FontAttributes) GetRowStyle(DataGridStyle style, RowType rowType)
+        {
+            return rowType switch
+            {
+                RowType.HeaderRow => (style.HeaderRowBackground, style.HeaderRowTextColor, style.HeaderRowFontSize, style.HeaderRowFontFamily, style.HeaderRowFontAttributes),
+                RowType.CaptionRow or RowType.CaptionCoveredRow => (style.CaptionSummaryRowBackground, style.CaptionSummaryRowTextColor, style.CaptionSummaryRowFontSize, style.CaptionSummaryRowFontFamily, style.CaptionSummaryRowFontAttributes),
+                RowType.TableSummaryRow or RowType.TableSummaryCoveredRow => (style.TableSummaryRowBackground, style.TableSummaryRowTextColor, style.TableSummaryRowFontSize, style.TableSummaryRowFontFamily, style.TableSummaryRowFontAttributes),
+                RowType.GroupSummaryRow => (style.GroupSummaryRowBackground, style.GroupSummaryRowTextColor, style.GroupSummaryRowFontSize, style.GroupSummaryRowFontFamily, style.GroupSummaryRowFontAttributes),
+                RowType.UnboundRow => (style.UnboundRowBackground, style.UnboundRowTextColor, style.UnboundRowFontSize, style.UnboundRowFontFamily, style.UnboundRowFontAttributes),
+                _ => (style.RowBackground, style.RowTextColor, style.RowFontSize, style.RowFontFamily, style.RowFontAttributes),
+            };
+        }
+
+        /// <summary>
+        /// Gets where a cell goes in the row: from the start of its first column line in view to
+        /// the end of its last one, or nothing when none of its lines is in view.
+        /// </summary>
+        private Rect? GetCellRect(DataColumnBase column, double height)
+        {
+            if (column.ColumnIndex < 0 || DataGrid == null)
+            {
+                return null;
+            }
+
+            var lines = DataGrid.VisualContainer.ScrollColumns.GetVisibleLines()
+                .Where(line => line.LineIndex >= column.ColumnIndex && line.LineIndex <= System.Math.Max(column.ColumnIndex, column.LastColumnIndex)).ToList();
+            if (lines.Count == 0)
+            {
+                return null;
+            }
+
+            return new Rect(lines[0].Origin, 0, lines[^1].Corner - lines[0].Origin, height);
         }
 
         /// <inheritdoc/>
         protected override Size MeasureContent(double widthConstraint, double heightConstraint)
         {
-            if (DataRow != null && DataGrid != null)
+            foreach (var column in DataRow?.VisibleColumns ?? new List<DataColumnBase>())
             {
-                foreach (var column in DataRow.VisibleColumns)
+                if (GetCellRect(column, heightConstraint) is Rect rect)
                 {
-                    var line = column.ColumnIndex < 0 ? null : DataGrid.VisualContainer.ScrollColumns.GetVisibleLineAtLineIndex(column.ColumnIndex);
-                    if (line != null)
-                    {
-                        column.ColumnElement.Measure(line.Size, heightConstraint);
-                    }
+                    column.ColumnElement.Measure(rect.Width, rect.Height);
                 }
             }
 
@@ -67,15 +110,11 @@ namespace Syncfusion.Maui.DataGrid
         /// <inheritdoc/>
         protected override Size ArrangeContent(Rect bounds)
         {
-            if (DataRow != null && DataGrid != null)
+            foreach (var column in DataRow?.VisibleColumns ?? new List<DataColumnBase>())
             {
-                foreach (var column in DataRow.VisibleColumns)
+                if (GetCellRect(column, bounds.Height) is Rect rect)
                 {
-                    var line = column.ColumnIndex < 0 ? null : DataGrid.VisualContainer.ScrollColumns.GetVisibleLineAtLineIndex(column.ColumnIndex);
-                    if (line != null)
-                    {
-                        column.ColumnElement.Arrange(new Rect(line.Origin, 0, line.Size, bounds.Height));
-                    }
+                    column.ColumnElement.Arrange(rect);
                 }
             }
 

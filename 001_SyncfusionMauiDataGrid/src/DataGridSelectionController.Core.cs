@@ -1,6 +1,9 @@
 namespace Syncfusion.Maui.DataGrid
 {
     using System;
+    using System.Collections;
+    using System.Collections.Specialized;
+    using System.Linq;
 
     /// <summary>
     /// An abstract selection controller class that handles the selection of cell and row in <see cref="SfDataGrid"/>.
@@ -55,6 +58,41 @@ namespace Syncfusion.Maui.DataGrid
         public DataGridRowSelectionController(SfDataGrid dataGrid)
             : base(dataGrid)
         {
+        }
+
+        /// <summary>
+        /// Keeps the selection valid after sorting, grouping or a change of the unbound rows;
+        /// the selected records stay selected wherever they now stand.
+        /// </summary>
+        internal void HandleGridOperation(GridOperationHandlerArgs args)
+        {
+            DataGrid?.RowGenerator.RefreshCellStyles();
+        }
+
+        /// <summary>
+        /// Drops from the selection the records that left the view.
+        /// </summary>
+        internal void HandleCollectionChanged(NotifyCollectionChangedEventArgs e, CollectionChangedReason reason)
+        {
+            var grid = DataGrid;
+            if (grid?.View == null || reason != CollectionChangedReason.RecordCollectionChanged)
+            {
+                return;
+            }
+
+            var records = grid.View.Records.Select(record => record.Data).ToList();
+            if (grid.SelectedRow != null && !records.Contains(grid.SelectedRow))
+            {
+                grid.SelectedRow = null;
+            }
+
+            if (grid.SelectedRows is IList selectedRows)
+            {
+                foreach (var item in selectedRows.Cast<object>().Where(item => !records.Contains(item)).ToList())
+                {
+                    selectedRows.Remove(item);
+                }
+            }
         }
     }
 }

@@ -2,12 +2,13 @@ namespace Syncfusion.Maui.DataGrid
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Syncfusion.Maui.Data;
     using Syncfusion.Maui.DataGrid.Helper;
     using Syncfusion.Maui.GridCommon.ScrollAxis;
 
     /// <summary>
     /// Represents one realised row of <see cref="SfDataGrid"/>: the row line it stands on, the
-    /// record it shows, and its realised cells.
+    /// record (or group, summary or unbound row) it shows, and its realised cells.
     /// </summary>
     public class DataRowBase
     {
@@ -48,7 +49,8 @@ namespace Syncfusion.Maui.DataGrid
         public int RowIndex { get; internal set; } = -1;
 
         /// <summary>
-        /// Gets the record the row shows.
+        /// Gets what the row shows: a record, a <see cref="Group"/>, a
+        /// <see cref="SummaryRecordEntry"/> or a <see cref="DataGridUnboundRow"/>.
         /// </summary>
         public object? RowData { get; internal set; }
 
@@ -68,7 +70,17 @@ namespace Syncfusion.Maui.DataGrid
         public DataGridRow RowElement { get; }
 
         /// <summary>
-        /// Gets or sets a value indicating whether the cells show the current record. It is
+        /// Gets the view of the row.
+        /// </summary>
+        internal DataGridRow Element => RowElement;
+
+        /// <summary>
+        /// Gets the view of the whole row.
+        /// </summary>
+        internal DataGridRow? WholeRowElement => RowElement;
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the cells show the current row data. It is
         /// cleared when the row moves to another line, so every cell is prepared again.
         /// </summary>
         internal bool IsEnsured { get; set; }
@@ -77,6 +89,11 @@ namespace Syncfusion.Maui.DataGrid
         /// Gets a value indicating whether a cell of the row is being edited.
         /// </summary>
         internal bool IsEditing => VisibleColumns.Any(column => column.IsEditing);
+
+        /// <summary>
+        /// Gets a value indicating whether style updates wait for <see cref="ResumeUpdateStyle"/>.
+        /// </summary>
+        private bool IsStyleSuspended { get; set; }
 
         #endregion
 
@@ -92,29 +109,30 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Makes the row's cells match the column lines in view: cells of lines that left the
-        /// view are set aside, and each line in view gets a cell showing the row's record.
+        /// view are set aside, and each line in view gets a cell showing the row's data.
         /// </summary>
         internal void EnsureColumns(IReadOnlyList<VisibleLineInfo> columnLines)
         {
-            var lineIndexes = new HashSet<int>(columnLines.Select(line => line.LineIndex));
+            var plan = GetCellPlan(columnLines);
             foreach (var column in VisibleColumns)
             {
-                if (column.ColumnIndex >= 0 && (!lineIndexes.Contains(column.ColumnIndex) || !IsEnsured))
+                if (column.ColumnIndex >= 0 && (!IsEnsured || !plan.Any(cell => cell.ColumnIndex == column.ColumnIndex)))
                 {
                     column.ColumnIndex = -1;
                     column.ColumnElement.IsVisible = false;
                 }
             }
 
-            foreach (var line in columnLines)
+            foreach (var cell in plan)
             {
-                var gridColumnIndex = GridIndexResolver.ResolveToGridVisibleColumnIndex(DataGrid, line.LineIndex);
-                if (gridColumnIndex < 0 || VisibleColumns.Any(column => column.ColumnIndex == line.LineIndex))
+                var dataColumn = VisibleColumns.FirstOrDefault(column => column.ColumnIndex == cell.ColumnIndex);
+                if (dataColumn != null)
                 {
+                    dataColumn.LastColumnIndex = cell.LastColumnIndex;
                     continue;
                 }
 
-                var dataColumn = VisibleColumns.FirstOrDefault(column => column.ColumnIndex < 0);
+                dataColumn = VisibleColumns.FirstOrDefault(column => column.ColumnIndex < 0);
                 if (dataColumn == null)
                 {
                     dataColumn = new DataColumnBase(this);
@@ -122,13 +140,52 @@ namespace Syncfusion.Maui.DataGrid
                     RowElement.Children.Add(dataColumn.ColumnElement);
                 }
 
-                dataColumn.ColumnIndex = line.LineIndex;
+                dataColumn.ColumnIndex = cell.ColumnIndex;
+                dataColumn.LastColumnIndex = cell.LastColumnIndex;
                 dataColumn.ColumnElement.IsVisible = true;
-                dataColumn.Prepare(DataGrid.Columns[gridColumnIndex]);
+                dataColumn.Prepare(cell.Column, cell.CellType, cell.RendererKey);
             }
 
             IsEnsured = true;
             RowElement.UpdateRowStyle();
+        }
+
+        /// <summary>
+        /// Shows the row's style anew, for example after its line moved.
+        /// </summary>
+        internal void RefreshRowInfo()
+        {
+            if (!IsStyleSuspended)
+            {
+                RowElement.UpdateRowStyle();
+            }
+        }
+
+        /// <summary>
+        /// Shows the row's data anew in every realised cell.
+        /// </summary>
+        internal void UpdateRow()
+        {
+            VisibleColumns.Where(column => column.ColumnIndex >= 0).ToList().ForEach(column => column.RefreshCellValue());
+        }
+
+        /// <summary>
+        /// Holds style updates back until <see cref="ResumeUpdateStyle"/>.
+        /// </summary>
+        internal void SuspendUpdateStyle() => IsStyleSuspended = true;
+
+        /// <summary>
+        /// Lets style updates through again.
+        /// </summary>
+        internal void ResumeUpdateStyle() => IsStyleSuspended = false;
+
+        /// <summary>
+        /// Called after the row moved to another line: the cells are arranged on the new line at
+        /// the next layout.
+        /// </summary>
+        internal void OnRowIndexChanged()
+        {
+            RowElement.InvalidateMeasure();
         }
 
         /// <summary>
@@ -142,6 +199,85 @@ namespace Syncfusion.Maui.DataGrid
             RowElement.IsVisible = false;
         }
 
+        /// <summary>
+        /// Works out the cells the row has on the column lines in view: indent cells on the
+        /// indent lines, one cell spanning the lines of a caption or summary shown in one piece,
+        /// and otherwise one cell per column with the renderer its row kind needs.
+        /// </summary>
+        private List<(int ColumnIndex, int LastColumnIndex, CellType CellType, string RendererKey, DataGridColumn? Column)> GetCellPlan(IReadOnlyList<VisibleLineInfo> columnLines)
+        {
+            var plan = new List<(int, int, CellType, string, DataGridColumn?)>();
+            int start = GridIndexResolver.GetStartColumnIndex(DataGrid);
+            int lastLine = DataGrid.VisualContainer.ColumnCount - 1;
+            int coveredFrom = RowType == RowType.CaptionCoveredRow ? System.Math.Max(0, ((RowData as Group)?.Level ?? 1) - 1)
+                : RowType == RowType.TableSummaryCoveredRow ? 0 : -1;
+            if (coveredFrom >= 0 && columnLines.Any(line => line.LineIndex >= coveredFrom))
+            {
+                var firstColumn = DataGrid.Columns.FirstOrDefault(column => column.Visible);
+                var isCaption = RowType == RowType.CaptionCoveredRow;
+                plan.Add((coveredFrom, lastLine, isCaption ? CellType.CaptionSummaryCell : CellType.SummaryCell, isCaption ? "CaptionSummary" : "Summary", firstColumn));
+            }
+
+            int firstDataLine = columnLines.Where(line => line.LineIndex >= start).Select(line => line.LineIndex).DefaultIfEmpty(-1).First();
+            foreach (var line in columnLines)
+            {
+                if (coveredFrom >= 0 && line.LineIndex >= coveredFrom)
+                {
+                    continue;
+                }
+
+                if (line.LineIndex < start)
+                {
+                    plan.Add((line.LineIndex, line.LineIndex, CellType.IndentCell, "Indent", null));
+                    continue;
+                }
+
+                var gridColumnIndex = GridIndexResolver.ResolveToGridVisibleColumnIndex(DataGrid, line.LineIndex);
+                if (gridColumnIndex < 0)
+                {
+                    continue;
+                }
+
+                var column = DataGrid.Columns[gridColumnIndex];
+                switch (RowType)
+                {
+                    case RowType.HeaderRow:
+                        plan.Add((line.LineIndex, line.LineIndex, CellType.HeaderCell, "Header", column));
+                        break;
+                    case RowType.CaptionRow:
+                        bool isCaptionCell = line.LineIndex == firstDataLine;
+                        plan.Add((line.LineIndex, line.LineIndex, isCaptionCell ? CellType.CaptionSummaryCell : CellType.SummaryCell, isCaptionCell ? "CaptionSummary" : "Summary", column));
+                        break;
+                    case RowType.TableSummaryRow:
+                    case RowType.GroupSummaryRow:
+                        plan.Add((line.LineIndex, line.LineIndex, CellType.SummaryCell, "Summary", column));
+                        break;
+                    case RowType.UnboundRow:
+                        plan.Add((line.LineIndex, line.LineIndex, CellType.UnboundCell, "Unbound", column));
+                        break;
+                    default:
+                        plan.Add((line.LineIndex, line.LineIndex, CellType.DefaultCell, column.CellType, column));
+                        break;
+                }
+            }
+
+            return plan;
+        }
+
         #endregion
+    }
+
+    /// <summary>
+    /// Represents a row whose caption or summary is shown by one cell over several columns.
+    /// </summary>
+    public class SpannedDataRow : DataRowBase
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SpannedDataRow"/> class.
+        /// </summary>
+        internal SpannedDataRow(SfDataGrid dataGrid, RowType rowType)
+            : base(dataGrid, rowType)
+        {
+        }
     }
 }

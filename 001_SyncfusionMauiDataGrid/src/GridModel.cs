@@ -911,7 +911,7 @@ namespace Syncfusion.Maui.DataGrid
 								return;
 							}
 
-							datacol.CellValue = SfDataGridHelpers.GetCellValue(this.DataGrid, datacol.RowData, datacol.ColumnDisplayBinding?.Path);
+							datacol.CellValue = SfDataGridHelpers.GetCellValue(this.DataGrid, datacol.RowData, (datacol.ColumnDisplayBinding as Binding)?.Path);
 							// Data table bound grids also need the display value refreshed, in
 							// addition to CellValue.
 							if (this.DataGrid.IsDataTable)

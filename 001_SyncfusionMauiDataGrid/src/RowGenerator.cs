@@ -2,6 +2,7 @@ namespace Syncfusion.Maui.DataGrid
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Syncfusion.Maui.Data;
     using Syncfusion.Maui.DataGrid.Helper;
     using Syncfusion.Maui.GridCommon.ScrollAxis;
 
@@ -81,30 +82,58 @@ namespace Syncfusion.Maui.DataGrid
                 }
             }
 
+            var displayElements = dataGrid.View?.GetDisplayElements();
             foreach (var line in rowLines)
             {
                 var row = Items.FirstOrDefault(item => item.RowIndex == line.LineIndex);
                 if (row == null)
                 {
-                    var rowType = GetRowType(line.LineIndex);
+                    var (rowType, rowData) = GetRowInfo(line.LineIndex, displayElements);
                     row = Items.FirstOrDefault(item => item.RowIndex < 0 && item.RowType == rowType);
                     if (row == null)
                     {
-                        row = new DataRowBase(dataGrid, rowType);
+                        row = rowType == RowType.CaptionCoveredRow || rowType == RowType.TableSummaryCoveredRow
+                            ? new SpannedDataRow(dataGrid, rowType)
+                            : new DataRowBase(dataGrid, rowType);
                         Items.Add(row);
-                        dataGrid.VisualContainer.Children.Add(row.RowElement);
                     }
 
                     row.RowIndex = line.LineIndex;
                     row.RowRegion = line.IsHeader ? RowRegion.Header : RowRegion.Body;
-                    var recordIndex = GridIndexResolver.ResolveToRecordIndex(dataGrid, line.LineIndex);
-                    row.RowData = recordIndex >= 0 ? dataGrid.View!.Records[recordIndex].Data : null;
+                    row.RowData = rowData;
                     row.IsEnsured = false;
-                    row.RowElement.IsVisible = true;
                 }
 
+                if (!dataGrid.VisualContainer.Children.Contains(row.RowElement))
+                {
+                    dataGrid.VisualContainer.Children.Add(row.RowElement);
+                }
+
+                row.RowElement.IsVisible = true;
                 row.EnsureColumns(columnLines);
             }
+
+            Items.Where(row => row.RowIndex < 0).ToList().ForEach(row => row.Recycle());
+        }
+
+        /// <summary>
+        /// Gets the number of table summary rows at a position.
+        /// </summary>
+        internal int GetTableSummaryCount(SummaryRowPosition position)
+        {
+            return dataGrid.View == null ? 0 : dataGrid.TableSummaryRows.Count(row => row.Position == position);
+        }
+
+        /// <summary>
+        /// Moves the covered range of a stacked header row by a number of column lines.
+        /// </summary>
+        internal void UpdateStackedHeaderCoveredRow(SpannedDataRow? row, int increasedIndexValue)
+        {
+            row?.VisibleColumns.Where(column => column.ColumnIndex >= 0).ToList().ForEach(column =>
+            {
+                column.ColumnIndex += increasedIndexValue;
+                column.LastColumnIndex += increasedIndexValue;
+            });
         }
 
         /// <summary>
@@ -116,7 +145,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (dataColumn.ColumnIndex >= 0 && ReferenceEquals(dataColumn.DataGridColumn, column))
                 {
-                    dataColumn.Refresh();
+                    dataColumn.RefreshCellValue();
                 }
             }
         }
@@ -130,7 +159,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (dataColumn.ColumnIndex >= 0)
                 {
-                    dataColumn.Refresh();
+                    dataColumn.RefreshCellValue();
                 }
             }
         }
@@ -148,11 +177,55 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Gets the kind of row that stands on a row line.
+        /// Gets the kind of row that stands on a row line and what it shows. From the top: the
+        /// header row, the frozen top unbound rows, the top table summaries, the top unbound rows,
+        /// the view's records (or groups, records and group summaries), the bottom unbound rows,
+        /// the bottom table summaries and the frozen bottom unbound rows.
         /// </summary>
-        private RowType GetRowType(int rowIndex)
+        private (RowType RowType, object? RowData) GetRowInfo(int rowIndex, IList<NodeEntry>? displayElements)
         {
-            return rowIndex == GridIndexResolver.GetHeaderIndex(dataGrid) ? RowType.HeaderRow : RowType.DefaultRow;
+            var headerIndex = GridIndexResolver.GetHeaderIndex(dataGrid);
+            if (rowIndex == headerIndex)
+            {
+                return (RowType.HeaderRow, null);
+            }
+
+            var unboundRows = dataGrid.UnboundRows;
+            var summaries = dataGrid.View?.Records.TableSummaries ?? new List<SummaryRecordEntry>();
+            var topSummaries = summaries.Where(entry => (entry.SummaryRow as DataGridTableSummaryRow)?.Position == SummaryRowPosition.Top).ToList();
+            var bottomSummaries = summaries.Where(entry => (entry.SummaryRow as DataGridTableSummaryRow)?.Position != SummaryRowPosition.Top).ToList();
+            var blocks = new List<IList<object>>
+            {
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.FixedTop).Cast<object>().ToList(),
+                topSummaries.Cast<object>().ToList(),
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.Top).Cast<object>().ToList(),
+                displayElements?.Cast<object>().ToList() ?? new List<object>(),
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.Bottom).Cast<object>().ToList(),
+                bottomSummaries.Cast<object>().ToList(),
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.FixedBottom).Cast<object>().ToList(),
+            };
+
+            int index = rowIndex - headerIndex - 1;
+            foreach (var block in blocks)
+            {
+                if (index < block.Count)
+                {
+                    var item = block[index];
+                    return item switch
+                    {
+                        DataGridUnboundRow => (RowType.UnboundRow, item),
+                        Group => (dataGrid.CaptionSummaryRow == null || dataGrid.CaptionSummaryRow.ShowSummaryInRow ? RowType.CaptionCoveredRow : RowType.CaptionRow, item),
+                        SummaryRecordEntry entry when entry.Parent != null => (RowType.GroupSummaryRow, item),
+                        SummaryRecordEntry entry => ((entry.SummaryRow as DataGridSummaryRow)?.ShowSummaryInRow == true ? RowType.TableSummaryCoveredRow : RowType.TableSummaryRow, item),
+                        RecordEntry record => (RowType.DefaultRow, record.Data),
+                        _ => (RowType.DefaultRow, item),
+                    };
+                }
+
+                index -= block.Count;
+            }
+
+            return (RowType.DefaultRow, null);
         }
 
         #endregion

@@ -2,11 +2,13 @@ namespace Syncfusion.Maui.DataGrid
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.ComponentModel;
     using System.Linq;
     using Microsoft.Maui.Controls;
     using Syncfusion.Maui.Core;
+    using Syncfusion.Maui.Core.Internals;
     using Syncfusion.Maui.Data;
     using Syncfusion.Maui.DataGrid.Helper;
 
@@ -19,14 +21,25 @@ namespace Syncfusion.Maui.DataGrid
     /// <see cref="ItemsSource"/> and, when the columns are not generated, <see cref="Columns"/>,
     /// and lays it out.
     /// </remarks>
-    public partial class SfDataGrid : SfView
+    public partial class SfDataGrid : SfView, ITouchListener
     {
         #region Fields
+
+        /// <summary>
+        /// Identifies the <see cref="AllowMultiLevelGrouping"/> bindable property.
+        /// </summary>
+        internal static readonly BindableProperty AllowMultiLevelGroupingProperty =
+            BindableProperty.Create(nameof(AllowMultiLevelGrouping), typeof(bool), typeof(SfDataGrid), true);
 
         /// <summary>
         /// Set when <see cref="DefaultStyle"/> was made by the grid rather than given by the user.
         /// </summary>
         internal bool isDefaultStyle;
+
+        /// <summary>
+        /// The cell the pointer went down on, until it goes up.
+        /// </summary>
+        private DataColumnBase? pressedCell;
 
         #endregion
 
@@ -43,7 +56,11 @@ namespace Syncfusion.Maui.DataGrid
             SetValue(CellRenderersProperty, CreateCellRenderers());
             SetValue(CurrentCellManagerProperty, new DataGridCurrentCellManager(this));
             SelectionController = new DataGridRowSelectionController(this);
+            GridModel = new GridModel(this);
+            GridModel.WireEvents();
             Columns.CollectionChanged += OnColumnsCollectionChanged;
+            TableSummaryRows.CollectionChanged += OnTableSummaryRowsCollectionChanged;
+            UnboundRows.CollectionChanged += OnUnboundRowsCollectionChanged;
             DefaultStyle.Parent = this;
             Children.Add(VisualContainer);
             RefreshContainer();
@@ -105,6 +122,33 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gets or sets a value indicating whether records can be grouped by more than one column
+        /// at a time. When it is false, grouping by a new column replaces the grouping.
+        /// </summary>
+        /// <value>The default value is <c>true</c>.</value>
+        public bool AllowMultiLevelGrouping
+        {
+            get { return (bool)GetValue(AllowMultiLevelGroupingProperty); }
+            set { SetValue(AllowMultiLevelGroupingProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets the model that keeps the view's sorting, grouping, summaries and unbound rows in
+        /// step with the grid's collections and rows.
+        /// </summary>
+        internal GridModel? GridModel { get; private set; }
+
+        /// <summary>
+        /// Gets a value indicating whether the grid has been laid out.
+        /// </summary>
+        internal bool IsGridLoaded { get; private set; }
+
+        /// <summary>
+        /// Gets a value indicating whether the items source is a data table or a view of one.
+        /// </summary>
+        internal bool IsDataTable => ItemsSource is System.Data.DataTable || ItemsSource is System.Data.DataView;
+
+        /// <summary>
         /// Gets the container that holds the row and column lines and the realised rows.
         /// </summary>
         internal VisualContainer VisualContainer { get; }
@@ -132,7 +176,246 @@ namespace Syncfusion.Maui.DataGrid
 
         #endregion
 
+        #region Events
+
+        /// <summary>
+        /// Occurs before the sort column descriptions change by a header tap; the change can be cancelled.
+        /// </summary>
+        public event EventHandler<DataGridSortColumnsChangingEventArgs>? SortColumnsChanging;
+
+        /// <summary>
+        /// Occurs after the sort column descriptions changed by a header tap.
+        /// </summary>
+        public event EventHandler<DataGridSortColumnsChangedEventArgs>? SortColumnsChanged;
+
+        /// <summary>
+        /// Occurs before a group expands; the expand can be cancelled.
+        /// </summary>
+        public event EventHandler<DataGridColumnGroupChangingEventArgs>? GroupExpanding;
+
+        /// <summary>
+        /// Occurs after a group expanded.
+        /// </summary>
+        public event EventHandler<DataGridColumnGroupChangedEventArgs>? GroupExpanded;
+
+        /// <summary>
+        /// Occurs before a group collapses; the collapse can be cancelled.
+        /// </summary>
+        public event EventHandler<DataGridColumnGroupChangingEventArgs>? GroupCollapsing;
+
+        /// <summary>
+        /// Occurs after a group collapsed.
+        /// </summary>
+        public event EventHandler<DataGridColumnGroupChangedEventArgs>? GroupCollapsed;
+
+        #endregion
+
         #region Methods
+
+        /// <summary>
+        /// Raises <see cref="SortColumnsChanging"/>; returns true when the change may go ahead.
+        /// </summary>
+        internal bool RaiseSortColumnsChanging(IList<SortColumnDescription> addedColumns, IList<SortColumnDescription> removedColumns, NotifyCollectionChangedAction action)
+        {
+            var args = new DataGridSortColumnsChangingEventArgs { AddedItems = addedColumns, RemovedItems = removedColumns, Action = action };
+            SortColumnsChanging?.Invoke(this, args);
+            return !args.Cancel;
+        }
+
+        /// <summary>
+        /// Raises <see cref="SortColumnsChanged"/>.
+        /// </summary>
+        internal void RaiseSortColumnsChanged(IList<SortColumnDescription> addedColumns, IList<SortColumnDescription> removedColumns, NotifyCollectionChangedAction action)
+        {
+            SortColumnsChanged?.Invoke(this, new DataGridSortColumnsChangedEventArgs { AddedItems = addedColumns, RemovedItems = removedColumns, Action = action });
+        }
+
+        /// <summary>
+        /// Raises <see cref="GroupExpanding"/>; returns true when the expand is cancelled.
+        /// </summary>
+        internal bool RaiseGroupExpandingEvent(DataGridColumnGroupChangingEventArgs args)
+        {
+            GroupExpanding?.Invoke(this, args);
+            return args.Cancel;
+        }
+
+        /// <summary>
+        /// Raises <see cref="GroupExpanded"/>.
+        /// </summary>
+        internal void RaiseGroupExpandedEvent(DataGridColumnGroupChangedEventArgs args) => GroupExpanded?.Invoke(this, args);
+
+        /// <summary>
+        /// Raises <see cref="GroupCollapsing"/>; returns true when the collapse is cancelled.
+        /// </summary>
+        internal bool RaiseGroupCollapsingEvent(DataGridColumnGroupChangingEventArgs args)
+        {
+            GroupCollapsing?.Invoke(this, args);
+            return args.Cancel;
+        }
+
+        /// <summary>
+        /// Raises <see cref="GroupCollapsed"/>.
+        /// </summary>
+        internal void RaiseGroupCollapsedEvent(DataGridColumnGroupChangedEventArgs args) => GroupCollapsed?.Invoke(this, args);
+
+        /// <summary>
+        /// Inserts row lines.
+        /// </summary>
+        internal void InsertRow(int index, int count) => VisualContainer.InsertRows(index, count);
+
+        /// <summary>
+        /// Removes row lines.
+        /// </summary>
+        internal void RemoveRow(int index, int count) => VisualContainer.RemoveRows(index, count);
+
+        /// <summary>
+        /// Makes the number of row lines match the header lines, the unbound rows, the entries the
+        /// view shows and the table summaries, and places the frozen lines and the unbound rows.
+        /// </summary>
+        internal void UpdateRowCount()
+        {
+            RefreshHeaderLineCount();
+            VisualContainer.RowCount = HeaderLineCount + UnboundRows.TopBodyUnboundRowCount + (View?.GetDisplayElements().Count ?? 0)
+                + UnboundRows.BottomBodyUnboundRowCount + RowGenerator.GetTableSummaryCount(SummaryRowPosition.Bottom) + UnboundRows.FooterUnboundRowCount;
+            UpdateFreezePaneRows();
+            RefreshUnboundRows(false);
+        }
+
+        /// <summary>
+        /// Updates the number of row lines and the scroll extents.
+        /// </summary>
+        internal void UpdateRowCountAndScrollBars()
+        {
+            UpdateRowCount();
+            VisualContainer.UpdateScrollBars();
+        }
+
+        /// <summary>
+        /// Freezes the header lines and <see cref="FrozenRowCount"/> rows at the top, and the
+        /// bottom table summaries, the fixed bottom unbound rows and <see cref="FooterFrozenRowCount"/>
+        /// rows at the bottom.
+        /// </summary>
+        internal void UpdateFreezePaneRows()
+        {
+            VisualContainer.FrozenRows = HeaderLineCount + FrozenRowCount;
+            VisualContainer.FooterRowsCount = RowGenerator.GetTableSummaryCount(SummaryRowPosition.Bottom) + UnboundRows.FooterUnboundRowCount + FooterFrozenRowCount;
+        }
+
+        /// <summary>
+        /// Freezes the indent lines and <see cref="FrozenColumnCount"/> columns at the left, and
+        /// <see cref="FooterFrozenColumnCount"/> columns at the right.
+        /// </summary>
+        internal void UpdateFreezePaneColumns()
+        {
+            VisualContainer.FrozenColumns = GridIndexResolver.GetStartColumnIndex(this) + FrozenColumnCount;
+            VisualContainer.FooterColumns = FooterFrozenColumnCount;
+        }
+
+        /// <summary>
+        /// Gives each unbound row its row line and its index among the rows of its position.
+        /// After a removal the rows that showed a removed unbound row are set aside.
+        /// </summary>
+        internal void RefreshUnboundRows(bool isRemoved)
+        {
+            var displayCount = View?.GetDisplayElements().Count ?? 0;
+            var starts = new Dictionary<DataGridUnboundRowPosition, int>
+            {
+                [DataGridUnboundRowPosition.FixedTop] = GridIndexResolver.GetHeaderIndex(this) + 1,
+                [DataGridUnboundRowPosition.Top] = HeaderLineCount,
+                [DataGridUnboundRowPosition.Bottom] = HeaderLineCount + UnboundRows.TopBodyUnboundRowCount + displayCount,
+                [DataGridUnboundRowPosition.FixedBottom] = VisualContainer.RowCount - UnboundRows.FooterUnboundRowCount,
+            };
+
+            foreach (var group in UnboundRows.GroupBy(row => row.Position))
+            {
+                int index = 0;
+                foreach (var row in group)
+                {
+                    row.UnboundRowIndex = index;
+                    row.RowIndex = starts.TryGetValue(group.Key, out var start) ? start + index : -1;
+                    index++;
+                }
+            }
+
+            if (isRemoved)
+            {
+                RowGenerator.Items.Where(row => row.RowType == RowType.UnboundRow && !UnboundRows.Contains(row.RowData)).ToList().ForEach(row => row.RowIndex = -1);
+            }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the records have a property of a name.
+        /// </summary>
+        internal bool CheckColumnNameinItemProperties(string columnName)
+        {
+            return View?.GetItemProperties().Find(columnName, false) != null;
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether a name is a path into a property of the records, such as "Address.City".
+        /// </summary>
+        internal bool IsComplexType(string columnName)
+        {
+            var names = columnName.Split('.');
+            return names.Length > 1 && CheckColumnNameinItemProperties(names[0]);
+        }
+
+        /// <summary>
+        /// Ends the editing of any cell being edited, showing its value again.
+        /// </summary>
+        internal void EndEdit()
+        {
+            foreach (var column in RowGenerator.Items.SelectMany(row => row.VisibleColumns).Where(column => column.IsEditing))
+            {
+                column.IsEditing = false;
+                column.RefreshCellValue();
+            }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the row heights are asked of the app; the grid has no
+        /// such query, so every row takes <see cref="RowHeight"/>.
+        /// </summary>
+        internal bool CanQueryRowHeight() => false;
+
+        /// <summary>
+        /// Shows the load more view only while load more is allowed and the view has records.
+        /// </summary>
+        internal void SetLoadMoreViewVisibility()
+        {
+            if (LoadMoreView != null)
+            {
+                LoadMoreView.IsVisible = AllowLoadMore && View?.Records.Count > 0;
+            }
+        }
+
+        /// <summary>
+        /// Draws the grid lines of the realised cells anew.
+        /// </summary>
+        internal void RefreshGridLines() => RowGenerator.RefreshCellStyles();
+
+        /// <summary>
+        /// Lays the grid out again after the columns of a stacked header row changed.
+        /// </summary>
+        internal void OnStackedColumnsCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e) => VisualContainer.InvalidateForceLayout();
+
+        /// <summary>
+        /// Gets the caption text of a group from <see cref="GroupCaptionTextFormat"/>, where
+        /// "{Key}" and "{&lt;mapping name&gt;}" stand for the group key, "{Count}" for the number of
+        /// records and "{ColumnName}" for the header text of the grouped column. Without a
+        /// format the caption reads "&lt;header text&gt;: &lt;key&gt; - &lt;count&gt; Items".
+        /// </summary>
+        internal string GetGroupCaptionText(Group group)
+        {
+            var mappingName = group.GroupDescription?.PropertyName ?? string.Empty;
+            var column = Columns[mappingName];
+            var key = column != null ? column.GetFormattedValue(group.Key!)?.ToString() : group.Key?.ToString();
+            return (GroupCaptionTextFormat ?? "{ColumnName}: {Key} - {Count} Items")
+                .Replace("{ColumnName}", column?.HeaderText ?? mappingName)
+                .Replace("{Key}", key)
+                .Replace("{" + mappingName + "}", key)
+                .Replace("{Count}", group.ItemsCount.ToString());
+        }
 
         /// <summary>
         /// Gets a value indicating whether a record is selected: it is <see cref="SelectedRow"/>
@@ -148,7 +431,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         internal void RefreshHeaderLineCount()
         {
-            HeaderLineCount = GridIndexResolver.GetHeaderIndex(this) + 1;
+            HeaderLineCount = GridIndexResolver.GetHeaderIndex(this) + 1 + UnboundRows.FrozenUnboundRowCount + RowGenerator.GetTableSummaryCount(SummaryRowPosition.Top);
         }
 
         /// <summary>
@@ -166,12 +449,46 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private void RefreshContainer()
         {
-            RefreshHeaderLineCount();
-            VisualContainer.RowCount = HeaderLineCount + (View?.Records.Count ?? 0);
-            VisualContainer.FrozenRows = HeaderLineCount;
+            UpdateRowCount();
             RefreshRowHeights();
             RowGenerator.Items.ForEach(row => row.Recycle());
             RefreshColumns();
+            UpdateFreezePaneColumns();
+        }
+
+        /// <summary>
+        /// Gives the view the grid's sort and group descriptions, sort comparers, summary rows
+        /// and settings, in one batch.
+        /// </summary>
+        private void InitializeView()
+        {
+            if (View is not CollectionViewAdv view)
+            {
+                return;
+            }
+
+            view.BeginInit(false);
+            view.AutoExpandGroups = AutoExpandGroups;
+            view.LiveDataUpdateMode = LiveDataUpdateMode;
+            view.CaptionSummaryRow = CaptionSummaryRow;
+            foreach (var sortColumn in SortColumnDescriptions.Where(sortColumn => CheckColumnNameinItemProperties(sortColumn.ColumnName) || IsComplexType(sortColumn.ColumnName)))
+            {
+                view.SortDescriptions.Add(new SortDescription(sortColumn.ColumnName, sortColumn.SortDirection));
+            }
+
+            foreach (var groupColumn in GroupColumnDescriptions.Where(groupColumn => CheckColumnNameinItemProperties(groupColumn.ColumnName) || IsComplexType(groupColumn.ColumnName)))
+            {
+                view.GroupDescriptions.Add(new ColumnGroupDescription(groupColumn.ColumnName, groupColumn.Converter, groupColumn.Comparer, groupColumn.KeySelector) { SortGroupRecords = groupColumn.SortGroupRecords });
+                if (!view.SortDescriptions.Any(sort => sort.PropertyName == groupColumn.ColumnName))
+                {
+                    view.SortDescriptions.Add(new SortDescription(groupColumn.ColumnName, ListSortDirection.Ascending));
+                }
+            }
+
+            SortComparers.ToList().ForEach(view.SortComparers.Add);
+            TableSummaryRows.ToList().ForEach(view.TableSummaryRows.Add);
+            GroupSummaryRows.ToList().ForEach(view.SummaryRows.Add);
+            view.EndInit();
         }
 
         /// <summary>
@@ -260,6 +577,11 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             renderers.Add("CheckBoxSelector", new DataGridCheckBoxSelectorCellRenderer());
+            var indentRenderer = new DataGridIndentCellRenderer();
+            renderers.Add("Indent", indentRenderer);
+            renderers.Add("Unbound", indentRenderer);
+            renderers.Add("CaptionSummary", new DataGridCaptionSummaryCellRenderer());
+            renderers.Add("Summary", new DataGridSummaryCellRenderer());
             return renderers;
         }
 
@@ -268,28 +590,108 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private void OnColumnsCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
         {
-            if (e.OldItems != null)
-            {
-                foreach (DataGridColumn column in e.OldItems)
-                {
-                    column.SetGrid(null);
-                }
-            }
-
-            if (e.NewItems != null)
-            {
-                foreach (DataGridColumn column in e.NewItems)
-                {
-                    column.SetGrid(this);
-                }
-            }
-
+            GridModel?.OnGridColumnCollectionChanged(sender, e);
             if (Columns.SuspendUpdate)
             {
                 return;
             }
 
             RefreshColumns();
+        }
+
+        /// <summary>
+        /// Lets the table summary rows that join the grid tell it when their position changes.
+        /// </summary>
+        private void OnTableSummaryRowsCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            foreach (DataGridTableSummaryRow row in e.NewItems ?? Array.Empty<DataGridTableSummaryRow>())
+            {
+                row.DataGrid = this;
+            }
+        }
+
+        /// <summary>
+        /// Places the unbound rows anew when the rows change while the grid has no view; with a
+        /// view, the grid model places them.
+        /// </summary>
+        private void OnUnboundRowsCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (View == null)
+            {
+                UnboundRows.ReCalculateUnboundRowsCount();
+                RefreshContainer();
+            }
+        }
+
+        /// <inheritdoc/>
+        protected override Size ArrangeContent(Rect bounds)
+        {
+            IsGridLoaded = true;
+            return base.ArrangeContent(bounds);
+        }
+
+        /// <summary>
+        /// Takes a pointer event from the platform: a press and a release on the same cell make a tap.
+        /// </summary>
+        void ITouchListener.OnTouch(Syncfusion.Maui.Core.Internals.PointerEventArgs e)
+        {
+            switch (e.Action)
+            {
+                case PointerActions.Pressed:
+                    pressedCell = GetCellAtPoint(e.TouchPoint);
+                    break;
+                case PointerActions.Released:
+                    var cell = GetCellAtPoint(e.TouchPoint);
+                    if (cell != null && ReferenceEquals(cell, pressedCell))
+                    {
+                        OnCellTapped(cell);
+                    }
+
+                    pressedCell = null;
+                    break;
+                case PointerActions.Cancelled:
+                    pressedCell = null;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Gets the realised cell at a point of the grid, or null when there is none.
+        /// </summary>
+        private DataColumnBase? GetCellAtPoint(Point point)
+        {
+            var rowLine = VisualContainer.ScrollRows.GetVisibleLineAtPoint(point.Y);
+            var columnLine = VisualContainer.ScrollColumns.GetVisibleLineAtPoint(point.X);
+            if (rowLine == null || columnLine == null)
+            {
+                return null;
+            }
+
+            return RowGenerator.Items.FirstOrDefault(row => row.RowIndex == rowLine.LineIndex)?.VisibleColumns
+                .FirstOrDefault(column => column.ColumnIndex >= 0 && column.ColumnIndex <= columnLine.LineIndex && columnLine.LineIndex <= Math.Max(column.ColumnIndex, column.LastColumnIndex));
+        }
+
+        /// <summary>
+        /// Answers a tap on a cell: a header tap sorts by its column when sorting by tap is on; a
+        /// caption tap expands or collapses its group when that is allowed.
+        /// </summary>
+        private void OnCellTapped(DataColumnBase cell)
+        {
+            if (cell.DataRow.RowType == RowType.HeaderRow && SortingMode != DataGridSortingMode.None && SortingGestureType == DataGridSortingGestureType.Tap)
+            {
+                GridModel?.MakeSort(cell.DataGridColumn!);
+            }
+            else if (cell.DataRow.RowData is Group group && AllowGroupExpandCollapse && cell.DataRow.RowType is RowType.CaptionRow or RowType.CaptionCoveredRow)
+            {
+                if (group.IsExpanded)
+                {
+                    GridModel?.CollapseGroup(group);
+                }
+                else
+                {
+                    GridModel?.ExpandGroup(group);
+                }
+            }
         }
 
         #endregion
@@ -319,9 +721,13 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var grid = (SfDataGrid)bindable;
+            grid.GridModel!.UnWireEvents();
             grid.View?.Dispose();
             grid.View = newValue is IEnumerable source ? new CollectionViewAdv(source) : null;
             grid.GenerateColumns();
+            grid.InitializeView();
+            grid.GridModel.WireEvents();
+            grid.GridModel.InitializeGrouping();
             grid.RefreshContainer();
         }
 
@@ -478,14 +884,31 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnAllowUndoRedoChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="AutoExpandGroups"/> changes.
+        /// Lets the view expand or collapse the groups it makes from now on.
         /// </summary>
-        private static void OnAutoExpandGroupsChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnAutoExpandGroupsChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            if (grid.View != null)
+            {
+                grid.View.AutoExpandGroups = (bool)newValue;
+            }
+        }
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="CaptionSummaryRow"/> changes.
+        /// Has the view compute the new caption summary and the captions shown anew.
         /// </summary>
-        private static void OnCaptionSummaryRowChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnCaptionSummaryRowChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            if (grid.View is CollectionViewAdv view)
+            {
+                view.CaptionSummaryRow = (DataGridSummaryRow)newValue;
+                view.Refresh();
+            }
+
+            grid.GridModel?.OnCaptionSummaryRowChanged();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="CaptionSummaryTemplate"/> changes.
@@ -563,24 +986,44 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnFilterRowPositionChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="FooterFrozenColumnCount"/> changes.
+        /// Freezes the columns anew.
         /// </summary>
-        private static void OnFooterFrozenColumnCountPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnFooterFrozenColumnCountPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            grid.UpdateFreezePaneColumns();
+            grid.VisualContainer.InvalidateForceLayout();
+        }
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="FooterFrozenRowCount"/> changes.
+        /// Freezes the rows anew.
         /// </summary>
-        private static void OnFooterFrozenRowCountPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnFooterFrozenRowCountPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            grid.UpdateFreezePaneRows();
+            grid.VisualContainer.InvalidateForceLayout();
+        }
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="FrozenColumnCount"/> changes.
+        /// Freezes the columns anew.
         /// </summary>
-        private static void OnFrozenColumnCountPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnFrozenColumnCountPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            grid.UpdateFreezePaneColumns();
+            grid.VisualContainer.InvalidateForceLayout();
+        }
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="FrozenRowCount"/> changes.
+        /// Freezes the rows anew.
         /// </summary>
-        private static void OnFrozenRowCountPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnFrozenRowCountPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            grid.UpdateFreezePaneRows();
+            grid.VisualContainer.InvalidateForceLayout();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="DataGridValidationMode"/> changes.
@@ -673,9 +1116,16 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnIsBusyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="LiveDataUpdateMode"/> changes.
+        /// Hands the new mode to the view.
         /// </summary>
-        private static void OnLiveDataUpdateModePropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnLiveDataUpdateModePropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            if (grid.View != null)
+            {
+                grid.View.LiveDataUpdateMode = (LiveDataUpdateMode)newValue;
+            }
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="LoadMoreCommand"/> changes.
@@ -778,9 +1228,12 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnShowColumnChooserPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="ShowColumnWhenGrouped"/> changes.
+        /// Shows or hides the grouped columns.
         /// </summary>
-        private static void OnShowColumnWhenGroupedChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnShowColumnWhenGroupedChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as SfDataGrid)?.GridModel?.InitializeGrouping();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="ShowDetailsViewIndentCell"/> changes.

@@ -1,6 +1,8 @@
 namespace Syncfusion.Maui.DataGrid
 {
     using System;
+    using System.Collections.Generic;
+    using System.Collections.Specialized;
     using System.Linq;
     using Microsoft.Maui.Graphics;
     using Syncfusion.Maui.Core;
@@ -92,6 +94,35 @@ namespace Syncfusion.Maui.DataGrid
             set => ScrollRows.FooterLineCount = value;
         }
 
+        /// <summary>
+        /// Gets or sets the number of column lines frozen at the left.
+        /// </summary>
+        internal int FrozenColumns
+        {
+            get => ScrollColumns.HeaderLineCount;
+            set => ScrollColumns.HeaderLineCount = value;
+        }
+
+        /// <summary>
+        /// Gets or sets the number of column lines frozen at the right.
+        /// </summary>
+        internal int FooterColumns
+        {
+            get => ScrollColumns.FooterLineCount;
+            set => ScrollColumns.FooterLineCount = value;
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the cells are placed across anew at the next
+        /// layout, as after the indent columns changed.
+        /// </summary>
+        internal bool NeedToArrangeHorizontally { get; set; }
+
+        /// <summary>
+        /// Gets the row lines whose heights were queried.
+        /// </summary>
+        internal RowHeightManager RowHeightManager { get; } = new RowHeightManager();
+
         #endregion
 
         #region Methods
@@ -117,8 +148,23 @@ namespace Syncfusion.Maui.DataGrid
         internal void RemoveColumns(int removeAtColumnIndex, int count) => ColumnWidths.RemoveLines(removeAtColumnIndex, count);
 
         /// <summary>
-        /// Sets every realised row aside, so that the next layout realises the rows in view anew,
-        /// and asks for that layout.
+        /// Removes a row view.
+        /// </summary>
+        internal void Remove(DataGridRow rowElement) => Children.Remove(rowElement);
+
+        /// <summary>
+        /// Keeps the scroll offsets within the new extents, and asks for a layout.
+        /// </summary>
+        internal void UpdateScrollBars()
+        {
+            ScrollRows.ScrollValue = ScrollRows.ScrollValue;
+            ScrollColumns.ScrollValue = ScrollColumns.ScrollValue;
+            InvalidateMeasure();
+        }
+
+        /// <summary>
+        /// Has every realised row show its cells anew at the next layout (when
+        /// <paramref name="refreshColumns"/> is set), and asks for that layout.
         /// </summary>
         internal void InvalidateForceLayout(bool refreshColumns = true)
         {
@@ -149,6 +195,7 @@ namespace Syncfusion.Maui.DataGrid
             double height = double.IsInfinity(heightConstraint) ? RowHeights.TotalExtent : heightConstraint;
             ScrollRows.ViewSize = height;
             dataGrid.RowGenerator.EnsureRows(ScrollRows.GetVisibleLines(), ScrollColumns.GetVisibleLines());
+            NeedToArrangeHorizontally = false;
             foreach (var line in ScrollRows.GetVisibleLines())
             {
                 dataGrid.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == line.LineIndex)?.RowElement.Measure(width, line.Size);
@@ -173,5 +220,36 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// Keeps the row lines whose heights were queried, so they are queried again only when their
+    /// lines change.
+    /// </summary>
+    internal class RowHeightManager
+    {
+        private readonly SortedSet<int> queriedRows = new SortedSet<int>();
+
+        /// <summary>
+        /// Moves the entries below a row line after lines were added or removed there.
+        /// </summary>
+        internal void UpdateBody(int rowIndex, int count, NotifyCollectionChangedAction action)
+        {
+            var moved = queriedRows.Where(index => index > rowIndex).ToList();
+            moved.ForEach(index => queriedRows.Remove(index));
+            foreach (var index in moved)
+            {
+                var newIndex = action == NotifyCollectionChangedAction.Add ? index + count : index - count;
+                if (newIndex > rowIndex)
+                {
+                    queriedRows.Add(newIndex);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Forgets every queried row line.
+        /// </summary>
+        internal void Reset() => queriedRows.Clear();
     }
 }

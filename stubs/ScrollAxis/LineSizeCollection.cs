@@ -116,6 +116,17 @@ namespace Syncfusion.Maui.GridCommon.ScrollAxis
             OnChanged();
         }
 
+        /// <summary>Gives the lines from one index to another, both included, one size.</summary>
+        public void SetRange(int from, int to, double size)
+        {
+            for (int i = Math.Max(0, from); i <= to && i < sizes.Count; i++)
+            {
+                sizes[i] = size;
+            }
+
+            OnChanged();
+        }
+
         /// <summary>Hides or shows the lines from one index to another, both included.</summary>
         public void SetHidden(int from, int to, bool hide)
         {

@@ -1,5 +1,8 @@
 namespace Syncfusion.Maui.DataGrid.Helper
 {
+    using System.Linq;
+    using Syncfusion.Maui.Data;
+
     /// <summary>
     /// Converts between the indexes of <see cref="SfDataGrid.Columns"/> and the records, and the
     /// line indexes of the grid's visual container.
@@ -19,7 +22,7 @@ namespace Syncfusion.Maui.DataGrid.Helper
         /// </summary>
         internal static int GetStartColumnIndex(SfDataGrid dataGrid)
         {
-            return 0;
+            return dataGrid.View?.GroupDescriptions.Count ?? 0;
         }
 
         /// <summary>
@@ -41,20 +44,36 @@ namespace Syncfusion.Maui.DataGrid.Helper
         }
 
         /// <summary>
-        /// Gets the row line index of a record of the view.
+        /// Gets the row line index of an entry the view shows (a record, or a group caption or
+        /// summary when grouped): it comes after the header lines and the top unbound rows.
         /// </summary>
         internal static int ResolveToRowIndex(SfDataGrid dataGrid, int recordIndex)
         {
-            return recordIndex + dataGrid.HeaderLineCount;
+            return recordIndex + dataGrid.HeaderLineCount + dataGrid.UnboundRows.TopBodyUnboundRowCount;
         }
 
         /// <summary>
-        /// Gets the index in the view of the record at a row line, or -1 when the line holds no record.
+        /// Gets the row line index of the caption of a group.
         /// </summary>
-        internal static int ResolveToRecordIndex(SfDataGrid dataGrid, int rowIndex)
+        internal static int ResolveStartIndexOfGroup(SfDataGrid dataGrid, Group group)
         {
-            var index = rowIndex - dataGrid.HeaderLineCount;
-            return dataGrid.View != null && index >= 0 && index < dataGrid.View.Records.Count ? index : -1;
+            var index = dataGrid.View?.GetDisplayElements().IndexOf(group) ?? -1;
+            return index < 0 ? -1 : ResolveToRowIndex(dataGrid, index);
+        }
+
+        /// <summary>
+        /// Gets the number of unbound rows at a position: at <see cref="DataGridUnboundRowPosition.Top"/>
+        /// or <see cref="DataGridUnboundRowPosition.Bottom"/>, or at the fixed position beside it
+        /// when <paramref name="isFixed"/> is set.
+        /// </summary>
+        internal static int GetUnboundRowsCount(SfDataGrid dataGrid, DataGridUnboundRowPosition position, bool isFixed)
+        {
+            if (isFixed)
+            {
+                position = position == DataGridUnboundRowPosition.Top ? DataGridUnboundRowPosition.FixedTop : DataGridUnboundRowPosition.FixedBottom;
+            }
+
+            return dataGrid.UnboundRows.Count(row => row.Position == position);
         }
     }
 }
