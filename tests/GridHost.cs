@@ -1,5 +1,7 @@
 using System.Globalization;
 using HostStandIns;
+using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 using Syncfusion.Maui.DataGrid;
 
 namespace Syncfusion.Maui.DataGrid.Tests;
@@ -45,6 +47,18 @@ internal static class GridHost
     internal static List<DataRowBase> Rows(this SfDataGrid grid) =>
         grid.GetVisualTreeDescendants().OfType<DataGridRow>().Where(view => view.IsVisible)
             .Select(view => view.DataRow!).OrderBy(row => row.RowIndex).ToList();
+
+    /// <summary>Plays the platform: lays the grid out, then a press and a release at a point of it.</summary>
+    internal static void Tap(this SfDataGrid grid, double x, double y)
+    {
+        ITouchListener listener = grid.Layout();
+        listener.OnTouch(new PointerEventArgs(1, PointerActions.Pressed, new Point(x, y)));
+        listener.OnTouch(new PointerEventArgs(1, PointerActions.Released, new Point(x, y)));
+    }
+
+    /// <summary>The first cell texts of the record rows in view, top to bottom.</summary>
+    internal static List<string?> FirstTexts(this SfDataGrid grid) =>
+        grid.Layout().Rows().Where(row => row.RowType == RowType.DefaultRow).Select(row => row.Texts().First()).ToList();
 
     /// <summary>The texts the cells of a row show, left to right.</summary>
     internal static List<string?> Texts(this DataRowBase row) =>

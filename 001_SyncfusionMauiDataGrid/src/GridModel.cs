@@ -1945,7 +1945,7 @@ namespace Syncfusion.Maui.DataGrid
 								var sortDescription = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumName);
 								if (sortColumnDescription != null)
 								{
-									if (this.RaiseSortColumnsChanging(new List<SortColumnDescription> { sortColumn }, new List<SortColumnDescription> { sortColumnDescription }, NotifyCollectionChangedAction.Remove))
+									if (this.RaiseSortColumnsChanging(new List<SortColumnDescription>(), new List<SortColumnDescription> { sortColumnDescription }, NotifyCollectionChangedAction.Remove))
 									{
 										this.DataGrid.SortColumnDescriptions.Remove(sortColumnDescription);
 										if (sortDescription != null)
@@ -1967,7 +1967,7 @@ namespace Syncfusion.Maui.DataGrid
 								var oldSortViewColumn = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumName);
 								var oldSortColumn = this.DataGrid.SortColumnDescriptions.FirstOrDefault(element => element.ColumnName == sortColumn.ColumnName);
 
-								if (this.RaiseSortColumnsChanging(new List<SortColumnDescription> { sortColumn }, new List<SortColumnDescription> { oldSortColumn! }, NotifyCollectionChangedAction.Replace))
+								if (this.RaiseSortColumnsChanging(new List<SortColumnDescription> { newSortColumn }, new List<SortColumnDescription> { oldSortColumn! }, NotifyCollectionChangedAction.Replace))
 								{
 									// A direction change removes the description and adds it
 									// again, which moves the column to the end of the sort
@@ -2061,13 +2061,13 @@ namespace Syncfusion.Maui.DataGrid
 						}
 					}
 				}
+
+				((ISupportInitialize)this.View!).EndInit();
+
+				// The selection is told to scroll to the current item after the sort.
+				this.RefreshAfterSorting(false);
+				this.IsInSort = false;
 			}
-
-			((ISupportInitialize)this.View!).EndInit();
-
-			// The selection is told to scroll to the current item after the sort.
-			this.RefreshAfterSorting(false);
-			this.IsInSort = false;
 		}
 
 		/// <summary>

@@ -112,6 +112,10 @@ namespace Syncfusion.Maui.Data
     public class CollectionViewAdv : ICollectionViewAdv, IPropertyAccessProvider, ISupportInitialize
     {
         private readonly Type? itemType;
+
+        /// <summary>The records in the order of the source, which sorting starts from.</summary>
+        private readonly List<RecordEntry> sourceOrder = new List<RecordEntry>();
+
         private int deferCount;
 
         /// <summary>Initializes a new instance of the <see cref="CollectionViewAdv"/> class.</summary>
@@ -121,9 +125,10 @@ namespace Syncfusion.Maui.Data
             itemType = GetItemType(source);
             foreach (var item in source)
             {
-                Records.Add(CreateRecord(item));
+                sourceOrder.Add(CreateRecord(item));
             }
 
+            Records.AddRange(sourceOrder);
             if (source is INotifyCollectionChanged notifier)
             {
                 notifier.CollectionChanged += OnSourceCollectionChanged;
@@ -267,7 +272,7 @@ namespace Syncfusion.Maui.Data
                 return;
             }
 
-            var sorted = Sort(Records).ToList();
+            var sorted = Sort(sourceOrder).ToList();
             Records.Clear();
             Records.AddRange(sorted);
             BuildGroups();
@@ -292,6 +297,7 @@ namespace Syncfusion.Maui.Data
             }
 
             Records.Clear();
+            sourceOrder.Clear();
             TopLevelGroup = null;
         }
 
@@ -484,6 +490,7 @@ namespace Syncfusion.Maui.Data
                 for (int i = 0; i < e.NewItems.Count; i++)
                 {
                     var record = CreateRecord(e.NewItems[i]);
+                    sourceOrder.Insert(e.NewStartingIndex < 0 ? sourceOrder.Count : Math.Min(e.NewStartingIndex + i, sourceOrder.Count), record);
                     int index = SortDescriptions.Count > 0 || e.NewStartingIndex < 0 ? GetSortedIndex(record) : Math.Min(e.NewStartingIndex + i, Records.Count);
                     Records.Insert(index, record);
                     ComputeTableSummaries();
@@ -500,6 +507,7 @@ namespace Syncfusion.Maui.Data
                         var record = Records[index];
                         ReleaseRecord(record);
                         Records.RemoveAt(index);
+                        sourceOrder.Remove(record);
                         ComputeTableSummaries();
                         CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, record, index));
                     }
@@ -513,6 +521,7 @@ namespace Syncfusion.Maui.Data
                     var oldRecord = Records[index];
                     ReleaseRecord(oldRecord);
                     var record = Records[index] = CreateRecord(e.NewItems[0]);
+                    sourceOrder[sourceOrder.IndexOf(oldRecord)] = record;
                     ComputeTableSummaries();
                     CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, record, oldRecord, index));
                 }
@@ -543,6 +552,7 @@ namespace Syncfusion.Maui.Data
             if (added)
             {
                 var record = CreateRecord(item);
+                sourceOrder.Insert(e.NewStartingIndex < 0 ? sourceOrder.Count : Math.Min(e.NewStartingIndex, sourceOrder.Count), record);
                 Records.Insert(GetSortedIndex(record), record);
             }
             else
@@ -552,6 +562,7 @@ namespace Syncfusion.Maui.Data
                 {
                     ReleaseRecord(record);
                     Records.Remove(record);
+                    sourceOrder.Remove(record);
                 }
             }
 
@@ -594,15 +605,15 @@ namespace Syncfusion.Maui.Data
 
         private void Reload()
         {
-            foreach (var record in Records)
+            foreach (var record in sourceOrder)
             {
                 ReleaseRecord(record);
             }
 
-            Records.Clear();
+            sourceOrder.Clear();
             foreach (var item in SourceCollection)
             {
-                Records.Add(CreateRecord(item));
+                sourceOrder.Add(CreateRecord(item));
             }
 
             Refresh();

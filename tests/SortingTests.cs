@@ -1,0 +1,107 @@
+using System.ComponentModel;
+using Syncfusion.Maui.DataGrid;
+
+namespace Syncfusion.Maui.DataGrid.Tests;
+
+/// <summary>Sorting by descriptions and by header taps.</summary>
+public class SortingTests
+{
+    private static SfDataGrid CreateGrid(DataGridSortingMode mode = DataGridSortingMode.Single)
+    {
+        var grid = GridHost.Create();
+        grid.SortingMode = mode;
+        grid.ItemsSource = GridHost.Products();
+        grid.Layout();
+        return grid;
+    }
+
+    [Fact]
+    public void SortDescriptionsOrderTheRowsAndMarkTheHeader()
+    {
+        var grid = CreateGrid();
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price", SortDirection = ListSortDirection.Descending });
+        Assert.Equal(new[] { "Chai", "Tofu", "Chang", "Aniseed Syrup", "Konbu" }, grid.FirstTexts());
+        var header = grid.Rows()[0].VisibleColumns.Single(c => c.DataGridColumn!.MappingName == "Price").ColumnElement;
+        Assert.Equal(ListSortDirection.Descending, header.SortDirection);
+
+        grid.SortColumnDescriptions.Clear();
+        Assert.Equal(new[] { "Chai", "Chang", "Aniseed Syrup", "Tofu", "Konbu" }, grid.FirstTexts());
+        Assert.Null(header.SortDirection);
+    }
+
+    [Fact]
+    public void HeaderTapsCycleTheSortOfOneColumnInSingleMode()
+    {
+        var grid = CreateGrid();
+        grid.AllowTriStateSorting = true;
+        grid.Tap(50, 20);
+        Assert.Equal(new[] { "Aniseed Syrup", "Chai", "Chang", "Konbu", "Tofu" }, grid.FirstTexts());
+        grid.Tap(50, 20);
+        Assert.Equal(ListSortDirection.Descending, grid.SortColumnDescriptions.Single().SortDirection);
+        Assert.Equal("Tofu", grid.FirstTexts()[0]);
+
+        grid.Tap(150, 20);
+        Assert.Equal("Price", grid.SortColumnDescriptions.Single().ColumnName);
+        grid.Tap(150, 20);
+        grid.Tap(150, 20);
+        Assert.Empty(grid.SortColumnDescriptions);
+        Assert.Equal("Chai", grid.FirstTexts()[0]);
+    }
+
+    [Fact]
+    public void MultipleModeKeepsEachTappedColumnAndNumbersThem()
+    {
+        var grid = CreateGrid(DataGridSortingMode.Multiple);
+        grid.ShowSortNumbers = true;
+        grid.Tap(250, 20);
+        grid.Tap(50, 20);
+        Assert.Equal(new[] { "Discount", "Name" }, grid.SortColumnDescriptions.Select(s => s.ColumnName));
+        Assert.Equal(new[] { "Aniseed Syrup", "Tofu", "Chang", "Chai", "Konbu" }, grid.FirstTexts());
+        var headers = grid.Rows()[0].VisibleColumns.OrderBy(c => c.ColumnIndex).Select(c => c.ColumnElement.SortNumber);
+        Assert.Equal(new[] { 2, 0, 1, 0 }, headers);
+    }
+
+    [Fact]
+    public void SortColumnsChangingCanCancelAndNamesTheChange()
+    {
+        var grid = CreateGrid(DataGridSortingMode.Multiple);
+        grid.AllowTriStateSorting = true;
+        var changing = new List<DataGridSortColumnsChangingEventArgs>();
+        var changed = new List<DataGridSortColumnsChangedEventArgs>();
+        grid.SortColumnsChanging += (s, e) => changing.Add(e);
+        grid.SortColumnsChanged += (s, e) => changed.Add(e);
+
+        grid.Tap(50, 20);
+        grid.Tap(50, 20);
+        var flip = changing[1];
+        Assert.Equal(ListSortDirection.Descending, flip.AddedItems.Single().SortDirection);
+        Assert.Equal(ListSortDirection.Ascending, flip.RemovedItems.Single().SortDirection);
+
+        grid.Tap(50, 20);
+        var removal = changing[2];
+        Assert.Empty(removal.AddedItems);
+        Assert.Equal("Name", removal.RemovedItems.Single().ColumnName);
+        Assert.Equal(3, changed.Count);
+
+        grid.SortColumnsChanging += (s, e) => e.Cancel = true;
+        grid.Tap(150, 20);
+        Assert.Empty(grid.SortColumnDescriptions);
+        Assert.Equal(3, changed.Count);
+    }
+
+    [Fact]
+    public void TappingAnUnsortableHeaderChangesNothing()
+    {
+        var grid = GridHost.Create();
+        grid.SortingMode = DataGridSortingMode.Single;
+        grid.Columns.Add(new DataGridTextColumn { MappingName = "Name", AllowSorting = false });
+        grid.Layout();
+        grid.Tap(50, 20);
+
+        grid.ItemsSource = GridHost.Products();
+        grid.Layout();
+        grid.Tap(50, 20);
+        Assert.Empty(grid.SortColumnDescriptions);
+        Assert.Equal("Chai", grid.FirstTexts()[0]);
+    }
+}
