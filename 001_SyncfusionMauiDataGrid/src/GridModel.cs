@@ -823,9 +823,8 @@ namespace Syncfusion.Maui.DataGrid
 					this.DataGrid.UpdateFreezePaneRows();
 
                     this.DataGrid.VisualContainer.InvalidateForceLayout(refreshColumns: false);
+                    this.DataGrid.RaiseGroupExpandedEvent(new DataGridColumnGroupChangedEventArgs(this.DataGrid) { Group = group });
                 }
-
-				this.DataGrid.RaiseGroupExpandedEvent(new DataGridColumnGroupChangedEventArgs(this.DataGrid) { Group = group });
 
 				return group.IsExpanded;
 			}
@@ -881,9 +880,9 @@ namespace Syncfusion.Maui.DataGrid
 					this.DataGrid.UpdateFreezePaneRows();
 					this.DataGrid.VisualContainer.ScrollRows.MarkDirty();
 					this.DataGrid.VisualContainer.InvalidateForceLayout(refreshColumns: false);
+					this.DataGrid.RaiseGroupCollapsedEvent(new DataGridColumnGroupChangedEventArgs(this.DataGrid) { Group = group });
 				}
 
-				this.DataGrid.RaiseGroupCollapsedEvent(new DataGridColumnGroupChangedEventArgs(this.DataGrid) { Group = group });
 				return !group.IsExpanded;
 			}
 
@@ -1484,14 +1483,14 @@ namespace Syncfusion.Maui.DataGrid
 					{
 						if (action == NotifyCollectionChangedAction.Add)
 						{
-							col.Visible = true;
-						}
-						else
-						{
 							if (col.Width != 0)
 							{
 								col.Visible = false;
 							}
+						}
+						else
+						{
+							col.Visible = true;
 						}
 					}
 				}
@@ -1502,14 +1501,14 @@ namespace Syncfusion.Maui.DataGrid
 				{
 					if (action == NotifyCollectionChangedAction.Add)
 					{
-						column.Visible = true;
-					}
-					else
-					{
 						if (column.Width != 0)
 						{
 							column.Visible = false;
 						}
+					}
+					else
+					{
+						column.Visible = true;
 					}
 				}
 			}

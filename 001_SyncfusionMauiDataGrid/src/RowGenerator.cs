@@ -85,10 +85,17 @@ namespace Syncfusion.Maui.DataGrid
             var displayElements = dataGrid.View?.GetDisplayElements();
             foreach (var line in rowLines)
             {
+                var (rowType, rowData) = GetRowInfo(line.LineIndex, displayElements);
                 var row = Items.FirstOrDefault(item => item.RowIndex == line.LineIndex);
+                if (row != null && (row.RowType != rowType || !Equals(row.RowData, rowData)))
+                {
+                    // The line now shows something else, for example after a group collapsed.
+                    row.Recycle();
+                    row = null;
+                }
+
                 if (row == null)
                 {
-                    var (rowType, rowData) = GetRowInfo(line.LineIndex, displayElements);
                     row = Items.FirstOrDefault(item => item.RowIndex < 0 && item.RowType == rowType);
                     if (row == null)
                     {

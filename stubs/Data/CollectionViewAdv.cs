@@ -327,7 +327,21 @@ namespace Syncfusion.Maui.Data
             }
         }
 
-        private void OnDescriptionsChanged(object? sender, NotifyCollectionChangedEventArgs e) => Refresh();
+        private void OnDescriptionsChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (sender == GroupDescriptions)
+            {
+                // The top level group stands for the grouping as soon as the descriptions change,
+                // with as many levels as there are descriptions; its groups are made at the refresh.
+                TopLevelGroup = GroupDescriptions.Count == 0 ? null : TopLevelGroup ?? new Group { Level = 0, IsExpanded = true };
+                if (TopLevelGroup != null)
+                {
+                    TopLevelGroup.LevelCount = GroupDescriptions.Count;
+                }
+            }
+
+            Refresh();
+        }
 
         private IEnumerable<RecordEntry> Sort(IEnumerable<RecordEntry> records)
         {
@@ -373,7 +387,7 @@ namespace Syncfusion.Maui.Data
                 return;
             }
 
-            TopLevelGroup = new Group { Level = 0, IsExpanded = true };
+            TopLevelGroup = new Group { Level = 0, IsExpanded = true, LevelCount = GroupDescriptions.Count };
             TopLevelGroup.Records.AddRange(Records);
             FillGroup(TopLevelGroup, oldGroups, 0);
         }
@@ -400,7 +414,7 @@ namespace Syncfusion.Maui.Data
                 if (group == null)
                 {
                     var old = oldParent?.Groups?.FirstOrDefault(g => Equals(g.Key, key));
-                    group = new Group { Key = key, Level = level + 1, GroupDescription = description, IsExpanded = old?.IsExpanded ?? AutoExpandGroups };
+                    group = new Group { Key = key, Level = level + 1, LevelCount = GroupDescriptions.Count - level - 1, GroupDescription = description, IsExpanded = old?.IsExpanded ?? AutoExpandGroups };
                     groups.Add(group);
                 }
 

@@ -237,10 +237,13 @@ namespace Syncfusion.Maui.Data
         /// <summary>Gets the number of records in the group.</summary>
         public int ItemsCount => Records.Count;
 
+        /// <summary>Gets or sets the number of group levels below this group.</summary>
+        internal int LevelCount { get; set; }
+
         /// <summary>Gets the number of group levels below this group.</summary>
         public int GetMaxLevel()
         {
-            return Groups == null || Groups.Count == 0 ? 0 : 1 + Groups.Max(group => group.GetMaxLevel());
+            return LevelCount;
         }
 
         /// <summary>
