@@ -471,7 +471,8 @@ namespace Syncfusion.Maui.Data
             entry.SummaryValues.Clear();
             foreach (var column in entry.SummaryRow?.SummaryColumns ?? new ObservableCollection<ISummaryColumn>())
             {
-                var values = records.Select(r => GetValue(r.Data, column.MappingName)).Where(v => v != null && v is IConvertible)
+                var values = records.Select(r => GetValue(r.Data, column.MappingName))
+                    .Where(v => v is IConvertible convertible && convertible.GetTypeCode() is >= TypeCode.SByte and <= TypeCode.Decimal)
                     .Select(v => Convert.ToDouble(v, System.Globalization.CultureInfo.InvariantCulture)).ToList();
                 entry.SummaryValues[column.Name] = column.SummaryType switch
                 {
