@@ -56,6 +56,14 @@ internal static class GridHost
         listener.OnTouch(new PointerEventArgs(1, PointerActions.Released, new Point(x, y)));
     }
 
+    /// <summary>Plays the platform: a key press with the modifier keys held.</summary>
+    internal static KeyEventArgs Key(this SfDataGrid grid, KeyboardKey key, bool shift = false, bool ctrl = false)
+    {
+        var args = new KeyEventArgs(key) { IsShiftKeyPressed = shift, IsCtrlKeyPressed = ctrl };
+        ((IKeyboardListener)grid.Layout()).OnKeyDown(args);
+        return args;
+    }
+
     /// <summary>The first cell texts of the record rows in view, top to bottom.</summary>
     internal static List<string?> FirstTexts(this SfDataGrid grid) =>
         grid.Layout().Rows().Where(row => row.RowType == RowType.DefaultRow).Select(row => row.Texts().First()).ToList();

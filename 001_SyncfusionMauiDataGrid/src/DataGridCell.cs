@@ -90,6 +90,12 @@ namespace Syncfusion.Maui.DataGrid
         public TextAlignment TextAlignment { get; private set; }
 
         /// <summary>
+        /// Gets a value indicating whether the cell is the grid's current cell; it then draws a
+        /// border of <see cref="DataGridStyle.CurrentCellBorderColor"/>.
+        /// </summary>
+        public bool IsCurrentCell { get; private set; }
+
+        /// <summary>
         /// Gets the direction a header cell's column is sorted in, or null when it is not sorted.
         /// </summary>
         public System.ComponentModel.ListSortDirection? SortDirection { get; internal set; }
@@ -125,7 +131,9 @@ namespace Syncfusion.Maui.DataGrid
             var style = grid.DefaultStyle;
             bool isHeader = DataColumn.DataRow.RowType == RowType.HeaderRow;
             var rowStyle = DataGridRow.GetRowStyle(style, DataColumn.DataRow.RowType);
-            TextColor = rowStyle.TextColor;
+            TextColor = DataColumn.DataRow.RowType == RowType.DefaultRow && grid.IsSelectedRecord(DataColumn.RowData) ? style.SelectedRowTextColor : rowStyle.TextColor;
+            IsCurrentCell = grid.NavigationMode == DataGridNavigationMode.Cell && DataColumn.ColumnIndex >= 0
+                && grid.CurrentCellManager.RowColumnIndex == new Syncfusion.Maui.GridCommon.ScrollAxis.RowColumnIndex(DataColumn.RowIndex, DataColumn.ColumnIndex);
             FontSize = rowStyle.FontSize;
             FontFamily = rowStyle.FontFamily;
             FontAttributes = rowStyle.FontAttributes;
@@ -214,6 +222,14 @@ namespace Syncfusion.Maui.DataGrid
                     canvas.FontSize = 10;
                     canvas.DrawString(SortNumber.ToString(), x - 21, y - 7, 14, 14, HorizontalAlignment.Center, VerticalAlignment.Center);
                 }
+            }
+
+            if (IsCurrentCell)
+            {
+                var style = DataColumn.DataRow.DataGrid.DefaultStyle;
+                canvas.StrokeColor = style.CurrentCellBorderColor;
+                canvas.StrokeSize = (float)style.CurrentCellBorderWidth;
+                canvas.DrawRectangle(dirtyRect);
             }
 
             canvas.StrokeColor = GridLineColor;

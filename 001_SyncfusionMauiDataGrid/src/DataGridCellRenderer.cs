@@ -235,6 +235,24 @@ namespace Syncfusion.Maui.DataGrid
     }
 
     /// <summary>
+    /// Shows a true or false record value as a check box.
+    /// </summary>
+    public class DataGridCheckBoxCellRenderer : DataGridCellRenderer<CheckBox, CheckBox>
+    {
+        /// <inheritdoc/>
+        protected override CheckBox OnCreateDisplayUIView() => new CheckBox { IsEnabled = false };
+
+        /// <inheritdoc/>
+        protected override bool LoadsDisplayView(DataColumnBase dataColumn) => true;
+
+        /// <inheritdoc/>
+        protected internal override void ResumeBinding(DataColumnBase dataColumn, CheckBox view)
+        {
+            view.IsChecked = dataColumn.CellValue is true;
+        }
+    }
+
+    /// <summary>
     /// Shows a cell that has no value: an indent cell, or a cell of an unbound row.
     /// </summary>
     public class DataGridIndentCellRenderer : DataGridCellRenderer<SfDataGridLabel, View>

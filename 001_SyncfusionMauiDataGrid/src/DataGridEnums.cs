@@ -224,6 +224,11 @@ namespace Syncfusion.Maui.DataGrid
         None,
 
         /// <summary>
+        /// One row is selected at a time.
+        /// </summary>
+        Single,
+
+        /// <summary>
         /// A single item can be selected, and selecting it again deselects it.
         /// </summary>
         SingleDeselect,
@@ -712,6 +717,11 @@ namespace Syncfusion.Maui.DataGrid
         /// The selection is processed because a key was pressed.
         /// </summary>
         KeyPressed,
+
+        /// <summary>
+        /// The selection is processed because a cell was tapped.
+        /// </summary>
+        PointerReleased,
     }
 
     /// <summary>

@@ -25,8 +25,9 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Takes the row background from the grid's <see cref="SfDataGrid.DefaultStyle"/>: the
-        /// background of the row's kind; for records, the alternate background on every
-        /// <see cref="SfDataGrid.AlternationRowCount"/>-th record and the row background otherwise.
+        /// background of the row's kind; for records, the selection background while selected,
+        /// the alternate background on every <see cref="SfDataGrid.AlternationRowCount"/>-th record
+        /// and the row background otherwise.
         /// </summary>
         internal void UpdateRowStyle()
         {
@@ -44,7 +45,8 @@ namespace Syncfusion.Maui.DataGrid
 
             var recordIndex = DataGrid.View?.Records.FindIndex(record => Equals(record.Data, DataRow.RowData)) ?? -1;
             var count = DataGrid.AlternationRowCount;
-            Background = count > 1 && recordIndex % count == count - 1 ? style.AlternateRowBackground : style.RowBackground;
+            Background = DataGrid.IsSelectedRecord(DataRow.RowData) ? style.SelectionBackground
+                : count > 1 && recordIndex % count == count - 1 ? style.AlternateRowBackground : style.RowBackground;
         }
 
         /// <summary>

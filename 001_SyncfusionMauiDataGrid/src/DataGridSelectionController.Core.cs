@@ -4,12 +4,39 @@ namespace Syncfusion.Maui.DataGrid
     using System.Collections;
     using System.Collections.Specialized;
     using System.Linq;
+    using Microsoft.Maui.Controls;
+    using Syncfusion.Maui.Core.Internals;
+    using Syncfusion.Maui.GridCommon.ScrollAxis;
 
     /// <summary>
     /// An abstract selection controller class that handles the selection of cell and row in <see cref="SfDataGrid"/>.
     /// </summary>
     public abstract partial class DataGridSelectionController : IDisposable
     {
+        #region Fields
+
+        /// <summary>
+        /// The cell a key or a shift selection last moved to.
+        /// </summary>
+        private RowColumnIndex rowColumnIndex = RowColumnIndex.Empty;
+
+        /// <summary>
+        /// The direction of the last shift selection made by a key: up, down, or none (A).
+        /// </summary>
+        private KeyboardKey lastPressedKey = KeyboardKey.A;
+
+        /// <summary>
+        /// Whether the shift key is held during the key being processed.
+        /// </summary>
+        private bool isShiftKeyPressed;
+
+        /// <summary>
+        /// The cell a shift selection extends from.
+        /// </summary>
+        private RowColumnIndex pressedRowColumnIndex = RowColumnIndex.Empty;
+
+        #endregion
+
         #region Constructor
 
         /// <summary>
@@ -30,9 +57,233 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         protected internal SfDataGrid? DataGrid { get; private set; }
 
+        /// <summary>
+        /// Gets the selected records: the grid's <see cref="SfDataGrid.SelectedRows"/>.
+        /// </summary>
+        internal IList SelectedRows => DataGrid?.SelectedRows as IList ?? Array.Empty<object>();
+
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// Handles a key press: page up, home and end move the current cell and the selection;
+        /// the shift and control keys held with them extend the selection or go to the first or
+        /// last row. Returns whether the key was handled.
+        /// </summary>
+        internal bool HandleKeyDown(KeyEventArgs args)
+        {
+            var grid = DataGrid;
+            if (grid == null || !grid.AllowKeyboardNavigation || grid.View == null)
+            {
+                return false;
+            }
+
+            isShiftKeyPressed = args.IsShiftKeyPressed;
+            var current = grid.CurrentCellManager.RowColumnIndex;
+            int rowIndex = current.IsEmpty ? grid.GetFirstRowIndex() : current.RowIndex;
+            int columnIndex = current.IsEmpty ? grid.GetFirstColumnIndex() : current.ColumnIndex;
+            if (current.IsEmpty)
+            {
+                grid.CurrentCellManager.RowColumnIndex = new RowColumnIndex(rowIndex, columnIndex);
+            }
+
+            switch (args.Key)
+            {
+                case KeyboardKey.PageUp:
+                    ProcessPageUpKey(rowIndex, grid.GetFirstRowIndex(), args.IsCtrlKeyPressed, args.Key);
+                    break;
+                case KeyboardKey.Home:
+                    ProcessHomeKey(rowIndex, columnIndex, grid.GetFirstRowIndex(), args.IsCtrlKeyPressed, args.Key);
+                    break;
+                case KeyboardKey.End:
+                    ProcessEndKey(rowIndex, columnIndex, grid.GetLastRowIndex(), args.IsCtrlKeyPressed, args.Key);
+                    break;
+                default:
+                    isShiftKeyPressed = false;
+                    return false;
+            }
+
+            isShiftKeyPressed = false;
+            args.Handled = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Handles a tap on a record cell: the cell becomes current and the record is selected as
+        /// the selection mode says.
+        /// </summary>
+        internal void HandleTap(RowColumnIndex tappedIndex)
+        {
+            ProcessSelection(tappedIndex.RowIndex, tappedIndex, SelectionReason.PointerReleased, KeyboardKey.None);
+            SetPressedIndex(tappedIndex);
+        }
+
+        /// <summary>
+        /// Selects in the row unit: the row becomes current and its record is selected as the
+        /// selection mode says. A key press in extended mode selects the record alone.
+        /// </summary>
+        internal void ProcessSelection(int rowIndex, RowColumnIndex previousRowColumnIndex, SelectionReason reason, KeyboardKey keyCode = KeyboardKey.A)
+        {
+            var grid = DataGrid;
+            if (grid == null)
+            {
+                return;
+            }
+
+            int columnIndex = previousRowColumnIndex.IsEmpty ? grid.GetFirstColumnIndex() : previousRowColumnIndex.ColumnIndex;
+            grid.CurrentCellManager.RowColumnIndex = new RowColumnIndex(rowIndex, columnIndex);
+            var record = grid.GetRecordAtRowIndex(rowIndex);
+            if (record == null || grid.SelectionMode == DataGridSelectionMode.None)
+            {
+                return;
+            }
+
+            var selected = SelectedRows;
+            bool isSelected = selected.Contains(record);
+            switch (grid.SelectionMode)
+            {
+                case DataGridSelectionMode.Multiple:
+                    if (reason == SelectionReason.KeyPressed)
+                    {
+                        return;
+                    }
+
+                    if (isSelected)
+                    {
+                        selected.Remove(record);
+                    }
+                    else
+                    {
+                        selected.Add(record);
+                    }
+
+                    break;
+                case DataGridSelectionMode.SingleDeselect:
+                    selected.Clear();
+                    if (!isSelected || reason == SelectionReason.KeyPressed)
+                    {
+                        selected.Add(record);
+                    }
+
+                    break;
+                default:
+                    selected.Clear();
+                    selected.Add(record);
+                    break;
+            }
+
+            UpdateSelectedRow();
+        }
+
+        /// <summary>
+        /// Selects in the cell unit: the cell becomes current.
+        /// </summary>
+        internal void ProcessSelection(RowColumnIndex newRowColumnIndex, SelectionReason reason, bool isRange)
+        {
+            DataGrid!.CurrentCellManager.RowColumnIndex = newRowColumnIndex;
+        }
+
+        /// <summary>
+        /// Extends the selection in the row unit, in extended mode: the records from the pressed
+        /// row to the row become the selection, and the row becomes current.
+        /// </summary>
+        internal void ProcessShiftSelection(int rowIndex, int columnIndex, SelectionReason reason)
+        {
+            var grid = DataGrid;
+            if (grid == null)
+            {
+                return;
+            }
+
+            var anchor = pressedRowColumnIndex.IsEmpty ? grid.CurrentCellManager.RowColumnIndex.RowIndex : pressedRowColumnIndex.RowIndex;
+            grid.CurrentCellManager.RowColumnIndex = new RowColumnIndex(rowIndex, columnIndex);
+            if (grid.SelectionMode != DataGridSelectionMode.Extended)
+            {
+                return;
+            }
+
+            var selected = SelectedRows;
+            selected.Clear();
+            for (int index = Math.Min(anchor, rowIndex); index <= Math.Max(anchor, rowIndex); index++)
+            {
+                if (grid.GetRecordAtRowIndex(index) is object record)
+                {
+                    selected.Add(record);
+                }
+            }
+
+            UpdateSelectedRow();
+        }
+
+        /// <summary>
+        /// Extends the selection in the cell unit: the cell becomes current.
+        /// </summary>
+        internal void ProcessShiftSelection(RowColumnIndex newRowColumnIndex, RowColumnIndex previousRowColumnIndex, KeyboardKey key, bool isRange)
+        {
+            DataGrid!.CurrentCellManager.RowColumnIndex = newRowColumnIndex;
+        }
+
+        /// <summary>
+        /// Sets the cell a shift selection extends from.
+        /// </summary>
+        internal void SetPressedIndex(RowColumnIndex currentRowColumnIndex)
+        {
+            pressedRowColumnIndex = currentRowColumnIndex;
+        }
+
+        /// <summary>
+        /// Moves to the first row: it becomes current, is selected in single mode, and is
+        /// scrolled into view at the top.
+        /// </summary>
+        internal void MoveFirstRowIndex(int rowIndex, int firstNavigatingIndex)
+        {
+            MoveToRow(firstNavigatingIndex);
+            DataGrid?.CurrentCellManager.ScrollToRowIndex(firstNavigatingIndex, false, ScrollToPosition.Start);
+        }
+
+        /// <summary>
+        /// Moves to the last row: it becomes current, is selected in single mode, and is
+        /// scrolled into view at the bottom.
+        /// </summary>
+        internal void MoveLastRowIndex(int rowIndex, int lastNavigatingIndex)
+        {
+            MoveToRow(lastNavigatingIndex);
+            DataGrid?.CurrentCellManager.ScrollToRowIndex(lastNavigatingIndex, false, ScrollToPosition.End);
+        }
+
+        /// <summary>
+        /// Makes a row below the view current and scrolls it into view at the bottom.
+        /// </summary>
+        internal void MoveNextRowWithScrolling(int rowIndex)
+        {
+            SetCurrentRow(rowIndex);
+            DataGrid?.CurrentCellManager.ScrollToRowIndex(rowIndex, false, ScrollToPosition.End);
+        }
+
+        /// <summary>
+        /// Makes a row above the view current and scrolls it into view at the top.
+        /// </summary>
+        internal void MoveToPreviousRowIndexWithScrolling(int rowIndex)
+        {
+            SetCurrentRow(rowIndex);
+            DataGrid?.CurrentCellManager.ScrollToRowIndex(rowIndex, false, ScrollToPosition.Start);
+        }
+
+        /// <summary>
+        /// Shows or hides the text of the row that adds a record as the current row reaches it;
+        /// the grid shows no such row while <see cref="SfDataGrid.AddNewRowPosition"/> is
+        /// <see cref="DataGridAddNewRowPosition.None"/>.
+        /// </summary>
+        internal void UpdateAddNewRowLabelVisibility(int rowIndex)
+        {
+            if (DataGrid?.AddNewRowPosition == DataGridAddNewRowPosition.None)
+            {
+                return;
+            }
+
+            DataGrid?.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == rowIndex)?.RowElement.InvalidateDrawable();
+        }
 
         /// <summary>
         /// Releases the controller's hold on the data grid.
@@ -41,6 +292,53 @@ namespace Syncfusion.Maui.DataGrid
         {
             DataGrid = null;
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Makes a row current; in single mode its record becomes the selection.
+        /// </summary>
+        private void MoveToRow(int rowIndex)
+        {
+            var grid = DataGrid;
+            if (grid == null)
+            {
+                return;
+            }
+
+            if (grid.SelectionMode == DataGridSelectionMode.Single)
+            {
+                ProcessSelection(rowIndex, grid.CurrentCellManager.RowColumnIndex, SelectionReason.KeyPressed, KeyboardKey.None);
+                SetPressedIndex(grid.CurrentCellManager.RowColumnIndex);
+            }
+            else
+            {
+                SetCurrentRow(rowIndex);
+            }
+        }
+
+        /// <summary>
+        /// Makes a row current, keeping the current column.
+        /// </summary>
+        private void SetCurrentRow(int rowIndex)
+        {
+            var manager = DataGrid?.CurrentCellManager;
+            if (manager != null)
+            {
+                manager.RowColumnIndex = new RowColumnIndex(rowIndex, manager.RowColumnIndex.IsEmpty ? DataGrid!.GetFirstColumnIndex() : manager.RowColumnIndex.ColumnIndex);
+            }
+        }
+
+        /// <summary>
+        /// Sets <see cref="SfDataGrid.SelectedRow"/> and <see cref="SfDataGrid.SelectedIndex"/> to
+        /// the last selected record, and redraws the rows.
+        /// </summary>
+        private void UpdateSelectedRow()
+        {
+            var grid = DataGrid!;
+            var last = SelectedRows.Count > 0 ? SelectedRows[SelectedRows.Count - 1] : null;
+            grid.SelectedRow = last!;
+            grid.SelectedIndex = last == null ? -1 : grid.View!.Records.FindIndex(record => Equals(record.Data, last));
+            grid.RowGenerator.RefreshCellStyles();
         }
 
         #endregion
@@ -83,15 +381,12 @@ namespace Syncfusion.Maui.DataGrid
             var records = grid.View.Records.Select(record => record.Data).ToList();
             if (grid.SelectedRow != null && !records.Contains(grid.SelectedRow))
             {
-                grid.SelectedRow = null;
+                grid.SelectedRow = null!;
             }
 
-            if (grid.SelectedRows is IList selectedRows)
+            foreach (var item in SelectedRows.Cast<object>().Where(item => !records.Contains(item)).ToList())
             {
-                foreach (var item in selectedRows.Cast<object>().Where(item => !records.Contains(item)).ToList())
-                {
-                    selectedRows.Remove(item);
-                }
+                SelectedRows.Remove(item);
             }
         }
     }

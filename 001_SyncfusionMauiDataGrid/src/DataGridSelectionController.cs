@@ -1,7 +1,5 @@
 using Microsoft.Maui.Graphics;
-using Syncfusion.Maui.Core.Runtime;
 using Syncfusion.Maui.GridCommon.ScrollAxis;
-using Syncfusion.Maui.DataGrid.Interfaces;
 #if WINDOWS
 using Microsoft.Maui.Platform;
 using Keyboard = Syncfusion.Maui.Core.Internals.KeyboardKey;
@@ -13,8 +11,6 @@ using static Syncfusion.Maui.DataGrid.Helper.SfDataGridHelpers;
 using Syncfusion.Maui.DataGrid.Platforms;
 #endif
 using Syncfusion.Maui.DataGrid.Helper;
-using Syncfusion.Maui.DataGrid.Events;
-using Syncfusion.Maui.DataGrid.Utility;
 
 namespace Syncfusion.Maui.DataGrid
 {
@@ -57,12 +53,12 @@ namespace Syncfusion.Maui.DataGrid
                 return;
             }
 
-            if ((IsShiftKeyPressed || isCtrlKeyPressed) && this.DataGrid?.SelectionMode == DataGridSelectionMode.Extended && this.DataGrid.SelectionMode != DataGridSelectionMode.Multiple)
+            if ((isShiftKeyPressed || isCtrlKeyPressed) && this.DataGrid?.SelectionMode == DataGridSelectionMode.Extended && this.DataGrid.SelectionMode != DataGridSelectionMode.Multiple)
             {
                 rowIndex = this.DataGrid.GetPreviousPageIndex();
                 if (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Cell || this.DataGrid.SelectionUnit == DataGridSelectionUnit.Any)
                 {
-                    if ((isShiftKeyPressed || isCtrlKeyPressed) && this.DataGrid.FilterRowPosition == FilterRowPosition.None)
+                    if ((isShiftKeyPressed || isCtrlKeyPressed) && this.DataGrid.FilterRowPosition == DataGridFilterRowPosition.None)
                     {
                         rowIndex = this.DataGrid.GetFirstRowIndex();
                     }
@@ -80,7 +76,7 @@ namespace Syncfusion.Maui.DataGrid
                 }
                 else
                 {
-                    if ((isShiftKeyPressed || isCtrlKeyPressed) && this.DataGrid.FilterRowPosition == FilterRowPosition.None)
+                    if ((isShiftKeyPressed || isCtrlKeyPressed) && this.DataGrid.FilterRowPosition == DataGridFilterRowPosition.None)
                     {
                         rowIndex = this.DataGrid.GetFirstRowIndex();
                     }
@@ -135,7 +131,7 @@ namespace Syncfusion.Maui.DataGrid
                 {
                     if (this.DataGrid.SelectionMode == DataGridSelectionMode.Extended)
                     {
-                        if (this.DataGrid.FilterRowPosition == FilterRowPosition.None)
+                        if (this.DataGrid.FilterRowPosition == DataGridFilterRowPosition.None)
                         {
                             rowIndex = this.DataGrid.GetFirstRowIndex();
                         }
@@ -204,7 +200,7 @@ namespace Syncfusion.Maui.DataGrid
                         var oldrowcolumnindex = this.DataGrid.CurrentCellManager.RowColumnIndex;
                         var isCurrentRow = false;
 
-                        if (this.DataGrid.FilterRowPosition == FilterRowPosition.None)
+                        if (this.DataGrid.FilterRowPosition == DataGridFilterRowPosition.None)
                         {
                             if (isShiftKeyPressed && !isCtrlKeyPressed)
                             {
@@ -219,7 +215,7 @@ namespace Syncfusion.Maui.DataGrid
                             rowColumnIndex = new RowColumnIndex(rowIndex, columnIndex);
                         }
 
-                        if (IsShiftKeyPressed && (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Cell || this.DataGrid.SelectionUnit == DataGridSelectionUnit.Any))
+                        if (isShiftKeyPressed && (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Cell || this.DataGrid.SelectionUnit == DataGridSelectionUnit.Any))
                         {
                             ProcessShiftSelection(new RowColumnIndex(rowIndex, columnIndex), oldrowcolumnindex, keyCode, false);
                         }
@@ -368,7 +364,7 @@ namespace Syncfusion.Maui.DataGrid
                         var oldrowcolumnindex = this.DataGrid.CurrentCellManager.RowColumnIndex;
                         var isCurrentRow = false;
 
-                        if (IsShiftKeyPressed && (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Cell || this.DataGrid.SelectionUnit == DataGridSelectionUnit.Any))
+                        if (isShiftKeyPressed && (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Cell || this.DataGrid.SelectionUnit == DataGridSelectionUnit.Any))
                         {
                             ProcessShiftSelection(new RowColumnIndex(rowIndex, columnIndex), oldrowcolumnindex, keyCode, false);
                         }

@@ -2803,12 +2803,12 @@ namespace Syncfusion.Maui.DataGrid
 
             SelectedRowProperty = BindableProperty.Create(nameof(SelectedRow), typeof(object), typeof(SfDataGrid), defaultValue: null, BindingMode.TwoWay, propertyChanged: OnSelectedRowChanged);
 
-            // The property is typed object, but its default is an ObservableCollection of int
-            // created per instance. Code that reads SelectedRows before assignment receives that
-            // collection, not null.
+            // The property is typed object, but its default is an ObservableCollection of the
+            // selected row objects created per instance. Code that reads SelectedRows before
+            // assignment receives that collection, not null.
             SelectedRowsProperty = BindableProperty.Create(nameof(SelectedRows), typeof(object), typeof(SfDataGrid), defaultValueCreator: (bindable) =>
             {
-                return new ObservableCollection<int>();
+                return new ObservableCollection<object>();
             }, propertyChanged: OnSelectedRowsChanged, defaultBindingMode: BindingMode.OneWay);
 
             CurrentRowProperty = BindableProperty.Create(nameof(CurrentRow), typeof(object), typeof(SfDataGrid), null, BindingMode.TwoWay, propertyChanged: OnCurrentRowChanged);

@@ -11,6 +11,7 @@ namespace Syncfusion.Maui.DataGrid
     using Syncfusion.Maui.Core.Internals;
     using Syncfusion.Maui.Data;
     using Syncfusion.Maui.DataGrid.Helper;
+    using Syncfusion.Maui.GridCommon.ScrollAxis;
 
     /// <summary>
     /// Represents a data grid control that shows the records of <see cref="ItemsSource"/> in rows
@@ -21,7 +22,7 @@ namespace Syncfusion.Maui.DataGrid
     /// <see cref="ItemsSource"/> and, when the columns are not generated, <see cref="Columns"/>,
     /// and lays it out.
     /// </remarks>
-    public partial class SfDataGrid : SfView, ITouchListener
+    public partial class SfDataGrid : SfView, ITouchListener, IKeyboardListener
     {
         #region Fields
 
@@ -147,6 +148,12 @@ namespace Syncfusion.Maui.DataGrid
         /// Gets a value indicating whether the items source is a data table or a view of one.
         /// </summary>
         internal bool IsDataTable => ItemsSource is System.Data.DataTable || ItemsSource is System.Data.DataView;
+
+        /// <summary>
+        /// Gets the validation of the row being edited; the grid validates no rows while
+        /// <see cref="DataGridValidationMode"/> is <see cref="DataGridValidationMode.None"/>.
+        /// </summary>
+        internal DataGridValidationHelper? ValidationHelper { get; private set; }
 
         /// <summary>
         /// Gets the container that holds the row and column lines and the realised rows.
@@ -418,6 +425,69 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gets the record that stands on a row line, or null when the line holds no record.
+        /// </summary>
+        internal object? GetRecordAtRowIndex(int rowIndex)
+        {
+            var index = rowIndex - GridIndexResolver.ResolveToRowIndex(this, 0);
+            var elements = View?.GetDisplayElements();
+            return elements != null && index >= 0 && index < elements.Count && elements[index] is RecordEntry record ? record.Data : null;
+        }
+
+        /// <summary>
+        /// Gets the row line of the first entry the view shows, or -1 when it shows none.
+        /// </summary>
+        internal int GetFirstRowIndex() => (View?.GetDisplayElements().Count ?? 0) > 0 ? GridIndexResolver.ResolveToRowIndex(this, 0) : -1;
+
+        /// <summary>
+        /// Gets the row line of the first record row, or -1 when there is none.
+        /// </summary>
+        internal int GetFirstDataRowIndex() => GetFirstRowIndex();
+
+        /// <summary>
+        /// Gets the row line of the last entry the view shows, or -1 when it shows none.
+        /// </summary>
+        internal int GetLastRowIndex()
+        {
+            var count = View?.GetDisplayElements().Count ?? 0;
+            return count > 0 ? GridIndexResolver.ResolveToRowIndex(this, count - 1) : -1;
+        }
+
+        /// <summary>
+        /// Gets the row line one page of rows above the current row, no higher than the first row.
+        /// </summary>
+        internal int GetPreviousPageIndex()
+        {
+            var current = CurrentCellManager.RowColumnIndex.IsEmpty ? GetFirstRowIndex() : CurrentCellManager.RowColumnIndex.RowIndex;
+            var pageSize = VisualContainer.ScrollRows.GetVisibleLines().Count(line => !line.IsHeader && !line.IsFooter);
+            return Math.Max(GetFirstRowIndex(), current - Math.Max(1, pageSize));
+        }
+
+        /// <summary>
+        /// Gets the column line of the first shown column.
+        /// </summary>
+        internal int GetFirstColumnIndex()
+        {
+            var index = Columns.IndexOf(Columns.FirstOrDefault(column => column.Visible)!);
+            return index < 0 ? -1 : GridIndexResolver.ResolveToScrollColumnIndex(this, index);
+        }
+
+        /// <summary>
+        /// Gets the column line of the last shown column.
+        /// </summary>
+        internal int GetLastColumnIndex()
+        {
+            var index = Columns.IndexOf(Columns.LastOrDefault(column => column.Visible)!);
+            return index < 0 ? -1 : GridIndexResolver.ResolveToScrollColumnIndex(this, index);
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether a row line shows a details view; the grid shows no
+        /// details views.
+        /// </summary>
+        internal bool IsInDetailsViewIndex(int rowIndex) => false;
+
+        /// <summary>
         /// Gets a value indicating whether a record is selected: it is <see cref="SelectedRow"/>
         /// or one of <see cref="SelectedRows"/>.
         /// </summary>
@@ -577,6 +647,7 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             renderers.Add("CheckBoxSelector", new DataGridCheckBoxSelectorCellRenderer());
+            renderers.Add("CheckBox", new DataGridCheckBoxCellRenderer());
             var indentRenderer = new DataGridIndentCellRenderer();
             renderers.Add("Indent", indentRenderer);
             renderers.Add("Unbound", indentRenderer);
@@ -656,6 +727,14 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Takes a key press from the platform and hands it to the selection controller.
+        /// </summary>
+        void IKeyboardListener.OnKeyDown(KeyEventArgs e)
+        {
+            SelectionController?.HandleKeyDown(e);
+        }
+
+        /// <summary>
         /// Gets the realised cell at a point of the grid, or null when there is none.
         /// </summary>
         private DataColumnBase? GetCellAtPoint(Point point)
@@ -680,6 +759,10 @@ namespace Syncfusion.Maui.DataGrid
             if (cell.DataRow.RowType == RowType.HeaderRow && SortingMode != DataGridSortingMode.None && SortingGestureType == DataGridSortingGestureType.Tap)
             {
                 GridModel?.MakeSort(cell.DataGridColumn!);
+            }
+            else if (cell.DataRow.RowType == RowType.DefaultRow && cell.CellType == CellType.DefaultCell)
+            {
+                SelectionController?.HandleTap(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex));
             }
             else if (cell.DataRow.RowData is Group group && AllowGroupExpandCollapse && cell.DataRow.RowType is RowType.CaptionRow or RowType.CaptionCoveredRow)
             {

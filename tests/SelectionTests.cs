@@ -1,0 +1,89 @@
+using System.Collections;
+using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.DataGrid;
+
+namespace Syncfusion.Maui.DataGrid.Tests;
+
+/// <summary>Selection by taps and keyboard navigation with page up, home and end.</summary>
+public class SelectionTests
+{
+    private static SfDataGrid CreateGrid(DataGridSelectionMode mode, int count = 5)
+    {
+        var grid = GridHost.Create();
+        grid.SelectionMode = mode;
+        grid.ItemsSource = Enumerable.Range(1, count).Select(i => new { Id = i, Name = "Item " + i }).ToList();
+        grid.Layout();
+        return grid;
+    }
+
+    private static double RowY(int rowIndex) => 55 + (rowIndex - 1) * 47 + 20;
+
+    private static List<object?> Ids(SfDataGrid grid) => ((IList)grid.SelectedRows).Cast<dynamic>().Select(r => (object?)r.Id).ToList();
+
+    [Fact]
+    public void TapsSelectRecordsAsTheModeSays()
+    {
+        var single = CreateGrid(DataGridSelectionMode.Single);
+        single.Columns.Insert(0, new DataGridCheckBoxSelectorColumn());
+        single.Tap(150, RowY(2));
+        single.Tap(150, RowY(3));
+        Assert.Equal(new object?[] { 3 }, Ids(single));
+        Assert.Equal(2, single.SelectedIndex);
+        var rows = single.Layout().Rows();
+        Assert.Equal(single.DefaultStyle.SelectionBackground, rows[3].RowElement.Background);
+        Assert.True(((CheckBox)rows[3].VisibleColumns.Single(c => c.ColumnIndex == 0).ColumnElement.Content!).IsChecked);
+        Assert.True(rows[3].VisibleColumns.Single(c => c.ColumnIndex == 1).ColumnElement.IsCurrentCell);
+
+        var deselect = CreateGrid(DataGridSelectionMode.SingleDeselect);
+        deselect.Tap(50, RowY(2));
+        deselect.Tap(50, RowY(2));
+        Assert.Empty(Ids(deselect));
+        Assert.Null(deselect.SelectedRow);
+
+        var multiple = CreateGrid(DataGridSelectionMode.Multiple);
+        multiple.Tap(50, RowY(1));
+        multiple.Tap(50, RowY(4));
+        multiple.Tap(50, RowY(1));
+        Assert.Equal(new object?[] { 4 }, Ids(multiple));
+
+        var none = CreateGrid(DataGridSelectionMode.None);
+        none.Tap(150, RowY(2));
+        Assert.Empty(Ids(none));
+        Assert.Equal(new GridCommon.ScrollAxis.RowColumnIndex(2, 1), none.CurrentCell);
+    }
+
+    [Fact]
+    public void HomeEndAndPageUpMoveTheCurrentRowAndScroll()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single, 40);
+        grid.Tap(50, RowY(3));
+        Assert.True(grid.Key(KeyboardKey.End, ctrl: true).Handled);
+        Assert.Equal(40, grid.CurrentCell.RowIndex);
+        Assert.Equal(new object?[] { 40 }, Ids(grid));
+        var rows = grid.Layout().Rows();
+        Assert.Equal(40, rows[^1].RowIndex);
+        Assert.Equal(600, rows[^1].RowElement.Frame.Bottom, 3);
+
+        grid.Key(KeyboardKey.PageUp);
+        Assert.Equal(28, grid.CurrentCell.RowIndex);
+
+        grid.Key(KeyboardKey.Home, ctrl: true);
+        Assert.Equal(1, grid.CurrentCell.RowIndex);
+        Assert.Equal(new object?[] { 1 }, Ids(grid));
+        Assert.Equal(1, grid.Layout().Rows()[1].RowIndex);
+    }
+
+    [Fact]
+    public void ShiftWithHomeOrEndExtendsTheSelectionInExtendedMode()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Extended, 10);
+        grid.Tap(50, RowY(4));
+        grid.Key(KeyboardKey.Home, shift: true, ctrl: true);
+        Assert.Equal(new object?[] { 1, 2, 3, 4 }, Ids(grid));
+        Assert.Equal(1, grid.CurrentCell.RowIndex);
+
+        grid.Tap(50, RowY(8));
+        grid.Key(KeyboardKey.End, shift: true, ctrl: true);
+        Assert.Equal(new object?[] { 8, 9, 10 }, Ids(grid));
+    }
+}
