@@ -110,6 +110,16 @@ namespace Syncfusion.Maui.DataGrid
         public bool IsEditing { get; internal set; }
 
         /// <summary>
+        /// Gets or sets a value indicating whether the cell's value passed its validation.
+        /// </summary>
+        internal bool IsValid { get; set; } = true;
+
+        /// <summary>
+        /// Gets the manager that begins and ends the editing of the grid's cells.
+        /// </summary>
+        internal DataGridCurrentCellManager? EditingController => DataRow.DataGrid.CurrentCellManager;
+
+        /// <summary>
         /// Gets a value indicating whether the cell is shown.
         /// </summary>
         internal bool Visibility => ColumnIndex >= 0 && ColumnElement.IsVisible;

@@ -65,6 +65,12 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gets or sets the style that applies to the cells without one of their own, as an app
+        /// resource would give; an editor takes its fonts and colours from it.
+        /// </summary>
+        internal Style? ImplicitGridCellStyle { get; set; }
+
+        /// <summary>
         /// Gets the colour of the cell's text.
         /// </summary>
         public Color TextColor { get; private set; } = Colors.Black;

@@ -26,6 +26,26 @@ namespace Syncfusion.Maui.DataGrid
         void RefreshDisplayValue(DataColumnBase dataColumn);
 
         /// <summary>
+        /// Gets a value indicating whether the renderer's cells can be edited.
+        /// </summary>
+        bool IsEditable { get; }
+
+        /// <summary>
+        /// Puts a cell into edit: its editor replaces its display. Returns whether it did.
+        /// </summary>
+        bool BeginEdit(DataColumnBase dataColumn);
+
+        /// <summary>
+        /// Gets the value the editor of the cell in edit holds.
+        /// </summary>
+        object? GetControlValue();
+
+        /// <summary>
+        /// Takes a cell out of edit: its display replaces its editor.
+        /// </summary>
+        void EndEdit(DataColumnBase dataColumn);
+
+        /// <summary>
         /// Releases what the renderer set on a cell, before another renderer takes it.
         /// </summary>
         void UnloadColumn(DataColumnBase dataColumn);
@@ -54,6 +74,123 @@ namespace Syncfusion.Maui.DataGrid
         /// Gets or sets a value indicating whether the renderer's cells can take focus.
         /// </summary>
         public bool IsFocusable { get; protected set; }
+
+        /// <summary>
+        /// Gets the view of the cell in edit, or null when the renderer edits no cell.
+        /// </summary>
+        internal DataGridCell? CurrentCellElement { get; private set; }
+
+        /// <summary>
+        /// Gets a value indicating whether the renderer holds a cell in edit.
+        /// </summary>
+        protected internal bool HasCurrentCellState => CurrentCellElement != null;
+
+        /// <summary>
+        /// Gets a value indicating whether the cell the renderer holds is being edited.
+        /// </summary>
+        protected internal bool IsInEditing => CurrentCellElement?.DataColumn.IsEditing == true;
+
+        /// <summary>
+        /// Gets the view the cell in edit shows: its editor while editing.
+        /// </summary>
+        protected View? CurrentCellRendererElement => CurrentCellElement?.Content;
+
+        /// <summary>
+        /// Gets a value indicating whether the editor has the focus; it takes it once it is set up,
+        /// so values set while setting it up raise no change.
+        /// </summary>
+        protected bool IsFocused { get; private set; }
+
+        /// <summary>
+        /// Gets the row and column lines of the cell in edit.
+        /// </summary>
+        internal Syncfusion.Maui.GridCommon.ScrollAxis.RowColumnIndex CurrentCellIndex => CurrentCellElement == null
+            ? Syncfusion.Maui.GridCommon.ScrollAxis.RowColumnIndex.Empty
+            : new Syncfusion.Maui.GridCommon.ScrollAxis.RowColumnIndex(CurrentCellElement.DataColumn.RowIndex, CurrentCellElement.DataColumn.ColumnIndex);
+
+        /// <inheritdoc/>
+        public virtual bool BeginEdit(DataColumnBase dataColumn)
+        {
+            if (!IsEditable || OnCreateEditUIView() is not TEditElement editView)
+            {
+                return false;
+            }
+
+            UnloadColumn(dataColumn);
+            CurrentCellElement = dataColumn.ColumnElement;
+            dataColumn.IsEditing = true;
+            dataColumn.ColumnElement.Content = editView;
+            UpdateEditViewCellStyle(dataColumn, editView);
+            OnInitializeEditView(dataColumn, editView);
+            IsFocused = true;
+            return true;
+        }
+
+        /// <inheritdoc/>
+        public virtual void EndEdit(DataColumnBase dataColumn)
+        {
+            IsFocused = false;
+            if (dataColumn.ColumnElement.Content is TEditElement editView)
+            {
+                UnwireEditUIElement(editView);
+                dataColumn.ColumnElement.Content = null;
+            }
+
+            dataColumn.IsEditing = false;
+            CurrentCellElement = null;
+            PrepareColumn(dataColumn);
+        }
+
+        /// <summary>
+        /// Gets the value the editor holds, or the cell value of the cell in edit when it has no editor.
+        /// </summary>
+        public virtual object? GetControlValue()
+        {
+            return CurrentCellElement?.DataColumn.CellValue;
+        }
+
+        /// <summary>
+        /// Sets the value the editor holds.
+        /// </summary>
+        public virtual void SetControlValue(object? value)
+        {
+        }
+
+        /// <summary>
+        /// Makes the view that edits a cell's value; a renderer whose cells are not edited makes none.
+        /// </summary>
+        protected virtual TEditElement? OnCreateEditUIView() => null;
+
+        /// <summary>
+        /// Sets an editor up for a cell: its binding context is the row's record.
+        /// </summary>
+        public virtual void OnInitializeEditView(DataColumnBase dataColumn, TEditElement view)
+        {
+            view.BindingContext = dataColumn.RowData;
+        }
+
+        /// <summary>
+        /// Gives an editor the fonts and colours of the grid's rows.
+        /// </summary>
+        protected internal virtual void UpdateEditViewCellStyle(DataColumnBase dataColumn, TEditElement editView)
+        {
+        }
+
+        /// <summary>
+        /// Releases an editor taken out of a cell.
+        /// </summary>
+        protected virtual void UnwireEditUIElement(TEditElement editElement)
+        {
+            editElement.BindingContext = null;
+        }
+
+        /// <summary>
+        /// Gets the style that applies to a cell's editor: the given style, when there is one.
+        /// </summary>
+        protected Style? GetStyle(DataGridCell cell, Style? style)
+        {
+            return style;
+        }
 
         /// <inheritdoc/>
         public virtual void PrepareColumn(DataColumnBase dataColumn)
@@ -158,8 +295,64 @@ namespace Syncfusion.Maui.DataGrid
     /// </summary>
     public class DataGridTextCellRenderer : DataGridCellRenderer<SfDataGridLabel, Entry>
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DataGridTextCellRenderer"/> class.
+        /// </summary>
+        public DataGridTextCellRenderer()
+        {
+            IsEditable = true;
+            IsFocusable = true;
+        }
+
         /// <inheritdoc/>
         protected override SfDataGridLabel OnCreateDisplayUIView() => new SfDataGridLabel();
+
+        /// <inheritdoc/>
+        protected override Entry OnCreateEditUIView() => new Entry();
+
+        /// <summary>
+        /// Sets the entry up with the cell value in the column's culture.
+        /// </summary>
+        public override void OnInitializeEditView(DataColumnBase dataColumn, Entry view)
+        {
+            base.OnInitializeEditView(dataColumn, view);
+            view.Text = System.Convert.ToString(dataColumn.CellValue, dataColumn.DataGridColumn?.GetCulture());
+        }
+
+        /// <summary>
+        /// Gets the entry's text while editing.
+        /// </summary>
+        public override object? GetControlValue()
+        {
+            return IsInEditing && CurrentCellRendererElement is Entry entry ? entry.Text : base.GetControlValue();
+        }
+
+        /// <summary>
+        /// Sets the entry's text while editing.
+        /// </summary>
+        public override void SetControlValue(object? value)
+        {
+            if (IsInEditing && CurrentCellRendererElement is Entry entry)
+            {
+                entry.Text = value?.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Gives the entry the grid's row font and text colour.
+        /// </summary>
+        protected internal override void UpdateEditViewCellStyle(DataColumnBase dataColumn, Entry editView)
+        {
+            var style = DataGrid?.DefaultStyle;
+            if (style != null)
+            {
+                editView.FontSize = style.RowFontSize;
+                editView.FontFamily = style.RowFontFamily;
+                editView.FontAttributes = style.RowFontAttributes;
+                editView.TextColor = style.RowTextColor;
+                editView.BackgroundColor = style.InputBackgroundColor;
+            }
+        }
 
         /// <inheritdoc/>
         protected internal override void ResumeBinding(DataColumnBase dataColumn, SfDataGridLabel view)

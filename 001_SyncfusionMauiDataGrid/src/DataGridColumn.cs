@@ -175,6 +175,16 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gets or sets the binding an editor writes the edited value through. When it is null,
+        /// the editor writes the property named by <see cref="MappingName"/>.
+        /// </summary>
+        public BindingBase ValueBinding
+        {
+            get { return (BindingBase)GetValue(ValueBindingProperty) ?? new Binding(MappingName); }
+            set { SetValue(ValueBindingProperty, value); }
+        }
+
+        /// <summary>
         /// Gets or sets a value indicating whether each cell loads a view that shows its value.
         /// When it is false, the cell draws its formatted value itself.
         /// </summary>
@@ -321,6 +331,28 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gets the item of a list whose member at a path (the item itself when the path is
+        /// empty) equals a value, or null when none does.
+        /// </summary>
+        internal static object? FindSelectedItem(System.Collections.IEnumerable? itemsSource, string? path, object? value)
+        {
+            if (itemsSource == null || value == null)
+            {
+                return null;
+            }
+
+            foreach (var item in itemsSource)
+            {
+                if (Equals(string.IsNullOrEmpty(path) ? item : SfDataGridHelpers.GetPropertyValue(item, path), value))
+                {
+                    return item;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
         /// Joins the column to a grid, or leaves it when the grid is null.
         /// </summary>
         internal void SetGrid(SfDataGrid? grid)
@@ -460,6 +492,12 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         public static readonly BindableProperty DisplayBindingProperty =
             BindableProperty.Create(nameof(DisplayBinding), typeof(BindingBase), typeof(DataGridColumn), null, propertyChanged: OnUpdateBindingInfo);
+
+        /// <summary>
+        /// Identifies the <see cref="ValueBinding"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty ValueBindingProperty =
+            BindableProperty.Create(nameof(ValueBinding), typeof(BindingBase), typeof(DataGridColumn), null);
 
         /// <summary>
         /// Identifies the <see cref="LoadUIView"/> bindable property.

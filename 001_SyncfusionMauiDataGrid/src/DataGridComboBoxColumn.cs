@@ -1,6 +1,5 @@
 using System.Collections;
 using Microsoft.Maui.Controls;
-using Syncfusion.Maui.DataGrid.Helper;
 
 namespace Syncfusion.Maui.DataGrid;
 
@@ -61,26 +60,40 @@ public class DataGridComboBoxColumn : DataGridColumn
     }
 
     /// <summary>
+    /// Gets or sets the selector that gives the items for each record, in place of
+    /// <see cref="ItemsSource"/>, when a record's options depend on the record.
+    /// </summary>
+    public IItemsSourceSelector ItemsSourceSelector { get; set; }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether the editor shows a button that clears the selection.
+    /// </summary>
+    public bool ShowClearButton { get; set; }
+
+    /// <summary>
+    /// Gets or sets how typed text finds an item in the editor.
+    /// </summary>
+    public Syncfusion.Maui.Inputs.ComboBoxTextSearchMode SuggestionMode { get; set; }
+
+    /// <summary>
+    /// Gets or sets the width of the editor's drop-down list.
+    /// </summary>
+    public double DropDownWidth { get; set; }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether typed text filters the editor's list.
+    /// </summary>
+    public bool CanFilterSuggestions { get; set; }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether text can be typed in the editor.
+    /// </summary>
+    public bool IsEditableMode { get; set; }
+
+    /// <summary>
     /// Gets the item of <see cref="ItemsSource"/> that holds a value, or null when none does.
     /// </summary>
-    internal object? GetSelectedItem(object? value)
-    {
-        if (ItemsSource == null || value == null)
-        {
-            return null;
-        }
-
-        foreach (var item in ItemsSource)
-        {
-            var itemValue = string.IsNullOrEmpty(ValueMemberPath) ? item : SfDataGridHelpers.GetPropertyValue(item, ValueMemberPath);
-            if (Equals(itemValue, value))
-            {
-                return item;
-            }
-        }
-
-        return null;
-    }
+    internal object? GetSelectedItem(object? value) => FindSelectedItem(ItemsSource, ValueMemberPath, value);
 
     /// <summary>
     /// The bindable property for <see cref="ItemsSource"/>.
@@ -115,4 +128,17 @@ public class DataGridPickerColumn : DataGridComboBoxColumn
 /// </summary>
 public class DataGridMultiColumnComboBoxColumn : DataGridComboBoxColumn
 {
+}
+
+/// <summary>
+/// Gives the items a combo box column offers for a record.
+/// </summary>
+public interface IItemsSourceSelector
+{
+    /// <summary>
+    /// Gets the items offered for a record.
+    /// </summary>
+    /// <param name="record">The record being edited.</param>
+    /// <param name="dataContext">The binding context of the data grid.</param>
+    System.Collections.IEnumerable GetItemsSource(object record, object dataContext);
 }

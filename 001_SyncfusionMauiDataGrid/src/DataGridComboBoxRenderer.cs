@@ -1,9 +1,10 @@
 using Sf = Syncfusion.Maui.Inputs;
-using Syncfusion.Maui.DataGrid.Storage;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using IView = Microsoft.Maui.IView;
+#if WINDOWS
 using WinUIColors = Microsoft.UI.Colors;
+#endif
 
 namespace Syncfusion.Maui.DataGrid
 {
@@ -249,6 +250,7 @@ namespace Syncfusion.Maui.DataGrid
 
             var cellPadding = CurrentCellElement?.DataColumn?.DataGridColumn?.CellPadding ?? Thickness.Zero;
 
+#if WINDOWS
             // On WinUI the native text box gets a transparent background and the column's cell
             // padding so the editor blends with the cell; with no column the padding is zero.
             if (inputView?.Handler?.PlatformView is Microsoft.UI.Xaml.Controls.TextBox nativeEditor)
@@ -256,6 +258,7 @@ namespace Syncfusion.Maui.DataGrid
                 nativeEditor.Background = new Microsoft.UI.Xaml.Media.SolidColorBrush(WinUIColors.Transparent);
                 nativeEditor.Padding = new Microsoft.UI.Xaml.Thickness(cellPadding.Left, cellPadding.Top, cellPadding.Right, cellPadding.Bottom);
             }
+#endif
         }
 
         /// <summary>

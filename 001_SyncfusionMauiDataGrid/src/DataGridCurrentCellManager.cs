@@ -37,6 +37,11 @@ namespace Syncfusion.Maui.DataGrid
             get => rowColumnIndex;
             set
             {
+                if (value != rowColumnIndex && DataColumn?.IsEditing == true)
+                {
+                    EndEdit();
+                }
+
                 rowColumnIndex = value;
                 DataGrid.CurrentCell = value;
                 DataGrid.CurrentRow = value.IsEmpty ? null! : DataGrid.GetRecordAtRowIndex(value.RowIndex)!;
@@ -55,6 +60,104 @@ namespace Syncfusion.Maui.DataGrid
         internal DataColumnBase? DataColumn => HasCurrentCell
             ? DataGrid.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == RowColumnIndex.RowIndex)?.VisibleColumns.FirstOrDefault(column => column.ColumnIndex == RowColumnIndex.ColumnIndex)
             : null;
+
+        /// <summary>
+        /// The value of the cell in edit when its edit began.
+        /// </summary>
+        private object? editStartValue;
+
+        /// <summary>
+        /// Gets a value indicating whether the current cell is being edited.
+        /// </summary>
+        internal bool IsInEdit => DataColumn?.IsEditing == true;
+
+        /// <summary>
+        /// Puts the current cell into edit, when the grid and its column allow editing and its
+        /// renderer edits. Returns whether it did.
+        /// </summary>
+        internal bool BeginEdit()
+        {
+            var dataColumn = DataColumn;
+            if (dataColumn == null || dataColumn.IsEditing || !DataGrid.AllowEditing || dataColumn.DataGridColumn?.AllowEditing != true
+                || dataColumn.DataRow.RowType != RowType.DefaultRow || dataColumn.Renderer?.IsEditable != true)
+            {
+                return false;
+            }
+
+            editStartValue = dataColumn.CellValue;
+            return dataColumn.Renderer.BeginEdit(dataColumn);
+        }
+
+        /// <summary>
+        /// Takes the current cell out of edit. When committing, the editor's value goes to the
+        /// record (unless the editor's binding already wrote it) and the change is recorded for
+        /// undo; otherwise the record keeps its value. The grid takes the focus back unless
+        /// <paramref name="canFocusGrid"/> is false.
+        /// </summary>
+        internal void EndEdit(bool canCommit = true, bool canFocusGrid = true)
+        {
+            var dataColumn = DataColumn;
+            var column = dataColumn?.DataGridColumn;
+            if (dataColumn?.Renderer == null || column == null || !dataColumn.IsEditing)
+            {
+                return;
+            }
+
+            var oldValue = editStartValue;
+            var newValue = Helper.SfDataGridHelpers.GetCellValue(DataGrid, dataColumn.RowData, column.MappingName);
+            if (canCommit && Equals(newValue, oldValue))
+            {
+                newValue = ConvertToPropertyType(dataColumn.Renderer.GetControlValue(), dataColumn.RowData, column);
+                if (!Equals(newValue, oldValue))
+                {
+                    DataGrid.View?.GetPropertyAccessProvider().SetValue(dataColumn.RowData, column.MappingName, newValue);
+                }
+            }
+            else if (!canCommit && !Equals(newValue, oldValue))
+            {
+                DataGrid.View?.GetPropertyAccessProvider().SetValue(dataColumn.RowData, column.MappingName, oldValue);
+                newValue = oldValue;
+            }
+
+            dataColumn.Renderer.EndEdit(dataColumn);
+            if (!Equals(newValue, oldValue) && DataGrid.AllowUndoRedo)
+            {
+                DataGrid.UndoRedoController.RecordCellEdit(dataColumn.RowIndex, dataColumn.ColumnIndex, column, oldValue, newValue);
+            }
+
+            if (canFocusGrid)
+            {
+                DataGrid.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Converts an editor's value to the type of the record property it goes to, in the
+        /// column's culture; an empty text is null. A value that cannot be converted is kept as it is.
+        /// </summary>
+        private static object? ConvertToPropertyType(object? value, object? record, DataGridColumn column)
+        {
+            var property = record?.GetType().GetProperty(column.MappingName);
+            if (property == null || value == null || property.PropertyType.IsInstanceOfType(value))
+            {
+                return value;
+            }
+
+            var type = System.Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            if (value is string text && string.IsNullOrEmpty(text) && (!type.IsValueType || type != property.PropertyType))
+            {
+                return null;
+            }
+
+            try
+            {
+                return type == typeof(System.TimeSpan) ? System.TimeSpan.Parse(value.ToString()!, column.GetCulture()) : System.Convert.ChangeType(value, type, column.GetCulture());
+            }
+            catch (System.Exception exception) when (exception is System.FormatException or System.InvalidCastException or System.OverflowException)
+            {
+                return value;
+            }
+        }
 
         /// <summary>
         /// Moves the current cell by a navigation key; in single selection mode the record of

@@ -114,6 +114,11 @@ namespace Syncfusion.Maui.DataGrid
         /// Editing starts when the cell is double tapped.
         /// </summary>
         OnDoubleTap,
+
+        /// <summary>
+        /// Editing starts when the cell is tapped.
+        /// </summary>
+        OnTap,
     }
 
     /// <summary>

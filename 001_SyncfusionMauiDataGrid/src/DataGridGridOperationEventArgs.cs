@@ -170,4 +170,65 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>Gets the data of the operation.</summary>
         internal object OperationArgs { get; }
     }
+
+    /// <summary>
+    /// Provides data for the <see cref="SfDataGrid.CellValueChanged"/> event.
+    /// </summary>
+    public class DataGridCellValueChangedEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Gets the column of the cell whose editor value changed.
+        /// </summary>
+        public DataGridColumn? Column { get; internal set; }
+
+        /// <summary>
+        /// Gets the record of the cell.
+        /// </summary>
+        public object? RowData { get; internal set; }
+
+        /// <summary>
+        /// Gets the row and column lines of the cell.
+        /// </summary>
+        public Syncfusion.Maui.GridCommon.ScrollAxis.RowColumnIndex RowColumnIndex { get; internal set; }
+
+        /// <summary>
+        /// Gets the new value of the editor.
+        /// </summary>
+        public object? NewValue { get; internal set; }
+    }
+
+    /// <summary>
+    /// Provides data for the <see cref="SfDataGrid.CurrentCellDropDownSelectionChanged"/> event.
+    /// </summary>
+    public class CurrentCellDropDownSelectionChangedEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CurrentCellDropDownSelectionChangedEventArgs"/> class.
+        /// </summary>
+        /// <param name="originalSource">The data grid that raises the event.</param>
+        public CurrentCellDropDownSelectionChangedEventArgs(object originalSource)
+        {
+            OriginalSource = originalSource;
+        }
+
+        /// <summary>
+        /// Gets the data grid that raises the event.
+        /// </summary>
+        public object OriginalSource { get; }
+
+        /// <summary>
+        /// Gets the index of the selected item in the drop-down.
+        /// </summary>
+        public int SelectedIndex { get; internal set; }
+
+        /// <summary>
+        /// Gets the selected item.
+        /// </summary>
+        public object? SelectedItem { get; internal set; }
+
+        /// <summary>
+        /// Gets the row and column lines of the cell.
+        /// </summary>
+        public Syncfusion.Maui.GridCommon.ScrollAxis.RowColumnIndex RowColumnIndex { get; internal set; }
+    }
 }

@@ -156,7 +156,7 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
         {
             var dataColumn = CurrentCellElement.DataColumn;
             if (dataColumn.DataRow != null && dataColumn.DataRow.DataGrid != null &&
-                    dataColumn.DataRow.DataGrid.LostFocusBehavior == LostFocusBehavior.CommitEdit &&
+                    dataColumn.DataRow.DataGrid.LostFocusBehavior == DataGridLostFocusBehavior.CommitEdit &&
                     dataColumn.EditingController != null)
             {
                 // The edit is committed on focus loss only when the grid's LostFocusBehavior is
@@ -188,6 +188,7 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
         // with the display label. With no column, zero padding is used.
         var padding = CurrentCellElement?.DataColumn?.DataGridColumn?.CellPadding ?? Thickness.Zero;
 
+#if WINDOWS
         if ((sender as SfNumericEntry)?.Handler?.PlatformView is Microsoft.UI.Xaml.FrameworkElement nativeView)
         {
             nativeView.IsTabStop = true;
@@ -201,7 +202,8 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
             textBox.Padding = new Microsoft.UI.Xaml.Thickness(padding.Left, padding.Top, padding.Right, padding.Bottom);
             // Right alignment keeps the editor aligned the same way as the numeric display.
             textBox.TextAlignment = Microsoft.UI.Xaml.TextAlignment.Right;
-        }       
+        }
+#endif       
     }
 
     /// <inheritdoc/> 

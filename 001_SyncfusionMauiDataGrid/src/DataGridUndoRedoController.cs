@@ -211,8 +211,14 @@ namespace Syncfusion.Maui.DataGrid
             RedoCount = _redoStack.Count;
 
             _isApplyingUndoRedo = true;
-            ApplyCellValue(action.RowIndex, action.Column, action.OldValue);
-            _isApplyingUndoRedo = false;
+            try
+            {
+                ApplyCellValue(action.RowIndex, action.Column, action.OldValue);
+            }
+            finally
+            {
+                _isApplyingUndoRedo = false;
+            }
         }
 
         /// <summary>
@@ -394,7 +400,7 @@ namespace Syncfusion.Maui.DataGrid
                             // The cell is validated again only when validation is enabled, so an
                             // undo into an invalid value shows as invalid.
                             if (_dataGrid.ValidationHelper != null &&
-                                _dataGrid.ValidationMode != DataGridValidationMode.None &&
+                                _dataGrid.DataGridValidationMode != DataGridValidationMode.None &&
                                 dataColumn.DataRow != null &&
                                 dataColumn.DataRow.RowData != null)
                             {

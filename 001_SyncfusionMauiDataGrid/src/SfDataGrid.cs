@@ -42,6 +42,11 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private DataColumnBase? pressedCell;
 
+        /// <summary>
+        /// The cell of the last tap and when it was, to tell a double tap.
+        /// </summary>
+        private (DataColumnBase? Cell, DateTime Time) lastTap;
+
         #endregion
 
         #region Constructor
@@ -57,6 +62,7 @@ namespace Syncfusion.Maui.DataGrid
             SetValue(CellRenderersProperty, CreateCellRenderers());
             SetValue(CurrentCellManagerProperty, new DataGridCurrentCellManager(this));
             SelectionController = new DataGridRowSelectionController(this);
+            UndoRedoController = new DataGridUndoRedoController(this);
             GridModel = new GridModel(this);
             GridModel.WireEvents();
             Columns.CollectionChanged += OnColumnsCollectionChanged;
@@ -132,6 +138,11 @@ namespace Syncfusion.Maui.DataGrid
             get { return (bool)GetValue(AllowMultiLevelGroupingProperty); }
             set { SetValue(AllowMultiLevelGroupingProperty, value); }
         }
+
+        /// <summary>
+        /// Gets the controller that keeps the history of cell edits and undoes and redoes them.
+        /// </summary>
+        public DataGridUndoRedoController UndoRedoController { get; }
 
         /// <summary>
         /// Gets the model that keeps the view's sorting, grouping, summaries and unbound rows in
@@ -215,6 +226,26 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         public event EventHandler<DataGridColumnGroupChangedEventArgs>? GroupCollapsed;
 
+        /// <summary>
+        /// Occurs before an edit is undone; the undo can be cancelled, which drops the edit from the history.
+        /// </summary>
+        public event EventHandler<DataGridUndoRedoEventArgs>? CellUndoing;
+
+        /// <summary>
+        /// Occurs before an edit is redone; the redo can be cancelled, which drops the edit from the history.
+        /// </summary>
+        public event EventHandler<DataGridUndoRedoEventArgs>? CellRedoing;
+
+        /// <summary>
+        /// Occurs when the value in the editor of the cell in edit changes.
+        /// </summary>
+        public event EventHandler<DataGridCellValueChangedEventArgs>? CellValueChanged;
+
+        /// <summary>
+        /// Occurs when the selection of a combo box cell's drop-down changes while editing.
+        /// </summary>
+        public event EventHandler<CurrentCellDropDownSelectionChangedEventArgs>? CurrentCellDropDownSelectionChanged;
+
         #endregion
 
         #region Methods
@@ -264,6 +295,35 @@ namespace Syncfusion.Maui.DataGrid
         /// Raises <see cref="GroupCollapsed"/>.
         /// </summary>
         internal void RaiseGroupCollapsedEvent(DataGridColumnGroupChangedEventArgs args) => GroupCollapsed?.Invoke(this, args);
+
+        /// <summary>
+        /// Raises <see cref="CellUndoing"/>.
+        /// </summary>
+        internal void RaiseCellUndoing(DataGridUndoRedoEventArgs args) => CellUndoing?.Invoke(this, args);
+
+        /// <summary>
+        /// Raises <see cref="CellRedoing"/>.
+        /// </summary>
+        internal void RaiseCellRedoing(DataGridUndoRedoEventArgs args) => CellRedoing?.Invoke(this, args);
+
+        /// <summary>
+        /// Raises <see cref="CellValueChanged"/> for a cell whose editor value changed.
+        /// </summary>
+        internal void RaiseCellValueChanged(DataColumnBase dataColumn, object? newValue)
+        {
+            CellValueChanged?.Invoke(this, new DataGridCellValueChangedEventArgs
+            {
+                Column = dataColumn.DataGridColumn,
+                RowData = dataColumn.RowData,
+                RowColumnIndex = new RowColumnIndex(dataColumn.RowIndex, dataColumn.ColumnIndex),
+                NewValue = newValue,
+            });
+        }
+
+        /// <summary>
+        /// Raises <see cref="CurrentCellDropDownSelectionChanged"/>.
+        /// </summary>
+        internal void RaiseCurrentCellDropDownSelectionChangedEvent(CurrentCellDropDownSelectionChangedEventArgs args) => CurrentCellDropDownSelectionChanged?.Invoke(this, args);
 
         /// <summary>
         /// Inserts row lines.
@@ -368,15 +428,11 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Ends the editing of any cell being edited, showing its value again.
+        /// Ends the editing of the current cell, committing the editor's value.
         /// </summary>
         internal void EndEdit()
         {
-            foreach (var column in RowGenerator.Items.SelectMany(row => row.VisibleColumns).Where(column => column.IsEditing))
-            {
-                column.IsEditing = false;
-                column.RefreshCellValue();
-            }
+            CurrentCellManager.EndEdit();
         }
 
         /// <summary>
@@ -641,10 +697,13 @@ namespace Syncfusion.Maui.DataGrid
         {
             var renderers = new GridCellRendererCollection(this);
             renderers.Add("Header", new DataGridHeaderCellRenderer());
-            foreach (var cellType in new[] { "Text", "Numeric", "Currency", "Percent", "TimePicker", "ComboBox" })
+            foreach (var cellType in new[] { "Text", "Numeric", "Currency", "TimePicker" })
             {
                 renderers.Add(cellType, new DataGridTextCellRenderer());
             }
+
+            renderers.Add("Percent", new DataGridPercentCellRenderer());
+            renderers.Add("ComboBox", new DataGridComboBoxRenderer());
 
             renderers.Add("CheckBoxSelector", new DataGridCheckBoxSelectorCellRenderer());
             renderers.Add("CheckBox", new DataGridCheckBoxCellRenderer());
@@ -702,7 +761,9 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Takes a pointer event from the platform: a press and a release on the same cell make a tap.
+        /// Takes a pointer event from the platform: a press and a release on the same cell make a
+        /// tap, and a second tap on the cell soon after makes a double tap. A record cell goes into
+        /// edit on the tap that <see cref="EditTapAction"/> names.
         /// </summary>
         void ITouchListener.OnTouch(Syncfusion.Maui.Core.Internals.PointerEventArgs e)
         {
@@ -715,7 +776,14 @@ namespace Syncfusion.Maui.DataGrid
                     var cell = GetCellAtPoint(e.TouchPoint);
                     if (cell != null && ReferenceEquals(cell, pressedCell))
                     {
+                        var now = DateTime.UtcNow;
+                        bool isDoubleTap = ReferenceEquals(lastTap.Cell, cell) && now - lastTap.Time < TimeSpan.FromMilliseconds(500);
+                        lastTap = isDoubleTap ? (null, now) : (cell, now);
                         OnCellTapped(cell);
+                        if (cell.DataRow.RowType == RowType.DefaultRow && cell.CellType == CellType.DefaultCell && (isDoubleTap || EditTapAction == DataGridTapAction.OnTap))
+                        {
+                            CurrentCellManager.BeginEdit();
+                        }
                     }
 
                     pressedCell = null;
@@ -727,11 +795,20 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Takes a key press from the platform and hands it to the selection controller.
+        /// Takes a key press from the platform: Ctrl+Z and Ctrl+Y undo and redo edits while
+        /// editing and undo are allowed; other keys go to the selection controller.
         /// </summary>
         void IKeyboardListener.OnKeyDown(KeyEventArgs e)
         {
-            SelectionController?.HandleKeyDown(e);
+            if (AllowEditing && AllowUndoRedo)
+            {
+                UndoRedoController.HandleKeyDown(e, e.IsCtrlKeyPressed, e.IsShiftKeyPressed);
+            }
+
+            if (!e.Handled)
+            {
+                SelectionController?.HandleKeyDown(e);
+            }
         }
 
         /// <summary>
@@ -922,9 +999,16 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnAllowDraggingColumnChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="AllowEditing"/> changes.
+        /// Ends the edit in progress when editing is turned off.
         /// </summary>
-        private static void OnAllowEditingPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnAllowEditingPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            if (!(bool)newValue)
+            {
+                grid.EndEdit();
+            }
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="AllowFiltering"/> changes.
@@ -962,9 +1046,15 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnAllowSwipingChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="AllowUndoRedo"/> changes.
+        /// Forgets the edit history when undo is turned off.
         /// </summary>
-        private static void OnAllowUndoRedoChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnAllowUndoRedoChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            if (!(bool)newValue)
+            {
+                ((SfDataGrid)bindable).UndoRedoController.ClearHistory();
+            }
+        }
 
         /// <summary>
         /// Lets the view expand or collapse the groups it makes from now on.

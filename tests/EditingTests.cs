@@ -1,0 +1,139 @@
+using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.DataGrid;
+using Syncfusion.Maui.Inputs;
+
+namespace Syncfusion.Maui.DataGrid.Tests;
+
+/// <summary>Editing cells through their editors, and undoing and redoing the edits.</summary>
+public class EditingTests
+{
+    public class Line
+    {
+        private double quantity;
+
+        public Line(string name, double quantity, double discount, int categoryId)
+        {
+            Name = name;
+            this.quantity = quantity;
+            Discount = discount;
+            CategoryId = categoryId;
+        }
+
+        public string Name { get; set; }
+
+        public double Quantity
+        {
+            get => quantity;
+            set => quantity = value <= 100 ? value : throw new ArgumentOutOfRangeException(nameof(value));
+        }
+
+        public double Discount { get; set; }
+
+        public int CategoryId { get; set; }
+    }
+
+    public record Category(int Id, string Title);
+
+    private static (SfDataGrid Grid, List<Line> Lines) CreateGrid()
+    {
+        var lines = new List<Line> { new("Chai", 150, 0.25, 1), new("Chang", 20, 0.1, 2) };
+        var grid = GridHost.Create();
+        grid.AllowEditing = true;
+        grid.AutoGenerateColumnsMode = AutoGenerateColumnsMode.None;
+        grid.Columns.Add(new DataGridTextColumn { MappingName = "Name" });
+        grid.Columns.Add(new DataGridNumericColumn { MappingName = "Quantity", Format = "N0" });
+        grid.Columns.Add(new DataGridPercentColumn { MappingName = "Discount" });
+        grid.Columns.Add(new DataGridComboBoxColumn
+        {
+            MappingName = "CategoryId",
+            ItemsSource = new[] { new Category(1, "Beverages"), new Category(2, "Condiments") },
+            ValueMemberPath = "Id",
+            DisplayMemberPath = "Title",
+        });
+        grid.ItemsSource = lines;
+        grid.Layout();
+        return (grid, lines);
+    }
+
+    private static DataGridCell Cell(SfDataGrid grid, int row, int column) =>
+        grid.Layout().Rows().Single(r => r.RowIndex == row).VisibleColumns.Single(c => c.ColumnIndex == column).ColumnElement;
+
+    private static void DoubleTap(SfDataGrid grid, int row, int column)
+    {
+        grid.Tap(50 + 100 * column, 55 + 47 * (row - 1) + 20);
+        grid.Tap(50 + 100 * column, 55 + 47 * (row - 1) + 20);
+    }
+
+    [Fact]
+    public void EditedTextIsCommittedAndCanBeUndoneAndRedone()
+    {
+        var (grid, lines) = CreateGrid();
+        DoubleTap(grid, 1, 0);
+        var entry = Assert.IsType<Entry>(Cell(grid, 1, 0).Content);
+        Assert.Equal("Chai", entry.Text);
+        entry.Text = "Green Tea";
+        grid.Tap(50, 55 + 47 + 20);
+
+        Assert.Equal("Green Tea", lines[0].Name);
+        Assert.Equal("Green Tea", Cell(grid, 1, 0).DataColumn.FormattedCellValue);
+        Assert.Equal(1, grid.UndoRedoController.UndoCount);
+
+        Assert.True(grid.Key(KeyboardKey.Z, ctrl: true).Handled);
+        Assert.Equal("Chai", lines[0].Name);
+        Assert.Equal("Chai", Cell(grid, 1, 0).DataColumn.FormattedCellValue);
+        grid.Key(KeyboardKey.Y, ctrl: true);
+        Assert.Equal("Green Tea", lines[0].Name);
+
+        grid.CellUndoing += (s, e) => e.Cancel = true;
+        grid.UndoRedoController.Undo();
+        Assert.Equal("Green Tea", lines[0].Name);
+        Assert.Equal(0, grid.UndoRedoController.UndoCount);
+    }
+
+    [Fact]
+    public void PercentAndComboBoxEditorsWriteTheirValues()
+    {
+        var (grid, lines) = CreateGrid();
+        var changes = new List<object?>();
+        grid.CellValueChanged += (s, e) => changes.Add(e.NewValue);
+        DoubleTap(grid, 2, 2);
+        var numeric = Assert.IsType<SfNumericEntry>(Cell(grid, 2, 2).Content);
+        Assert.Equal(0.1, numeric.Value);
+        numeric.Value = 0.4;
+        grid.Tap(50, 55 + 20);
+        Assert.Equal(0.4, lines[1].Discount);
+        Assert.Equal("40.00%", Cell(grid, 2, 2).DataColumn.FormattedCellValue);
+
+        DoubleTap(grid, 1, 3);
+        var comboBox = Assert.IsType<SfComboBox>(Cell(grid, 1, 3).Content);
+        Assert.Equal("Beverages", ((Category)comboBox.SelectedItem!).Title);
+        var dropDown = new List<CurrentCellDropDownSelectionChangedEventArgs>();
+        grid.CurrentCellDropDownSelectionChanged += (s, e) => dropDown.Add(e);
+        comboBox.SelectedIndex = 1;
+        grid.EndEdit();
+        Assert.Equal(2, lines[0].CategoryId);
+        Assert.Equal("Condiments", Cell(grid, 1, 3).DataColumn.FormattedCellValue);
+        Assert.Equal(1, dropDown.Single().SelectedIndex);
+        Assert.Equal(new object?[] { 0.4, new Category(2, "Condiments") }, changes);
+
+        grid.UndoRedoController.Undo();
+        grid.UndoRedoController.Undo();
+        Assert.Equal((1, 0.1), (lines[0].CategoryId, lines[1].Discount));
+    }
+
+    [Fact]
+    public void AFailedUndoLeavesLaterEditsRecorded()
+    {
+        var (grid, lines) = CreateGrid();
+        DoubleTap(grid, 1, 1);
+        ((Entry)Cell(grid, 1, 1).Content!).Text = "50";
+        grid.EndEdit();
+        Assert.Equal(50, lines[0].Quantity);
+
+        Assert.Throws<System.Reflection.TargetInvocationException>(() => grid.UndoRedoController.Undo());
+        DoubleTap(grid, 2, 0);
+        ((Entry)Cell(grid, 2, 0).Content!).Text = "Lager";
+        grid.EndEdit();
+        Assert.Equal(1, grid.UndoRedoController.UndoCount);
+    }
+}
