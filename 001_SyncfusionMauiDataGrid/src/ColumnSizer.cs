@@ -35,7 +35,9 @@ namespace Syncfusion.Maui.DataGrid
         /// <see cref="DataGridColumn.Width"/> takes it; a column in <see cref="ColumnWidthMode.Fill"/>
         /// (its own mode, or the grid's when its own is <see cref="ColumnWidthMode.None"/>) shares
         /// what the other columns leave of the view width; every other column takes
-        /// <see cref="SfDataGrid.DefaultColumnWidth"/>. Hidden columns take no room.
+        /// <see cref="SfDataGrid.DefaultColumnWidth"/>. Hidden columns take no room. The row header
+        /// line takes <see cref="SfDataGrid.RowHeaderWidth"/> and the indent lines
+        /// <see cref="SfDataGrid.IndentColumnWidth"/>.
         /// </summary>
         internal void Refresh()
         {
@@ -68,7 +70,7 @@ namespace Syncfusion.Maui.DataGrid
 
             for (int lineIndex = 0; lineIndex < GridIndexResolver.GetStartColumnIndex(dataGrid); lineIndex++)
             {
-                widths[lineIndex] = dataGrid.IndentColumnWidth;
+                widths[lineIndex] = lineIndex == 0 && dataGrid.ShowRowHeader ? dataGrid.RowHeaderWidth : dataGrid.IndentColumnWidth;
                 usedWidth += widths.GetLineExtent(lineIndex);
             }
 

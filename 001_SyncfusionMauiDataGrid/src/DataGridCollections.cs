@@ -287,6 +287,17 @@ namespace Syncfusion.Maui.DataGrid
     }
 
     /// <summary>
+    /// Keeps the rows of <see cref="SfDataGrid"/> that are swiped open.
+    /// </summary>
+    internal class DataGridSwipingController
+    {
+        /// <summary>
+        /// Gets a value indicating whether a swiped row shows its swipe view; the grid opens none.
+        /// </summary>
+        internal bool IsSwipeIsInView() => false;
+    }
+
+    /// <summary>
     /// Copies and pastes the cells of <see cref="SfDataGrid"/>.
     /// </summary>
     public class DataGridCopyPasteController

@@ -8,7 +8,9 @@ using Syncfusion.Maui.GridCommon.ScrollAxis;
 using Microsoft.Maui.Devices;
 using System;
 using System.Linq;
+#if WINDOWS
 using Microsoft.UI.Xaml;
+#endif
 using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.DataGrid
@@ -291,6 +293,9 @@ namespace Syncfusion.Maui.DataGrid
             if (_dataGrid == null)
                 return;
 
+            if (_dataGrid.AllowResizingRows != true)
+                return;
+
             if (!position.HasValue || dataGridCell?.DataColumn == null)
                 return;
 
@@ -382,7 +387,7 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             // Update row height if resizing mode is immediate
-            if (_dataGrid.RowResizeMode == DataGridRowResizeMode.OnMoved)
+            if (_dataGrid.RowResizingMode == DataGridRowResizeMode.OnMoved)
             {
                 _dataGrid.RowGenerator?.SetRowHeight(_resizingRowIndex, newHeight);
                 _dataGrid.VisualContainer?.InvalidateMeasure();
@@ -429,9 +434,9 @@ namespace Syncfusion.Maui.DataGrid
                     return;
                 }  
 
-                // In OnReleased mode this is the only point where the row height changes; OnMoved
+                // In OnTouchUp mode this is the only point where the row height changes; OnMoved
                 // has already applied it during the drag.
-                if (_dataGrid.RowResizeMode == DataGridRowResizeMode.OnReleased)
+                if (_dataGrid.RowResizingMode == DataGridRowResizeMode.OnTouchUp)
                 {
                     _dataGrid.RowGenerator?.SetRowHeight(rowIndex, newHeight);
                     _dataGrid.VisualContainer?.InvalidateMeasure();
@@ -481,6 +486,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <param name="isResizing">Specifies whether the user is in the middle of resizing a row</param>
         private void ChangeCursor(bool isResizing)
         {
+#if WINDOWS
             var platformView = _dataGrid?.Handler?.PlatformView as Microsoft.UI.Xaml.UIElement;
             if (platformView is not null)
             {
@@ -503,6 +509,7 @@ namespace Syncfusion.Maui.DataGrid
                     new object[] { cursor }
                 );
             }
+#endif
         }
         
         /// <summary>

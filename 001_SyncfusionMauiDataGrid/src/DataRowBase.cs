@@ -200,17 +200,18 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Works out the cells the row has on the column lines in view: indent cells on the
-        /// indent lines, one cell spanning the lines of a caption or summary shown in one piece,
+        /// Works out the cells the row has on the column lines in view: a row header cell on the
+        /// row header line, indent cells on the indent lines, one cell spanning the lines of a caption or summary shown in one piece,
         /// and otherwise one cell per column with the renderer its row kind needs.
         /// </summary>
         private List<(int ColumnIndex, int LastColumnIndex, CellType CellType, string RendererKey, DataGridColumn? Column)> GetCellPlan(IReadOnlyList<VisibleLineInfo> columnLines)
         {
             var plan = new List<(int, int, CellType, string, DataGridColumn?)>();
             int start = GridIndexResolver.GetStartColumnIndex(DataGrid);
+            int rowHeaderCount = DataGrid.ShowRowHeader ? 1 : 0;
             int lastLine = DataGrid.VisualContainer.ColumnCount - 1;
-            int coveredFrom = RowType == RowType.CaptionCoveredRow ? System.Math.Max(0, ((RowData as Group)?.Level ?? 1) - 1)
-                : RowType == RowType.TableSummaryCoveredRow ? 0 : -1;
+            int coveredFrom = RowType == RowType.CaptionCoveredRow ? rowHeaderCount + System.Math.Max(0, ((RowData as Group)?.Level ?? 1) - 1)
+                : RowType == RowType.TableSummaryCoveredRow ? rowHeaderCount : -1;
             if (coveredFrom >= 0 && columnLines.Any(line => line.LineIndex >= coveredFrom))
             {
                 var firstColumn = DataGrid.Columns.FirstOrDefault(column => column.Visible);
@@ -223,6 +224,12 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (coveredFrom >= 0 && line.LineIndex >= coveredFrom)
                 {
+                    continue;
+                }
+
+                if (line.LineIndex < rowHeaderCount)
+                {
+                    plan.Add((line.LineIndex, line.LineIndex, CellType.RowHeaderCell, "RowHeader", null));
                     continue;
                 }
 

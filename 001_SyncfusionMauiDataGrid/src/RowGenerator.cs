@@ -144,6 +144,15 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gives a row line a height of its own and lays the rows out again.
+        /// </summary>
+        internal void SetRowHeight(int rowIndex, double height)
+        {
+            dataGrid.VisualContainer.RowHeights[rowIndex] = height;
+            dataGrid.VisualContainer.InvalidateForceLayout(refreshColumns: false);
+        }
+
+        /// <summary>
         /// Shows the values of one column anew in every realised row.
         /// </summary>
         internal void RefreshColumnCells(DataGridColumn column)

@@ -22,7 +22,7 @@ namespace Syncfusion.Maui.DataGrid
     /// <see cref="ItemsSource"/> and, when the columns are not generated, <see cref="Columns"/>,
     /// and lays it out.
     /// </remarks>
-    public partial class SfDataGrid : SfView, ITouchListener, IKeyboardListener
+    public partial class SfDataGrid : SfView, ITouchListener, IKeyboardListener, ILongPressListener
     {
         #region Fields
 
@@ -47,6 +47,21 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private (DataColumnBase? Cell, DateTime Time) lastTap;
 
+        /// <summary>
+        /// The scroll view that scrolls the rows on platforms that have one; the grid scrolls its
+        /// rows itself, so it has none.
+        /// </summary>
+        internal ScrollView? scroller;
+
+        /// <summary>
+        /// The search toolbar shown above the rows while searching is allowed.
+        /// </summary>
+        internal View? searchView;
+
+        private bool canDrawRowResizingIndicator;
+
+        private double rowResizingIndicatorPosition;
+
         #endregion
 
         #region Constructor
@@ -63,6 +78,11 @@ namespace Syncfusion.Maui.DataGrid
             SetValue(CurrentCellManagerProperty, new DataGridCurrentCellManager(this));
             SelectionController = new DataGridRowSelectionController(this);
             UndoRedoController = new DataGridUndoRedoController(this);
+            RowResizingController = new DataGridRowResizingController(this);
+            var pan = new PanGestureRecognizer();
+            pan.PanUpdated += (sender, e) => RowResizingController.OnPan(sender!, e);
+            GestureRecognizers.Add(pan);
+            DrawingOrder = DrawingOrder.AboveContent;
             GridModel = new GridModel(this);
             GridModel.WireEvents();
             Columns.CollectionChanged += OnColumnsCollectionChanged;
@@ -143,6 +163,43 @@ namespace Syncfusion.Maui.DataGrid
         /// Gets the controller that keeps the history of cell edits and undoes and redoes them.
         /// </summary>
         public DataGridUndoRedoController UndoRedoController { get; }
+
+        /// <summary>
+        /// Gets the controller that resizes rows from the row header.
+        /// </summary>
+        internal DataGridRowResizingController RowResizingController { get; }
+
+        /// <summary>
+        /// Gets the controller of the rows swiped open; the grid opens no swipe views, so it has none.
+        /// </summary>
+        internal DataGridSwipingController? SwipingController { get; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the grid draws the line that shows where a
+        /// resized row will end.
+        /// </summary>
+        internal bool CanDrawRowResizingIndicator
+        {
+            get => canDrawRowResizingIndicator;
+            set
+            {
+                canDrawRowResizingIndicator = value;
+                InvalidateDrawable();
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets where, from the top of the grid, the row resizing line is drawn.
+        /// </summary>
+        internal double RowResizingIndicatorPosition
+        {
+            get => rowResizingIndicatorPosition;
+            set
+            {
+                rowResizingIndicatorPosition = value;
+                InvalidateDrawable();
+            }
+        }
 
         /// <summary>
         /// Gets the model that keeps the view's sorting, grouping, summaries and unbound rows in
@@ -227,6 +284,12 @@ namespace Syncfusion.Maui.DataGrid
         public event EventHandler<DataGridColumnGroupChangedEventArgs>? GroupCollapsed;
 
         /// <summary>
+        /// Occurs when a row is resized from the row header: as it starts, while it moves and as it
+        /// completes; each step can be cancelled.
+        /// </summary>
+        public event EventHandler<DataGridRowResizingEventArgs>? RowResizing;
+
+        /// <summary>
         /// Occurs before an edit is undone; the undo can be cancelled, which drops the edit from the history.
         /// </summary>
         public event EventHandler<DataGridUndoRedoEventArgs>? CellUndoing;
@@ -295,6 +358,22 @@ namespace Syncfusion.Maui.DataGrid
         /// Raises <see cref="GroupCollapsed"/>.
         /// </summary>
         internal void RaiseGroupCollapsedEvent(DataGridColumnGroupChangedEventArgs args) => GroupCollapsed?.Invoke(this, args);
+
+        /// <summary>
+        /// Raises <see cref="RowResizing"/>; returns true when the step is cancelled.
+        /// </summary>
+        internal bool RaiseRowResizingEvent(DataGridRowResizingEventArgs args)
+        {
+            RowResizing?.Invoke(this, args);
+            return args.Cancel;
+        }
+
+        /// <summary>
+        /// Hides the tool tip of a cell; the grid shows none while <see cref="ShowToolTip"/> is off.
+        /// </summary>
+        internal void HideToolTip()
+        {
+        }
 
         /// <summary>
         /// Raises <see cref="CellUndoing"/>.
@@ -709,6 +788,7 @@ namespace Syncfusion.Maui.DataGrid
             renderers.Add("CheckBox", new DataGridCheckBoxCellRenderer());
             var indentRenderer = new DataGridIndentCellRenderer();
             renderers.Add("Indent", indentRenderer);
+            renderers.Add("RowHeader", indentRenderer);
             renderers.Add("Unbound", indentRenderer);
             renderers.Add("CaptionSummary", new DataGridCaptionSummaryCellRenderer());
             renderers.Add("Summary", new DataGridSummaryCellRenderer());
@@ -772,8 +852,18 @@ namespace Syncfusion.Maui.DataGrid
                 case PointerActions.Pressed:
                     pressedCell = GetCellAtPoint(e.TouchPoint);
                     break;
+                case PointerActions.Moved or PointerActions.Entered or PointerActions.Exited:
+                    RowResizingController.OnTouch(e, GetCellAtPoint(e.TouchPoint)?.ColumnElement);
+                    break;
                 case PointerActions.Released:
                     var cell = GetCellAtPoint(e.TouchPoint);
+                    if (RowResizingController.IsResizeBegin)
+                    {
+                        RowResizingController.OnTouch(e, cell?.ColumnElement);
+                        pressedCell = null;
+                        break;
+                    }
+
                     if (cell != null && ReferenceEquals(cell, pressedCell))
                     {
                         var now = DateTime.UtcNow;
@@ -808,6 +898,31 @@ namespace Syncfusion.Maui.DataGrid
             if (!e.Handled)
             {
                 SelectionController?.HandleKeyDown(e);
+            }
+        }
+
+        /// <summary>
+        /// Takes a long press from the platform and hands it, with its point in the coordinates of
+        /// the row it is on, to the row resizing controller.
+        /// </summary>
+        void ILongPressListener.OnLongPress(LongPressEventArgs e)
+        {
+            var cell = GetCellAtPoint(e.TouchPoint);
+            var row = cell?.DataRow.RowElement;
+            Point? position = row == null ? null : new Point(e.TouchPoint.X - row.Frame.X, e.TouchPoint.Y - row.Frame.Y);
+            RowResizingController.OnLongPress(e.Status, position, cell?.ColumnElement);
+        }
+
+        /// <summary>
+        /// Draws the row resizing line while a row is resized.
+        /// </summary>
+        protected override void OnDraw(ICanvas canvas, RectF dirtyRect)
+        {
+            if (CanDrawRowResizingIndicator)
+            {
+                canvas.StrokeColor = DefaultStyle.RowResizingIndicatorColor;
+                canvas.StrokeSize = 2;
+                canvas.DrawLine(dirtyRect.Left, (float)RowResizingIndicatorPosition, dirtyRect.Right, (float)RowResizingIndicatorPosition);
             }
         }
 

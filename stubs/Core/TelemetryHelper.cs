@@ -9,6 +9,9 @@ namespace Syncfusion.Maui.Core
     {
         /// <summary>The data grid.</summary>
         DataGrid,
+
+        /// <summary>The resizing of the data grid's rows and columns.</summary>
+        Resizing,
     }
 
     /// <summary>

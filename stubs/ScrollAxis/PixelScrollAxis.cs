@@ -34,6 +34,9 @@ namespace Syncfusion.Maui.GridCommon.ScrollAxis
         /// <summary>Gets where the line ends in the view.</summary>
         public double Corner => Origin + Size;
 
+        /// <summary>Gets where the line ends in the view, no further than the end of the view.</summary>
+        public double ClippedCorner { get; internal set; }
+
         /// <summary>Gets a value indicating whether the line is frozen at the start.</summary>
         public bool IsHeader { get; }
 
@@ -137,7 +140,7 @@ namespace Syncfusion.Maui.GridCommon.ScrollAxis
                         break;
                     }
 
-                    lines.Add(new VisibleLineInfo(lines.Count, i, lineOrigin, size, false, false));
+                    lines.Add(new VisibleLineInfo(lines.Count, i, lineOrigin, size, false, false) { ClippedCorner = Math.Min(lineOrigin + size, bodyEnd) });
                 }
 
                 start += size;
@@ -173,7 +176,7 @@ namespace Syncfusion.Maui.GridCommon.ScrollAxis
             double size = Lines.GetLineExtent(index);
             if (size > 0)
             {
-                lines.Add(new VisibleLineInfo(lines.Count, index, origin, size, isHeader, isFooter));
+                lines.Add(new VisibleLineInfo(lines.Count, index, origin, size, isHeader, isFooter) { ClippedCorner = Math.Min(origin + size, viewSize) });
             }
 
             origin += size;

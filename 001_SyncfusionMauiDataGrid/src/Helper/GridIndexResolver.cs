@@ -18,11 +18,12 @@ namespace Syncfusion.Maui.DataGrid.Helper
         }
 
         /// <summary>
-        /// Gets the line index of the first column of <see cref="SfDataGrid.Columns"/>.
+        /// Gets the line index of the first column of <see cref="SfDataGrid.Columns"/>: it comes
+        /// after the row header line and one indent line per group level.
         /// </summary>
         internal static int GetStartColumnIndex(SfDataGrid dataGrid)
         {
-            return dataGrid.View?.GroupDescriptions.Count ?? 0;
+            return (dataGrid.ShowRowHeader ? 1 : 0) + (dataGrid.View?.GroupDescriptions.Count ?? 0);
         }
 
         /// <summary>

@@ -110,6 +110,15 @@ namespace Syncfusion.Maui.DataGrid.Helper
         }
 
         /// <summary>
+        /// Gets the realised cell at a row line and a column line, or null when it is not realised.
+        /// </summary>
+        internal static DataColumnBase? GetDataColumnBase(SfDataGrid dataGrid, Syncfusion.Maui.GridCommon.ScrollAxis.RowColumnIndex rowColumnIndex)
+        {
+            return dataGrid.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == rowColumnIndex.RowIndex)?.VisibleColumns
+                .FirstOrDefault(column => column.ColumnIndex == rowColumnIndex.ColumnIndex);
+        }
+
+        /// <summary>
         /// Gets the value of the public property at a dotted path of an object, or null when the
         /// path names no property.
         /// </summary>

@@ -1,0 +1,59 @@
+using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.DataGrid;
+
+namespace Syncfusion.Maui.DataGrid.Tests;
+
+/// <summary>Resizing rows from the row header with a long press and a pan.</summary>
+public class RowResizingTests
+{
+    private static SfDataGrid CreateGrid(bool allowResizing = true)
+    {
+        var grid = GridHost.Create();
+        grid.ShowRowHeader = true;
+        grid.AllowResizingRows = allowResizing;
+        grid.ItemsSource = GridHost.Products();
+        grid.Layout();
+        return grid;
+    }
+
+    /// <summary>Plays the platform: a long press at a point, a pan down by a distance, and the release.</summary>
+    private static void LongPressAndPan(SfDataGrid grid, Point point, double totalY)
+    {
+        var pan = (IPanGestureController)grid.GestureRecognizers.OfType<PanGestureRecognizer>().Single();
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(point, GestureStatus.Started));
+        pan.SendPanStarted(grid, 1);
+        pan.SendPan(grid, 0, totalY, 1);
+        pan.SendPanCompleted(grid, 1);
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(point, GestureStatus.Completed));
+    }
+
+    [Fact]
+    public void DraggingTheRowHeaderEdgeResizesTheRowOnRelease()
+    {
+        var grid = CreateGrid();
+        var rows = grid.Rows();
+        Assert.Equal(new Rect(0, 0, 30, 47), rows[1].VisibleColumns.Single(c => c.ColumnIndex == 0).ColumnElement.Frame);
+        Assert.Equal(30, rows[1].VisibleColumns.Single(c => c.ColumnIndex == 1).ColumnElement.Frame.X);
+
+        var states = new List<(DataGridProgressState State, double Height)>();
+        grid.RowResizing += (s, e) => states.Add((e.ResizingState, e.NewValue));
+        LongPressAndPan(grid, new Point(15, 100), 20);
+
+        Assert.Equal(new[] { (DataGridProgressState.Starting, 47d), (DataGridProgressState.Progressing, 67d), (DataGridProgressState.Completed, 67d) }, states);
+        Assert.Equal(67, grid.Layout().Rows()[1].RowElement.Frame.Height);
+        Assert.Equal(55 + 67, grid.Rows()[2].RowElement.Frame.Y);
+    }
+
+    [Fact]
+    public void CancellingOrDisallowingKeepsTheHeight()
+    {
+        var grid = CreateGrid();
+        grid.RowResizing += (s, e) => e.Cancel = e.ResizingState == DataGridProgressState.Starting;
+        LongPressAndPan(grid, new Point(15, 100), 20);
+        Assert.Equal(47, grid.Layout().Rows()[1].RowElement.Frame.Height);
+
+        var disallowed = CreateGrid(allowResizing: false);
+        LongPressAndPan(disallowed, new Point(15, 100), 20);
+        Assert.Equal(47, disallowed.Layout().Rows()[1].RowElement.Frame.Height);
+    }
+}
