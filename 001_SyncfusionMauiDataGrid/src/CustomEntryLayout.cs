@@ -18,7 +18,7 @@ namespace Syncfusion.Maui.DataGrid
             }
         }
 
-        protected override Graphics.Size MeasureContent(double widthConstraint, double heightConstraint)
+        protected override Size MeasureContent(double widthConstraint, double heightConstraint)
         {
             if (SearchEntry is null)
                 return new Size(0, 0);
@@ -31,7 +31,7 @@ namespace Syncfusion.Maui.DataGrid
             return (desiredSize);
         }
 
-        protected override Graphics.Size ArrangeContent(Graphics.Rect bounds)
+        protected override Size ArrangeContent(Rect bounds)
         {
             if (SearchEntry is null)
                 return new Size(0, 0);

@@ -102,6 +102,12 @@ namespace Syncfusion.Maui.DataGrid
         public bool IsCurrentCell { get; private set; }
 
         /// <summary>
+        /// Gets a value indicating whether the cell text matches the grid's search; the cell then
+        /// has the search background, or the highlight background when it is the current match.
+        /// </summary>
+        public bool IsSearchMatch { get; private set; }
+
+        /// <summary>
         /// Gets the direction a header cell's column is sorted in, or null when it is not sorted.
         /// </summary>
         public System.ComponentModel.ListSortDirection? SortDirection { get; internal set; }
@@ -152,6 +158,9 @@ namespace Syncfusion.Maui.DataGrid
             bool horizontal = lines == GridLinesVisibility.Horizontal || lines == GridLinesVisibility.Both;
             GridLineThickness = new Thickness(0, 0, vertical ? lineWidth : 0, horizontal ? lineWidth : 0);
             Padding = DataColumn.DataGridColumn?.CellPadding ?? Thickness.Zero;
+            var search = grid.SearchController;
+            IsSearchMatch = search.CanHighlightSearchText && DataColumn.CellType == CellType.DefaultCell && search.IsMatch(DataColumn.FormattedCellValue);
+            Background = !IsSearchMatch ? null : search.IsCurrentMatch(DataColumn) ? new SolidColorBrush(style.SearchHighlightTextBackground) : new SolidColorBrush(style.SearchCellBackground);
 
             if (content is Label label)
             {

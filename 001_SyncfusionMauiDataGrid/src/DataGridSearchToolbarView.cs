@@ -188,7 +188,7 @@ namespace Syncfusion.Maui.DataGrid
             // Setting Parent to the grid places this view in the grid's element tree, so resources
             // and implicit styles resolve through the grid.
             this.Parent = this._dataGrid;
-            this.DrawingOrder = DrawingOrder.NoDraw;
+            this.DrawingOrder = DrawingOrder.AboveContent;
             this.HeightRequest = 54;
             this.InitializeSearchView();
             // Runs after InitializeSearchView because it binds _searchBarContainer and
@@ -210,6 +210,7 @@ namespace Syncfusion.Maui.DataGrid
             // Only on WinUI is the native TextBox reached. Its border and its background brushes
             // for the rest, hover and focus states are cleared so the Entry blends into the
             // rounded search bar.
+#if WINDOWS
             if (entry.Handler?.PlatformView is Microsoft.UI.Xaml.Controls.TextBox textBoxHandler)
             {
                 textBoxHandler.BorderThickness = new Microsoft.UI.Xaml.Thickness(0);
@@ -221,6 +222,7 @@ namespace Syncfusion.Maui.DataGrid
                 textBoxHandler.Resources["TextControlBackgroundFocused"] = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
                 textBoxHandler = null;
             }
+#endif
         }
 
         #endregion
@@ -551,7 +553,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Handles the Search Type radio button changed event.
         /// </summary>
-        private void OnSearchTypeChanged(object? sender, CheckedChangedEventArgs e)
+        private void OnSearchTypeChanged(object? sender, Syncfusion.Maui.Buttons.CheckedChangedEventArgs e)
         {
             // A null CurrentItem means no radio button is checked, and nothing is changed.
             if (_dataGrid?.SearchController == null || e.CurrentItem == null) return;
@@ -611,7 +613,7 @@ namespace Syncfusion.Maui.DataGrid
                     // Searchbar Container
                     _searchBarContainer.SetBinding(VisualElement.BackgroundProperty,
                        BindingUtility.CreateBinding<DataGridStyle, Color>(
-                           "SearchbarBackground",
+                           "SearchBarBackground",
                            style => style.SearchBarBackground,
                            null, BindingMode.Default, null, null, dataGridStyle));
 
@@ -620,25 +622,25 @@ namespace Syncfusion.Maui.DataGrid
                     {
                         _searchEntry.SetBinding(Entry.FontAttributesProperty,
                             BindingUtility.CreateBinding<DataGridStyle, FontAttributes>(
-                                "SearchbarTextFontAttributes",
+                                "SearchBarTextFontAttributes",
                                 style => style.SearchBarTextFontAttributes,
                                 null, BindingMode.Default, null, null, dataGridStyle));
 
                         _searchEntry.SetBinding(Entry.TextColorProperty,
                             BindingUtility.CreateBinding<DataGridStyle, Color>(
-                                "SearchbarTextColor",
+                                "SearchBarTextColor",
                                 style => style.SearchBarTextColor,
                                 null, BindingMode.Default, null, null, dataGridStyle));
 
                         _searchEntry.SetBinding(Entry.FontSizeProperty,
                             BindingUtility.CreateBinding<DataGridStyle, double>(
-                                "SearchbarTextFontSize",
+                                "SearchBarTextFontSize",
                                 style => style.SearchBarTextFontSize,
                                 null, BindingMode.Default, null, null, dataGridStyle));
 
                         _searchEntry.SetBinding(Entry.FontFamilyProperty,
                             BindingUtility.CreateBinding<DataGridStyle, string>(
-                                "SearchbarTextFontFamily",
+                                "SearchBarTextFontFamily",
                                 style => style.SearchBarTextFontFamily,
                                 null, BindingMode.Default, null, null, dataGridStyle));
                     }

@@ -56,7 +56,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// The search toolbar shown above the rows while searching is allowed.
         /// </summary>
-        internal View? searchView;
+        internal DataGridSearchToolbarView? searchView;
 
         private bool canDrawRowResizingIndicator;
 
@@ -79,6 +79,7 @@ namespace Syncfusion.Maui.DataGrid
             SelectionController = new DataGridRowSelectionController(this);
             UndoRedoController = new DataGridUndoRedoController(this);
             RowResizingController = new DataGridRowResizingController(this);
+            SearchController = new DataGridSearchController(this);
             var pan = new PanGestureRecognizer();
             pan.PanUpdated += (sender, e) => RowResizingController.OnPan(sender!, e);
             GestureRecognizers.Add(pan);
@@ -163,6 +164,11 @@ namespace Syncfusion.Maui.DataGrid
         /// Gets the controller that keeps the history of cell edits and undoes and redoes them.
         /// </summary>
         public DataGridUndoRedoController UndoRedoController { get; }
+
+        /// <summary>
+        /// Gets the controller that searches the cell texts.
+        /// </summary>
+        public DataGridSearchController SearchController { get; }
 
         /// <summary>
         /// Gets the controller that resizes rows from the row header.
@@ -833,11 +839,28 @@ namespace Syncfusion.Maui.DataGrid
             }
         }
 
-        /// <inheritdoc/>
+        /// <summary>
+        /// Measures the search toolbar, when shown, at its height above the rows, and the rows in
+        /// the rest.
+        /// </summary>
+        protected override Size MeasureContent(double widthConstraint, double heightConstraint)
+        {
+            var searchHeight = searchView?.HeightRequest ?? 0;
+            searchView?.Measure(widthConstraint, searchHeight);
+            var size = VisualContainer.Measure(widthConstraint, Math.Max(0, heightConstraint - searchHeight));
+            return new Size(size.Width, size.Height + searchHeight);
+        }
+
+        /// <summary>
+        /// Places the search toolbar, when shown, at the top and the rows below it.
+        /// </summary>
         protected override Size ArrangeContent(Rect bounds)
         {
             IsGridLoaded = true;
-            return base.ArrangeContent(bounds);
+            var searchHeight = searchView?.HeightRequest ?? 0;
+            searchView?.Arrange(new Rect(bounds.X, bounds.Y, bounds.Width, searchHeight));
+            VisualContainer.Arrange(new Rect(bounds.X, bounds.Y + searchHeight, bounds.Width, Math.Max(0, bounds.Height - searchHeight)));
+            return bounds.Size;
         }
 
         /// <summary>
@@ -909,7 +932,7 @@ namespace Syncfusion.Maui.DataGrid
         {
             var cell = GetCellAtPoint(e.TouchPoint);
             var row = cell?.DataRow.RowElement;
-            Point? position = row == null ? null : new Point(e.TouchPoint.X - row.Frame.X, e.TouchPoint.Y - row.Frame.Y);
+            Point? position = row == null ? null : new Point(e.TouchPoint.X - VisualContainer.Frame.X - row.Frame.X, e.TouchPoint.Y - VisualContainer.Frame.Y - row.Frame.Y);
             RowResizingController.OnLongPress(e.Status, position, cell?.ColumnElement);
         }
 
@@ -931,8 +954,8 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private DataColumnBase? GetCellAtPoint(Point point)
         {
-            var rowLine = VisualContainer.ScrollRows.GetVisibleLineAtPoint(point.Y);
-            var columnLine = VisualContainer.ScrollColumns.GetVisibleLineAtPoint(point.X);
+            var rowLine = VisualContainer.ScrollRows.GetVisibleLineAtPoint(point.Y - VisualContainer.Frame.Y);
+            var columnLine = VisualContainer.ScrollColumns.GetVisibleLineAtPoint(point.X - VisualContainer.Frame.X);
             if (rowLine == null || columnLine == null)
             {
                 return null;
@@ -1151,9 +1174,26 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnAllowPullToRefreshChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="AllowSearching"/> changes.
+        /// Shows the search toolbar above the rows while searching is allowed; hiding it ends the search.
         /// </summary>
-        private static void OnAllowSearchingPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnAllowSearchingPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            if ((bool)newValue && grid.searchView == null)
+            {
+                grid.searchView = new DataGridSearchToolbarView(grid);
+                grid.Children.Insert(0, grid.searchView);
+            }
+            else if (!(bool)newValue && grid.searchView != null)
+            {
+                grid.SearchController.ClearSearch();
+                grid.Children.Remove(grid.searchView);
+                grid.searchView.Dispose();
+                grid.searchView = null;
+            }
+
+            grid.InvalidateMeasure();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="AllowSwiping"/> changes.

@@ -186,6 +186,9 @@ namespace Syncfusion.Maui.Data
         /// <inheritdoc/>
         public LiveDataUpdateMode LiveDataUpdateMode { get; set; }
 
+        /// <summary>Gets or sets the test a source item must pass to be a record of the view; the view applies it at its next refresh.</summary>
+        public Predicate<object?>? Filter { get; set; }
+
         /// <summary>Gets or sets which change notifications the view listens to.</summary>
         public NotificationSubscriptionMode NotificationSubscriptionMode { get; set; }
 
@@ -272,7 +275,7 @@ namespace Syncfusion.Maui.Data
                 return;
             }
 
-            var sorted = Sort(sourceOrder).ToList();
+            var sorted = Sort(sourceOrder.Where(record => Filter == null || Filter(record.Data))).ToList();
             Records.Clear();
             Records.AddRange(sorted);
             BuildGroups();
@@ -496,7 +499,11 @@ namespace Syncfusion.Maui.Data
         private void OnSourceCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
         {
             SourceCollectionChanged?.Invoke(this, e);
-            if (TopLevelGroup != null)
+            if (Filter != null)
+            {
+                Reload();
+            }
+            else if (TopLevelGroup != null)
             {
                 OnGroupedSourceChanged(e);
             }
