@@ -339,9 +339,10 @@ namespace Syncfusion.Maui.DataGrid
 
             // The column is only set when the context column index falls inside Columns. For a
             // negative or out-of-range index it stays unset.
-            if(this.dataGrid.ContextMenuColumnIndex >= 0 && this.dataGrid.ContextMenuColumnIndex < this.dataGrid.Columns.Count)
+            var columnIndex = Helper.GridIndexResolver.ResolveToGridVisibleColumnIndex(this.dataGrid, this.dataGrid.ContextMenuColumnIndex);
+            if(columnIndex >= 0 && columnIndex < this.dataGrid.Columns.Count)
             {
-                eventArgs.Column = this.dataGrid.Columns[this.dataGrid.ContextMenuColumnIndex];
+                eventArgs.Column = this.dataGrid.Columns[columnIndex];
             }
 
             this.dataGrid.OnContextMenuClosing(eventArgs);

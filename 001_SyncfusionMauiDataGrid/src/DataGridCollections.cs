@@ -239,10 +239,86 @@ namespace Syncfusion.Maui.DataGrid
     }
 
     /// <summary>
-    /// Represents an item of a context menu of <see cref="SfDataGrid"/>.
+    /// Represents an item of a context menu of <see cref="SfDataGrid"/>: a text, an optional icon
+    /// view, and the command run when the item is tapped.
     /// </summary>
     public class MenuItem : BindableObject
     {
+        /// <summary>
+        /// Identifies the <see cref="Text"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(MenuItem), string.Empty);
+
+        /// <summary>
+        /// Identifies the <see cref="Icon"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty IconProperty = BindableProperty.Create(nameof(Icon), typeof(View), typeof(MenuItem), null);
+
+        /// <summary>
+        /// Identifies the <see cref="Command"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(System.Windows.Input.ICommand), typeof(MenuItem), null);
+
+        /// <summary>
+        /// Identifies the <see cref="CommandParameter"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(MenuItem), null);
+
+        /// <summary>
+        /// Identifies the <see cref="IsVisible"/> bindable property.
+        /// </summary>
+        public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create(nameof(IsVisible), typeof(bool), typeof(MenuItem), true);
+
+        /// <summary>
+        /// Gets or sets the text of the item.
+        /// </summary>
+        public string Text
+        {
+            get { return (string)GetValue(TextProperty); }
+            set { SetValue(TextProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the view shown before the text.
+        /// </summary>
+        public View? Icon
+        {
+            get { return (View?)GetValue(IconProperty); }
+            set { SetValue(IconProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the command run when the item is tapped.
+        /// </summary>
+        public System.Windows.Input.ICommand? Command
+        {
+            get { return (System.Windows.Input.ICommand?)GetValue(CommandProperty); }
+            set { SetValue(CommandProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the parameter of <see cref="Command"/>; when it is null, the item itself is passed.
+        /// </summary>
+        public object? CommandParameter
+        {
+            get { return GetValue(CommandParameterProperty); }
+            set { SetValue(CommandParameterProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the item is shown.
+        /// </summary>
+        public bool IsVisible
+        {
+            get { return (bool)GetValue(IsVisibleProperty); }
+            set { SetValue(IsVisibleProperty, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the item stands for the items that do not fit,
+        /// and shows them all when tapped.
+        /// </summary>
+        internal bool IsMoreItem { get; set; }
     }
 
     /// <summary>

@@ -60,6 +60,16 @@ namespace Syncfusion.Maui.DataGrid
 
         private bool canDrawRowResizingIndicator;
 
+        /// <summary>
+        /// The point of the grid where the context menu was last asked for.
+        /// </summary>
+        private Point lastTriggerPoint;
+
+        /// <summary>
+        /// The presenter of the context menu, made when a menu is first shown.
+        /// </summary>
+        internal ContextMenuPresenter? contextMenuPresenter;
+
         private double rowResizingIndicatorPosition;
 
         #endregion
@@ -83,6 +93,15 @@ namespace Syncfusion.Maui.DataGrid
             var pan = new PanGestureRecognizer();
             pan.PanUpdated += (sender, e) => RowResizingController.OnPan(sender!, e);
             GestureRecognizers.Add(pan);
+            var secondaryTap = new TapGestureRecognizer { Buttons = ButtonsMask.Secondary };
+            secondaryTap.Tapped += (sender, e) =>
+            {
+                if (e.GetPosition(this) is Point point && GetCellAtPoint(point) is DataColumnBase cell)
+                {
+                    ShowContextMenu(cell, point);
+                }
+            };
+            GestureRecognizers.Add(secondaryTap);
             DrawingOrder = DrawingOrder.AboveContent;
             GridModel = new GridModel(this);
             GridModel.WireEvents();
@@ -164,6 +183,16 @@ namespace Syncfusion.Maui.DataGrid
         /// Gets the controller that keeps the history of cell edits and undoes and redoes them.
         /// </summary>
         public DataGridUndoRedoController UndoRedoController { get; }
+
+        /// <summary>
+        /// Gets the row line of the cell the context menu was last opened on.
+        /// </summary>
+        internal int ContextMenuRowIndex { get; private set; } = -1;
+
+        /// <summary>
+        /// Gets the column line of the cell the context menu was last opened on.
+        /// </summary>
+        internal int ContextMenuColumnIndex { get; private set; } = -1;
 
         /// <summary>
         /// Gets the controller that searches the cell texts.
@@ -296,6 +325,11 @@ namespace Syncfusion.Maui.DataGrid
         public event EventHandler<DataGridRowResizingEventArgs>? RowResizing;
 
         /// <summary>
+        /// Occurs before the context menu closes; the menu can be kept open.
+        /// </summary>
+        public event EventHandler<ContextMenuClosingEventArgs>? ContextMenuClosing;
+
+        /// <summary>
         /// Occurs before an edit is undone; the undo can be cancelled, which drops the edit from the history.
         /// </summary>
         public event EventHandler<DataGridUndoRedoEventArgs>? CellUndoing;
@@ -379,6 +413,39 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         internal void HideToolTip()
         {
+        }
+
+        /// <summary>
+        /// Raises <see cref="ContextMenuClosing"/>.
+        /// </summary>
+        internal void OnContextMenuClosing(ContextMenuClosingEventArgs args) => ContextMenuClosing?.Invoke(this, args);
+
+        /// <summary>
+        /// Opens the context menu of a cell's row kind at a point of the grid: the header, record,
+        /// group caption, group summary or table summary menu. Nothing opens when that menu has no items.
+        /// </summary>
+        internal void ShowContextMenu(DataColumnBase cell, Point point)
+        {
+            var items = cell.DataRow.RowType switch
+            {
+                RowType.HeaderRow => HeaderContextMenu,
+                RowType.CaptionRow or RowType.CaptionCoveredRow => GroupCaptionContextMenu,
+                RowType.GroupSummaryRow => GroupSummaryContextMenu,
+                RowType.TableSummaryRow or RowType.TableSummaryCoveredRow => TableSummaryContextMenu,
+                RowType.DefaultRow => RecordContextMenu,
+                _ => null,
+            };
+            if (items == null || items.Count == 0)
+            {
+                return;
+            }
+
+            ContextMenuRowIndex = cell.RowIndex;
+            ContextMenuColumnIndex = cell.ColumnIndex;
+            lastTriggerPoint = point;
+            contextMenuPresenter ??= new ContextMenuPresenter(this);
+            contextMenuPresenter.ItemsSource = items;
+            contextMenuPresenter.ShowAtPosition();
         }
 
         /// <summary>
@@ -925,12 +992,19 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Takes a long press from the platform and hands it, with its point in the coordinates of
-        /// the row it is on, to the row resizing controller.
+        /// Takes a long press from the platform: on a row header cell it goes, with its point in
+        /// the coordinates of the row, to the row resizing controller; on another cell it opens
+        /// the context menu of the cell's row.
         /// </summary>
         void ILongPressListener.OnLongPress(LongPressEventArgs e)
         {
             var cell = GetCellAtPoint(e.TouchPoint);
+            if (cell != null && cell.CellType != CellType.RowHeaderCell && e.Status == GestureStatus.Started)
+            {
+                ShowContextMenu(cell, e.TouchPoint);
+                return;
+            }
+
             var row = cell?.DataRow.RowElement;
             Point? position = row == null ? null : new Point(e.TouchPoint.X - VisualContainer.Frame.X - row.Frame.X, e.TouchPoint.Y - VisualContainer.Frame.Y - row.Frame.Y);
             RowResizingController.OnLongPress(e.Status, position, cell?.ColumnElement);
@@ -1289,9 +1363,12 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnEmptyViewTemplateChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="EnableContextMenuSeparators"/> changes.
+        /// Has the context menu made anew with or without separators.
         /// </summary>
-        private static void OnEnableContextMenuSeparatorsPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnEnableContextMenuSeparatorsPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as SfDataGrid)?.contextMenuPresenter?.RecreateContextMenuContent();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="EnableLiquidGlassEffect"/> changes.
@@ -1359,9 +1436,12 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnGridValidationPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="GroupCaptionContextMenu"/> changes.
+        /// Has the context menu made anew with the new group caption menu items.
         /// </summary>
-        private static void OnGroupCaptionContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnGroupCaptionContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as SfDataGrid)?.contextMenuPresenter?.RecreateContextMenuContent();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="GroupCaptionTextFormat"/> changes.
@@ -1394,9 +1474,12 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnGroupRowHeightChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="GroupSummaryContextMenu"/> changes.
+        /// Has the context menu made anew with the new group summary menu items.
         /// </summary>
-        private static void OnGroupSummaryContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnGroupSummaryContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as SfDataGrid)?.contextMenuPresenter?.RecreateContextMenuContent();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="GroupSummaryRows"/> changes.
@@ -1414,9 +1497,12 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnGroupingModeChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="HeaderContextMenu"/> changes.
+        /// Has the context menu made anew with the new header menu items.
         /// </summary>
-        private static void OnHeaderContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnHeaderContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as SfDataGrid)?.contextMenuPresenter?.RecreateContextMenuContent();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="HideEmptyDataGridViewDefinition"/> changes.
@@ -1501,9 +1587,12 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnPullToRefreshCommandChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="RecordContextMenu"/> changes.
+        /// Has the context menu made anew with the new record menu items.
         /// </summary>
-        private static void OnRecordContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnRecordContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as SfDataGrid)?.contextMenuPresenter?.RecreateContextMenuContent();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="ReuseRowsOnItemsSourceChange"/> changes.
@@ -1629,9 +1718,12 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnSwipeTemplateChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="TableSummaryContextMenu"/> changes.
+        /// Has the context menu made anew with the new table summary menu items.
         /// </summary>
-        private static void OnTableSummaryContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnTableSummaryContextMenuPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as SfDataGrid)?.contextMenuPresenter?.RecreateContextMenuContent();
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="TableSummaryRows"/> changes.

@@ -1,6 +1,8 @@
 // Stand-in for the collection helpers of Syncfusion.Maui.Data, which no registry serves.
 namespace Syncfusion.Maui.Data
 {
+    using System.Collections.ObjectModel;
+
     /// <summary>
     /// Helpers for sequences.
     /// </summary>
@@ -13,6 +15,12 @@ namespace Syncfusion.Maui.Data
             {
                 action(item);
             }
+        }
+
+        /// <summary>Makes an observable collection of the items of a sequence.</summary>
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source)
+        {
+            return new ObservableCollection<T>(source);
         }
     }
 }
