@@ -198,7 +198,7 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             var matches = new List<RowColumnIndex>();
-            var elements = dataGrid.View?.GetDisplayElements() ?? new List<NodeEntry>();
+            var elements = dataGrid.View?.GetDisplayElements() ?? Array.Empty<NodeEntry>();
             for (int index = 0; index < elements.Count; index++)
             {
                 if (elements[index] is not RecordEntry record)

@@ -82,10 +82,10 @@ namespace Syncfusion.Maui.DataGrid
                 }
             }
 
-            var displayElements = dataGrid.View?.GetDisplayElements();
+            var blocks = GetRowBlocks();
             foreach (var line in rowLines)
             {
-                var (rowType, rowData) = GetRowInfo(line.LineIndex, displayElements);
+                var (rowType, rowData) = GetRowInfo(line.LineIndex, blocks);
                 var row = Items.FirstOrDefault(item => item.RowIndex == line.LineIndex);
                 if (row != null && (row.RowType != rowType || !Equals(row.RowData, rowData)))
                 {
@@ -193,33 +193,38 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Gets the kind of row that stands on a row line and what it shows. From the top: the
-        /// header row, the frozen top unbound rows, the top table summaries, the top unbound rows,
-        /// the view's records (or groups, records and group summaries), the bottom unbound rows,
-        /// the bottom table summaries and the frozen bottom unbound rows.
+        /// Gets what the lines below the header row show, block by block from the top: the
+        /// frozen top unbound rows, the top table summaries, the top unbound rows, the view's
+        /// records (or groups, records and group summaries), the bottom unbound rows, the bottom
+        /// table summaries and the frozen bottom unbound rows.
         /// </summary>
-        private (RowType RowType, object? RowData) GetRowInfo(int rowIndex, IList<NodeEntry>? displayElements)
+        private List<IReadOnlyList<object>> GetRowBlocks()
+        {
+            var unboundRows = dataGrid.UnboundRows;
+            var summaries = dataGrid.View?.Records.TableSummaries ?? new List<SummaryRecordEntry>();
+            return new List<IReadOnlyList<object>>
+            {
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.FixedTop).ToList(),
+                summaries.Where(entry => (entry.SummaryRow as DataGridTableSummaryRow)?.Position == SummaryRowPosition.Top).ToList(),
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.Top).ToList(),
+                dataGrid.View?.GetDisplayElements() ?? Array.Empty<NodeEntry>(),
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.Bottom).ToList(),
+                summaries.Where(entry => (entry.SummaryRow as DataGridTableSummaryRow)?.Position != SummaryRowPosition.Top).ToList(),
+                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.FixedBottom).ToList(),
+            };
+        }
+
+        /// <summary>
+        /// Gets the kind of row that stands on a row line and what it shows: the header row, or
+        /// the item of the block the line falls in.
+        /// </summary>
+        private (RowType RowType, object? RowData) GetRowInfo(int rowIndex, List<IReadOnlyList<object>> blocks)
         {
             var headerIndex = GridIndexResolver.GetHeaderIndex(dataGrid);
             if (rowIndex == headerIndex)
             {
                 return (RowType.HeaderRow, null);
             }
-
-            var unboundRows = dataGrid.UnboundRows;
-            var summaries = dataGrid.View?.Records.TableSummaries ?? new List<SummaryRecordEntry>();
-            var topSummaries = summaries.Where(entry => (entry.SummaryRow as DataGridTableSummaryRow)?.Position == SummaryRowPosition.Top).ToList();
-            var bottomSummaries = summaries.Where(entry => (entry.SummaryRow as DataGridTableSummaryRow)?.Position != SummaryRowPosition.Top).ToList();
-            var blocks = new List<IList<object>>
-            {
-                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.FixedTop).Cast<object>().ToList(),
-                topSummaries.Cast<object>().ToList(),
-                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.Top).Cast<object>().ToList(),
-                displayElements?.Cast<object>().ToList() ?? new List<object>(),
-                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.Bottom).Cast<object>().ToList(),
-                bottomSummaries.Cast<object>().ToList(),
-                unboundRows.Where(row => row.Position == DataGridUnboundRowPosition.FixedBottom).Cast<object>().ToList(),
-            };
 
             int index = rowIndex - headerIndex - 1;
             foreach (var block in blocks)

@@ -70,7 +70,7 @@ namespace Syncfusion.Maui.Data
         PropertyDescriptorCollection GetItemProperties();
 
         /// <summary>Gets the entries the view shows, in order: records, or groups with their contents.</summary>
-        IList<NodeEntry> GetDisplayElements();
+        IReadOnlyList<NodeEntry> GetDisplayElements();
     }
 
     /// <summary>
@@ -212,9 +212,9 @@ namespace Syncfusion.Maui.Data
         }
 
         /// <inheritdoc/>
-        public IList<NodeEntry> GetDisplayElements()
+        public IReadOnlyList<NodeEntry> GetDisplayElements()
         {
-            return TopLevelGroup != null ? TopLevelGroup.GetDisplayElements() : Records.Cast<NodeEntry>().ToList();
+            return TopLevelGroup != null ? TopLevelGroup.GetDisplayElements() : Records;
         }
 
         /// <inheritdoc/>
@@ -570,7 +570,7 @@ namespace Syncfusion.Maui.Data
             }
 
             var item = added ? e.NewItems![0] : e.OldItems![0];
-            var before = GetDisplayElements();
+            var before = GetDisplayElements().ToList();
             if (added)
             {
                 var record = CreateRecord(item);
@@ -607,7 +607,7 @@ namespace Syncfusion.Maui.Data
             }
         }
 
-        private static int FindFirstDifference(IList<NodeEntry> longer, IList<NodeEntry> shorter)
+        private static int FindFirstDifference(IReadOnlyList<NodeEntry> longer, IReadOnlyList<NodeEntry> shorter)
         {
             for (int i = 0; i < longer.Count; i++)
             {

@@ -58,7 +58,9 @@ namespace Syncfusion.Maui.DataGrid.Helper
         /// </summary>
         internal static int ResolveStartIndexOfGroup(SfDataGrid dataGrid, Group group)
         {
-            var index = dataGrid.View?.GetDisplayElements().IndexOf(group) ?? -1;
+            var elements = dataGrid.View?.GetDisplayElements();
+            var index = elements == null ? -1 : elements.TakeWhile(element => !ReferenceEquals(element, group)).Count();
+            index = elements != null && index < elements.Count ? index : -1;
             return index < 0 ? -1 : ResolveToRowIndex(dataGrid, index);
         }
 
