@@ -67,11 +67,6 @@ namespace Syncfusion.Maui.DataGrid
         private object? editStartValue;
 
         /// <summary>
-        /// Gets a value indicating whether the current cell is being edited.
-        /// </summary>
-        internal bool IsInEdit => DataColumn?.IsEditing == true;
-
-        /// <summary>
         /// Puts the current cell into edit, when the grid and its column allow editing and its
         /// renderer edits. Returns whether it did.
         /// </summary>
