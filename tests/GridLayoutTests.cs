@@ -1,4 +1,5 @@
 using Microsoft.Maui.Controls;
+using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.DataGrid;
 
 namespace Syncfusion.Maui.DataGrid.Tests;
@@ -48,6 +49,29 @@ public class GridLayoutTests
     }
 
     [Fact]
+    public void WidthModesFitTheHeaderAndTheTextsTheRecordsShow()
+    {
+        // The text measurer gives 0.55 of the 14 font size a character; the cell padding adds 16.
+        var grid = GridHost.Create();
+        grid.AutoGenerateColumnsMode = AutoGenerateColumnsMode.None;
+        grid.Columns.Add(new DataGridCheckBoxSelectorColumn());
+        grid.Columns.Add(new DataGridTextColumn { MappingName = "Name", HeaderText = "Product", ColumnWidthMode = ColumnWidthMode.FitByCell });
+        grid.Columns.Add(new DataGridCurrencyColumn { MappingName = "Price", HeaderText = "Unit price in dollars", ColumnWidthMode = ColumnWidthMode.FitByHeader });
+        grid.Columns.Add(new DataGridPercentColumn { MappingName = "Discount", HeaderText = "Off", ColumnWidthMode = ColumnWidthMode.FitByHeaderAndCell });
+        grid.Columns.Add(new DataGridTimePickerColumn { MappingName = "Duration", Width = 60, ColumnWidthMode = ColumnWidthMode.FitByCell });
+        grid.ItemsSource = GridHost.Products();
+        grid.Layout();
+        Assert.Equal(new[] { 40, 116.1, 177.7, 62.2, 60 }, grid.Columns.Select(c => Math.Round(c.ActualWidth, 1)));
+
+        grid.Columns[3].ColumnWidthMode = ColumnWidthMode.FitByHeader;
+        grid.Columns[4].Width = double.NaN;
+        grid.Columns[4].ColumnWidthMode = ColumnWidthMode.None;
+        grid.ColumnWidthMode = ColumnWidthMode.FitWithHeaderAndLastRow;
+        grid.Layout();
+        Assert.Equal(new[] { 40, 116.1, 177.7, 100, 366.2 }, grid.Columns.Select(c => Math.Round(c.ActualWidth, 1)));
+    }
+
+    [Fact]
     public void OnlyTheRowsThatFitAreRealisedAndRowHeightsApply()
     {
         var grid = GridHost.Create();
@@ -62,6 +86,22 @@ public class GridLayoutTests
         Assert.Equal(7, rows.Count);
         Assert.Equal(new Rect(0, 145, 800, 100), rows[2].RowElement.Frame);
         Assert.True(grid.GetVisualTreeDescendants().OfType<DataGridRow>().Count() <= 13);
+    }
+
+    [Fact]
+    public void ChangesMadeWhileScrolledDownKeepTheOffsetInRange()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = Enumerable.Range(0, 200).Select(i => new { Id = i }).ToList();
+        grid.Key(KeyboardKey.End, ctrl: true);
+        Assert.Equal("199", grid.FirstTexts()[^1]);
+
+        grid.RowHeight = 20;
+        Assert.Equal("199", grid.FirstTexts()[^1]);
+        Assert.Equal(28, grid.FirstTexts().Count);
+
+        grid.ItemsSource = Enumerable.Range(0, 5).Select(i => new { Id = i }).ToList();
+        Assert.Equal(new[] { "0", "1", "2", "3", "4" }, grid.FirstTexts());
     }
 
     [Fact]
@@ -129,5 +169,29 @@ public class GridLayoutTests
 
         grid.Columns[1].MappingName = "Price";
         Assert.Equal("19", ((Label)cells[1].Content!).Text);
+    }
+
+    public record Shipment(double Share, int CategoryId, TimeSpan Time);
+
+    [Fact]
+    public void ViewLoadingLabelsShowTheTextsTheDrawnCellsShow()
+    {
+        var grid = GridHost.Create();
+        grid.AutoGenerateColumnsMode = AutoGenerateColumnsMode.None;
+        grid.Columns.Add(new DataGridPercentColumn { MappingName = "Share", LoadUIView = true });
+        grid.Columns.Add(new DataGridComboBoxColumn
+        {
+            MappingName = "CategoryId",
+            ItemsSource = new[] { new EditingTests.Category(1, "Beverages"), new EditingTests.Category(2, "Condiments") },
+            ValueMemberPath = "Id",
+            DisplayMemberPath = "Title",
+            LoadUIView = true,
+        });
+        grid.Columns.Add(new DataGridTimePickerColumn { MappingName = "Time", Format = "hh\\:mm", LoadUIView = true });
+        grid.ItemsSource = new[] { new Shipment(0.25, 1, new TimeSpan(9, 5, 3)), new Shipment(0.1, 2, new TimeSpan(1, 0, 0)) };
+
+        var rows = grid.Layout().Rows();
+        var labels = rows.Skip(1).Select(row => row.VisibleColumns.OrderBy(c => c.ColumnIndex).Select(c => ((Label)c.ColumnElement.Content!).Text));
+        Assert.Equal(new[] { new[] { "25.00%", "Beverages", "09:05" }, new[] { "10.00%", "Condiments", "01:00" } }, labels);
     }
 }

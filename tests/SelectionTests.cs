@@ -25,8 +25,8 @@ public class SelectionTests
     {
         var single = CreateGrid(DataGridSelectionMode.Single);
         single.Columns.Insert(0, new DataGridCheckBoxSelectorColumn());
-        single.Tap(150, RowY(2));
-        single.Tap(150, RowY(3));
+        single.Tap(100, RowY(2));
+        single.Tap(100, RowY(3));
         Assert.Equal(new object?[] { 3 }, Ids(single));
         Assert.Equal(2, single.SelectedIndex);
         var rows = single.Layout().Rows();

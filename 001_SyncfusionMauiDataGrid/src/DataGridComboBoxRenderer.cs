@@ -160,29 +160,11 @@ namespace Syncfusion.Maui.DataGrid
         [UnconditionalSuppressMessage("Trimming", "IL2026:Members annotated with 'RequiresUnreferencedCodeAttribute' require dynamic access otherwise can break functionality when trimming application code", Justification = "The ResumeBinding method is not trim compatible")]
         protected internal override void ResumeBinding(DataColumnBase dataColumn, SfDataGridLabel view)
         {
-            if (dataColumn != null && view != null)
+            // Each label gets its own copy of the column's display binding, with its converter.
+            var binding = BindingUtility.CreateBinding(dataColumn?.ColumnDisplayBinding);
+            if (binding != null && view != null)
             {
-                var oldBinding = dataColumn.ColumnDisplayBinding as Microsoft.Maui.Controls.Binding;
-                var converter = oldBinding?.Converter;
-
-                if (oldBinding is not null)
-                {
-                    oldBinding.Converter = null;
-                }
-
-                view.SetBinding(Label.TextProperty, dataColumn.ColumnDisplayBinding);
-                // The converter is detached while the label binding is set and IsApplied is forced
-                // false, then restored and IsApplied set true, so the binding attaches without the
-                // converter running at that moment; the converter is put back afterwards so later
-                // updates still convert.
-                ReflectionHelper.SetPropertyValue(typeof(Microsoft.Maui.Controls.BindingBase), "IsApplied", dataColumn.ColumnDisplayBinding, false);
-
-                if (oldBinding is not null)
-                {
-                    oldBinding.Converter = converter;
-                }
-
-                ReflectionHelper.SetPropertyValue(typeof(Microsoft.Maui.Controls.BindingBase), "IsApplied", dataColumn.ColumnDisplayBinding, true);
+                view.SetBinding(Label.TextProperty, binding);
             }
         }
 

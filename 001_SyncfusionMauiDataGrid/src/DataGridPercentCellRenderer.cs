@@ -288,27 +288,11 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
     [UnconditionalSuppressMessage("Trimming", "IL2026:Members annotated with 'RequiresUnreferencedCodeAttribute' require dynamic access otherwise can break functionality when trimming application code", Justification = "The ResumeBinding method is not trim compatible")]
     protected internal override void ResumeBinding(DataColumnBase dataColumn, SfDataGridLabel view)
     {
-        if (dataColumn != null && view != null)
+        // Each label gets its own copy of the column's display binding, with its converter.
+        var binding = BindingUtility.CreateBinding(dataColumn?.ColumnDisplayBinding);
+        if (binding != null && view != null)
         {
-            // Only a plain Binding has its Converter detached; a MultiBinding is attached as it
-            // is.
-            var bindingTemplate = dataColumn.ColumnDisplayBinding as Binding;
-            var converter = bindingTemplate?.Converter;
-            if(bindingTemplate != null)
-            {
-                bindingTemplate.Converter = null;
-            }
-            view.SetBinding(Microsoft.Maui.Controls.Label.TextProperty, dataColumn.ColumnDisplayBinding);
-            // IsApplied is cleared through reflection around the converter swap and set again
-            // afterwards. The Text binding is attached while the template's Converter is null, and
-            // the converter is then put back on the shared template so other users of it still see
-            // it.
-            ReflectionHelper.SetPropertyValue(typeof(BindingBase), "IsApplied", dataColumn.ColumnDisplayBinding, false); 
-            if (bindingTemplate != null)
-            {
-                bindingTemplate.Converter = converter;
-            }
-            ReflectionHelper.SetPropertyValue(typeof(BindingBase), "IsApplied", dataColumn.ColumnDisplayBinding, true); 
+            view.SetBinding(Microsoft.Maui.Controls.Label.TextProperty, binding);
         }
     }
 

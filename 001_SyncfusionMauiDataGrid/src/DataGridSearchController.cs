@@ -173,18 +173,9 @@ namespace Syncfusion.Maui.DataGrid
             return !CurrentMatch.IsEmpty && CurrentMatch == new RowColumnIndex(dataColumn.RowIndex, dataColumn.ColumnIndex);
         }
 
-        /// <summary>
-        /// Gets the text a column shows for a record.
-        /// </summary>
-        private string? GetCellText(object? record, DataGridColumn column)
-        {
-            var value = SfDataGridHelpers.GetCellValue(dataGrid, record, column.MappingName);
-            return column.GetFormattedValue(value!)?.ToString() ?? value?.ToString();
-        }
-
         private bool HasMatch(object? record)
         {
-            return dataGrid.Columns.Any(column => column.Visible && IsMatch(GetCellText(record, column)));
+            return dataGrid.Columns.Any(column => column.Visible && IsMatch(SfDataGridHelpers.GetCellText(dataGrid, record, column)));
         }
 
         /// <summary>
@@ -209,7 +200,7 @@ namespace Syncfusion.Maui.DataGrid
                 for (int columnIndex = 0; columnIndex < dataGrid.Columns.Count; columnIndex++)
                 {
                     var column = dataGrid.Columns[columnIndex];
-                    if (column.Visible && IsMatch(GetCellText(record.Data, column)))
+                    if (column.Visible && IsMatch(SfDataGridHelpers.GetCellText(dataGrid, record.Data, column)))
                     {
                         matches.Add(new RowColumnIndex(GridIndexResolver.ResolveToRowIndex(dataGrid, index), GridIndexResolver.ResolveToScrollColumnIndex(dataGrid, columnIndex)));
                     }

@@ -771,7 +771,8 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Gives the record rows <see cref="RowHeight"/> and the header row <see cref="HeaderRowHeight"/>,
-        /// once for each row of the <see cref="MultiRowViewDefinition"/> when one is set.
+        /// once for each row of the <see cref="MultiRowViewDefinition"/> when one is set, and keeps
+        /// the scroll offsets within the new extents.
         /// </summary>
         internal void RefreshRowHeights()
         {
@@ -781,6 +782,7 @@ namespace Syncfusion.Maui.DataGrid
             VisualContainer.RowHeights.ResetLineSizes();
             VisualContainer.RowHeights[GridIndexResolver.GetHeaderIndex(this)] = HeaderRowHeight * rowsCount;
             VisualContainer.RowHeights.ResumeUpdates();
+            VisualContainer.UpdateScrollBars();
             VisualContainer.InvalidateForceLayout(false);
         }
 

@@ -115,7 +115,7 @@ namespace Syncfusion.Maui.DataGrid
 
 			if (timeSpan > cacheColumn?.Maximum)
 				timeSpan = cacheColumn.Maximum;
-			return timeSpan;
+			return string.IsNullOrEmpty(cacheColumn?.Format) ? timeSpan : timeSpan.ToString(cacheColumn.Format, cacheColumn.GetCulture());
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

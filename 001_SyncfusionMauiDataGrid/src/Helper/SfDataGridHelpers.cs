@@ -28,6 +28,15 @@ namespace Syncfusion.Maui.DataGrid.Helper
         }
 
         /// <summary>
+        /// Gets the text a column shows for a record.
+        /// </summary>
+        internal static string? GetCellText(SfDataGrid dataGrid, object? record, DataGridColumn column)
+        {
+            var value = GetCellValue(dataGrid, record, column.MappingName);
+            return column.GetFormattedValue(value!)?.ToString() ?? value?.ToString();
+        }
+
+        /// <summary>
         /// Passes a value through the converter of a column's display binding, in the column's
         /// culture. The value is returned as it is when the binding has no converter.
         /// </summary>
