@@ -139,12 +139,36 @@ public class GridLayoutTests
         Assert.Equal(Brush.Blue, rows[0].RowElement.Background);
         Assert.Equal(Brush.Gray, rows[2].RowElement.Background);
         Assert.NotEqual(Brush.Gray, rows[1].RowElement.Background);
+    }
 
-        grid.DefaultStyle.GridLineStrokeThickness = 2;
-        grid.DefaultStyle.RowTextColor = Colors.Green;
-        grid.DefaultStyle.CheckBoxColor = Colors.Pink;
+    [Fact]
+    public void EditsToTheStyleInUseReachTheRowsCellsAndContextMenu()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = GridHost.Products();
+        grid.RecordContextMenu = new MenuItemCollection { new Syncfusion.Maui.DataGrid.MenuItem { Text = "Copy" } };
+        var rows = grid.Layout().Rows();
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(new Point(50, 80), GestureStatus.Started));
+        var cell = rows[1].VisibleColumns[0].ColumnElement;
+
+        var style = grid.DefaultStyle;
+        style.RowTextColor = Colors.Green;
+        style.RowFontSize = 18;
+        style.GridLineColor = Colors.Red;
+        style.GridLineStrokeThickness = 2;
+        style.RowBackground = Brush.Yellow;
+        style.HeaderRowBackground = Brush.Blue;
+        style.ContextMenuTextColor = Colors.Orange;
         Assert.Equal(Colors.Green, cell.TextColor);
-        Assert.Equal(new Thickness(0, 0, 2, 2), cell.GridLineThickness);
+        Assert.Equal(18, cell.FontSize);
+        Assert.Equal(Colors.Red, cell.GridLineColor);
+        Assert.Equal(new Thickness(0, 0, 0, 2), cell.GridLineThickness);
+        Assert.Equal(Brush.Yellow, rows[1].RowElement.Background);
+        Assert.Equal(Brush.Blue, rows[0].RowElement.Background);
+
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(new Point(50, 80), GestureStatus.Started));
+        var label = grid.contextMenuPresenter!.Popup!.Content!.GetVisualTreeDescendants().OfType<Label>().Single();
+        Assert.Equal(Colors.Orange, label.TextColor);
     }
 
     [Fact]

@@ -1657,11 +1657,24 @@ namespace Syncfusion.Maui.DataGrid
         #region Methods
 
         /// <summary>
-        /// Redraws the rows and cells of the grid that uses this style.
+        /// Redraws the rows and cells, and the context menu, of the grid that uses this style.
         /// </summary>
         private static void RefreshGrid(BindableObject bindable)
         {
-            ((bindable as DataGridStyle)?.Parent as SfDataGrid)?.RowGenerator.RefreshCellStyles();
+            if ((bindable as DataGridStyle)?.Parent is SfDataGrid grid)
+            {
+                grid.RowGenerator.RefreshCellStyles();
+                grid.contextMenuPresenter?.UpdateStyle(grid.DefaultStyle);
+            }
+        }
+
+        /// <summary>
+        /// Redraws the grid that uses this style when any of its properties changes.
+        /// </summary>
+        protected override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string? propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            RefreshGrid(this);
         }
 
         /// <summary>
