@@ -218,4 +218,21 @@ public class GridLayoutTests
         var labels = rows.Skip(1).Select(row => row.VisibleColumns.OrderBy(c => c.ColumnIndex).Select(c => ((Label)c.ColumnElement.Content!).Text));
         Assert.Equal(new[] { new[] { "25.00%", "Beverages", "09:05" }, new[] { "10.00%", "Condiments", "01:00" } }, labels);
     }
+
+    [Fact]
+    public void RowsAreMatchedToTheirOwnRecordsWhenRecordsAreEqualByValue()
+    {
+        var chai = new Product("Chai", 18, 0, TimeSpan.Zero);
+        var records = new List<Product> { chai, chai with { }, chai with { }, new("Tofu", 23, 0, TimeSpan.Zero) };
+        var grid = GridHost.Create();
+        grid.SelectionMode = DataGridSelectionMode.Single;
+        grid.ItemsSource = records;
+        grid.Tap(50, 55 + 2 * 47 + 20);
+
+        var rows = grid.Layout().Rows();
+        Assert.Same(records[2], grid.SelectedRow);
+        Assert.Equal(2, grid.SelectedIndex);
+        Assert.Equal(new[] { false, false, true, false }, rows.Skip(1).Select(row => row.RowElement.Background == grid.DefaultStyle.SelectionBackground));
+        Assert.Equal(grid.DefaultStyle.AlternateRowBackground, rows[2].RowElement.Background);
+    }
 }

@@ -43,7 +43,7 @@ namespace Syncfusion.Maui.DataGrid
                 return;
             }
 
-            var recordIndex = DataGrid.View?.Records.FindIndex(record => Equals(record.Data, DataRow.RowData)) ?? -1;
+            var recordIndex = DataGrid.View?.Records.FindIndex(record => ReferenceEquals(record.Data, DataRow.RowData)) ?? -1;
             var count = DataGrid.AlternationRowCount;
             Background = DataGrid.IsSelectedRecord(DataRow.RowData) ? style.SelectionBackground
                 : count > 1 && recordIndex % count == count - 1 ? style.AlternateRowBackground : style.RowBackground;

@@ -337,7 +337,7 @@ namespace Syncfusion.Maui.DataGrid
             var grid = DataGrid!;
             var last = SelectedRows.Count > 0 ? SelectedRows[SelectedRows.Count - 1] : null;
             grid.SelectedRow = last!;
-            grid.SelectedIndex = last == null ? -1 : grid.View!.Records.FindIndex(record => Equals(record.Data, last));
+            grid.SelectedIndex = last == null ? -1 : grid.View!.Records.FindIndex(record => ReferenceEquals(record.Data, last));
             grid.RowGenerator.RefreshCellStyles();
         }
 

@@ -87,7 +87,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 var (rowType, rowData) = GetRowInfo(line.LineIndex, blocks);
                 var row = Items.FirstOrDefault(item => item.RowIndex == line.LineIndex);
-                if (row != null && (row.RowType != rowType || !Equals(row.RowData, rowData)))
+                if (row != null && (row.RowType != rowType || !ReferenceEquals(row.RowData, rowData)))
                 {
                     // The line now shows something else, for example after a group collapsed.
                     row.Recycle();

@@ -701,7 +701,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         internal bool IsSelectedRecord(object? record)
         {
-            return record != null && (Equals(SelectedRow, record) || (SelectedRows is IList rows && rows.Contains(record)));
+            return record != null && (ReferenceEquals(SelectedRow, record) || (SelectedRows is IList rows && rows.Cast<object>().Any(row => ReferenceEquals(row, record))));
         }
 
         /// <summary>
