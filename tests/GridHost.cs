@@ -27,11 +27,14 @@ internal static class GridHost
         new("Konbu", 6, 0.3, new TimeSpan(12, 0, 0)),
     };
 
-    /// <summary>Makes a grid in en-US, with the dispatcher stand-in installed.</summary>
+    /// <summary>Makes a grid in en-US, with the dispatcher stand-in installed; plays the platform
+    /// that scrolls the grid's scroll view where the grid asks.</summary>
     internal static SfDataGrid Create()
     {
         CultureInfo.CurrentCulture = new CultureInfo("en-US");
-        return new SfDataGrid();
+        var grid = new SfDataGrid();
+        grid.scroller.ScrollToRequested += (s, e) => grid.scroller.SetScrolledPosition(e.ScrollX, e.ScrollY);
+        return grid;
     }
 
     /// <summary>Measures and arranges the grid.</summary>

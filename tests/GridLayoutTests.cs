@@ -105,6 +105,32 @@ public class GridLayoutTests
     }
 
     [Fact]
+    public void ScrollingTheScrollViewShowsTheRowsAndColumnsAtItsOffsets()
+    {
+        var grid = GridHost.Create();
+        grid.DefaultColumnWidth = 300;
+        grid.ItemsSource = Enumerable.Range(0, 200).Select(i => new Product("P" + i, i, 0, TimeSpan.Zero)).ToList();
+        var scroller = grid.Layout().GetVisualTreeDescendants().OfType<ScrollView>().Single();
+        Assert.Equal(new Size(1200, 55 + 200 * 47), scroller.ContentSize);
+
+        scroller.SetScrolledPosition(0, (scroller.ContentSize.Height - 600) / 2);
+        var names = grid.FirstTexts();
+        Assert.Equal(("P94", "P105"), (names[0], names[^1]));
+        Assert.Equal(RowType.HeaderRow, grid.Rows()[0].RowType);
+
+        scroller.SetScrolledPosition(scroller.ContentSize.Width - 800, scroller.ContentSize.Height - 600);
+        var rows = grid.Layout().Rows();
+        Assert.Equal(new[] { "Price", "Discount", "Duration" }, rows[0].Texts());
+        Assert.Equal(new[] { "188.00", "199.00" }, new[] { rows[1].Texts()[0], rows[^1].Texts()[0] });
+        Assert.Equal(600, rows[^1].RowElement.Frame.Bottom - scroller.ScrollY, 3);
+
+        grid.Tap(50, 300);
+        grid.Key(KeyboardKey.Home, ctrl: true);
+        Assert.Equal((0d, 0d), (scroller.ScrollX, scroller.ScrollY));
+        Assert.Equal("P0", grid.FirstTexts()[0]);
+    }
+
+    [Fact]
     public void ItemsSourceChangesRebuildTheRows()
     {
         var grid = GridHost.Create();

@@ -27,7 +27,7 @@ public class SearchTests
     public void TypingMarksMatchesAndTheArrowsMoveBetweenThem()
     {
         var (grid, entry, buttons) = CreateGrid();
-        Assert.Equal(54, grid.Rows()[0].RowElement.Frame.Y + grid.VisualContainer.Frame.Y);
+        Assert.Equal(54, grid.Rows()[0].RowElement.Frame.Y + grid.scroller.Frame.Y);
         Assert.Equal("Search", entry.Placeholder);
 
         entry.Text = "ch";

@@ -62,7 +62,7 @@ public class SelectionTests
         Assert.Equal(new object?[] { 40 }, Ids(grid));
         var rows = grid.Layout().Rows();
         Assert.Equal(40, rows[^1].RowIndex);
-        Assert.Equal(600, rows[^1].RowElement.Frame.Bottom, 3);
+        Assert.Equal(600, rows[^1].RowElement.Frame.Bottom - grid.scroller.ScrollY, 3);
 
         grid.Key(KeyboardKey.PageUp);
         Assert.Equal(28, grid.CurrentCell.RowIndex);

@@ -186,7 +186,6 @@ namespace Syncfusion.Maui.DataGrid
         internal void ScrollToRowIndex(int rowIndex, bool canAnimate, ScrollToPosition position)
         {
             ScrollToLine(DataGrid.VisualContainer.ScrollRows, rowIndex, position);
-            DataGrid.VisualContainer.InvalidateMeasure();
         }
 
         /// <summary>
@@ -201,7 +200,6 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             ScrollToLine(DataGrid.VisualContainer.ScrollColumns, Helper.GridIndexResolver.ResolveToScrollColumnIndex(DataGrid, columnIndex), horizontalPosition);
-            DataGrid.VisualContainer.InvalidateMeasure();
         }
 
         /// <summary>
@@ -233,9 +231,10 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Sets the scroll offset of an axis so that a line of its scrolling part shows at a position.
+        /// Sets the scroll offset of an axis so that a line of its scrolling part shows at a
+        /// position, and has the grid's scroll view follow.
         /// </summary>
-        private static void ScrollToLine(PixelScrollAxis axis, int lineIndex, ScrollToPosition position)
+        private void ScrollToLine(PixelScrollAxis axis, int lineIndex, ScrollToPosition position)
         {
             if (lineIndex < axis.HeaderLineCount || lineIndex >= axis.Lines.LineCount - axis.FooterLineCount)
             {
@@ -252,6 +251,7 @@ namespace Syncfusion.Maui.DataGrid
                 ScrollToPosition.Center => start + (size - body) / 2,
                 _ => start < axis.ScrollValue ? start : start + size > axis.ScrollValue + body ? start + size - body : axis.ScrollValue,
             };
+            DataGrid.VisualContainer.UpdateScrollBars();
         }
     }
 }

@@ -475,9 +475,8 @@ namespace Syncfusion.Maui.DataGrid
         /// <param name="isEnabled">Specifies whether to enable or disable the scroller.</param>
         internal void IsScrollerEnabled(bool isEnabled)
         {
-            // Only reads the grid's scroller, so the iOS calls on either side of a resize leave
-            // scrolling state unchanged.
-            var scroller = _dataGrid?.scroller;
+            if (_dataGrid != null)
+                _dataGrid.scroller.Orientation = isEnabled ? _dataGrid.ScrollOrientation : ScrollOrientation.Neither;
         }
 
         /// <summary>

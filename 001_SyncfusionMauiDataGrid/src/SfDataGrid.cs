@@ -48,10 +48,10 @@ namespace Syncfusion.Maui.DataGrid
         private (DataColumnBase? Cell, DateTime Time) lastTap;
 
         /// <summary>
-        /// The scroll view that scrolls the rows on platforms that have one; the grid scrolls its
-        /// rows itself, so it has none.
+        /// The scroll view that holds the rows: its content is as large as all the rows and
+        /// columns, and the scroll axes follow the offsets the platform scrolls it to.
         /// </summary>
-        internal ScrollView? scroller;
+        internal ScrollView scroller;
 
         /// <summary>
         /// The search toolbar shown above the rows while searching is allowed.
@@ -109,7 +109,9 @@ namespace Syncfusion.Maui.DataGrid
             TableSummaryRows.CollectionChanged += OnTableSummaryRowsCollectionChanged;
             UnboundRows.CollectionChanged += OnUnboundRowsCollectionChanged;
             DefaultStyle.Parent = this;
-            Children.Add(VisualContainer);
+            scroller = new ScrollView { Content = VisualContainer, Orientation = ScrollOrientation, HorizontalScrollBarVisibility = HorizontalScrollBarVisibility, VerticalScrollBarVisibility = VerticalScrollBarVisibility };
+            scroller.Scrolled += OnScrollerScrolled;
+            Children.Add(scroller);
             RefreshContainer();
         }
 
@@ -909,6 +911,17 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Has the scroll axes take the offsets the platform scrolled the rows to; the rows and
+        /// cells in view are realised at the next layout.
+        /// </summary>
+        private void OnScrollerScrolled(object? sender, ScrolledEventArgs e)
+        {
+            VisualContainer.ScrollRows.ScrollValue = e.ScrollY;
+            VisualContainer.ScrollColumns.ScrollValue = e.ScrollX;
+            VisualContainer.InvalidateMeasure();
+        }
+
+        /// <summary>
         /// Measures the search toolbar, when shown, at its height above the rows, and the rows in
         /// the rest.
         /// </summary>
@@ -921,14 +934,17 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Places the search toolbar, when shown, at the top and the rows below it.
+        /// Places the search toolbar, when shown, at the top and the scroll view of the rows below
+        /// it; the rows fill the scroll view's content, as large as all the rows and columns.
         /// </summary>
         protected override Size ArrangeContent(Rect bounds)
         {
             IsGridLoaded = true;
             var searchHeight = searchView?.HeightRequest ?? 0;
             searchView?.Arrange(new Rect(bounds.X, bounds.Y, bounds.Width, searchHeight));
-            VisualContainer.Arrange(new Rect(bounds.X, bounds.Y + searchHeight, bounds.Width, Math.Max(0, bounds.Height - searchHeight)));
+            var height = Math.Max(0, bounds.Height - searchHeight);
+            scroller.Arrange(new Rect(bounds.X, bounds.Y + searchHeight, bounds.Width, height));
+            VisualContainer.Arrange(new Rect(0, 0, Math.Max(bounds.Width, VisualContainer.ColumnWidths.TotalExtent), Math.Max(height, VisualContainer.RowHeights.TotalExtent)));
             return bounds.Size;
         }
 
@@ -1008,7 +1024,8 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             var row = cell?.DataRow.RowElement;
-            Point? position = row == null ? null : new Point(e.TouchPoint.X - VisualContainer.Frame.X - row.Frame.X, e.TouchPoint.Y - VisualContainer.Frame.Y - row.Frame.Y);
+            Point? position = row == null ? null : new Point(e.TouchPoint.X - scroller.Frame.X + VisualContainer.ScrollColumns.ScrollValue - row.Frame.X,
+                e.TouchPoint.Y - scroller.Frame.Y + VisualContainer.ScrollRows.ScrollValue - row.Frame.Y);
             RowResizingController.OnLongPress(e.Status, position, cell?.ColumnElement);
         }
 
@@ -1030,8 +1047,8 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private DataColumnBase? GetCellAtPoint(Point point)
         {
-            var rowLine = VisualContainer.ScrollRows.GetVisibleLineAtPoint(point.Y - VisualContainer.Frame.Y);
-            var columnLine = VisualContainer.ScrollColumns.GetVisibleLineAtPoint(point.X - VisualContainer.Frame.X);
+            var rowLine = VisualContainer.ScrollRows.GetVisibleLineAtPoint(point.Y - scroller.Frame.Y);
+            var columnLine = VisualContainer.ScrollColumns.GetVisibleLineAtPoint(point.X - scroller.Frame.X);
             if (rowLine == null || columnLine == null)
             {
                 return null;
@@ -1517,9 +1534,9 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnHorizontalOverScrollModeChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="HorizontalScrollBarVisibility"/> changes.
+        /// Shows the scroll view's horizontal scroll bar as <see cref="HorizontalScrollBarVisibility"/> says.
         /// </summary>
-        private static void OnHorizontalScrollBarVisibilityChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnHorizontalScrollBarVisibilityChanged(BindableObject bindable, object oldValue, object newValue) => ((SfDataGrid)bindable).scroller.HorizontalScrollBarVisibility = (ScrollBarVisibility)newValue;
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="IndentColumnWidth"/> changes.
@@ -1612,9 +1629,9 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnRowHeaderWidthChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="ScrollOrientation"/> changes.
+        /// Lets the scroll view scroll the axes <see cref="ScrollOrientation"/> allows.
         /// </summary>
-        private static void OnScrollOrientationChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnScrollOrientationChanged(BindableObject bindable, object oldValue, object newValue) => ((SfDataGrid)bindable).scroller.Orientation = (Microsoft.Maui.ScrollOrientation)newValue;
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="SelectedIndex"/> changes.
@@ -1753,9 +1770,9 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnVerticalOverScrollModeChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="VerticalScrollBarVisibility"/> changes.
+        /// Shows the scroll view's vertical scroll bar as <see cref="VerticalScrollBarVisibility"/> says.
         /// </summary>
-        private static void OnVerticalScrollBarVisibilityChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnVerticalScrollBarVisibilityChanged(BindableObject bindable, object oldValue, object newValue) => ((SfDataGrid)bindable).scroller.VerticalScrollBarVisibility = (ScrollBarVisibility)newValue;
         #endregion
     }
 }

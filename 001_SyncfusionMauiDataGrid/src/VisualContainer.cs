@@ -153,12 +153,14 @@ namespace Syncfusion.Maui.DataGrid
         internal void Remove(DataGridRow rowElement) => Children.Remove(rowElement);
 
         /// <summary>
-        /// Keeps the scroll offsets within the new extents, and asks for a layout.
+        /// Keeps the scroll offsets within the new extents, scrolls the grid's scroll view to
+        /// them, and asks for a layout.
         /// </summary>
         internal void UpdateScrollBars()
         {
             ScrollRows.ScrollValue = ScrollRows.ScrollValue;
             ScrollColumns.ScrollValue = ScrollColumns.ScrollValue;
+            _ = dataGrid.scroller.ScrollToAsync(ScrollColumns.ScrollValue, ScrollRows.ScrollValue, false);
             InvalidateMeasure();
         }
 
@@ -204,7 +206,10 @@ namespace Syncfusion.Maui.DataGrid
             return new Size(width, height);
         }
 
-        /// <inheritdoc/>
+        /// <summary>
+        /// Places each realised row on its line, in view of the scroll view that holds this
+        /// container: moved by the scroll offsets.
+        /// </summary>
         protected override Size ArrangeContent(Rect bounds)
         {
             foreach (var row in dataGrid.RowGenerator.Items)
@@ -212,7 +217,7 @@ namespace Syncfusion.Maui.DataGrid
                 var line = row.RowIndex < 0 ? null : ScrollRows.GetVisibleLineAtLineIndex(row.RowIndex);
                 if (line != null)
                 {
-                    row.RowElement.Arrange(new Rect(bounds.X, bounds.Y + line.Origin, bounds.Width, line.Size));
+                    row.RowElement.Arrange(new Rect(bounds.X + ScrollColumns.ScrollValue, bounds.Y + ScrollRows.ScrollValue + line.Origin, ScrollColumns.ViewSize, line.Size));
                 }
             }
 
