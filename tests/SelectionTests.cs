@@ -1,10 +1,11 @@
 using System.Collections;
+using System.Collections.ObjectModel;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.DataGrid;
 
 namespace Syncfusion.Maui.DataGrid.Tests;
 
-/// <summary>Selection by taps and keyboard navigation with page up, home and end.</summary>
+/// <summary>Selection by taps, from code and by keyboard navigation with page up, home and end.</summary>
 public class SelectionTests
 {
     private static SfDataGrid CreateGrid(DataGridSelectionMode mode, int count = 5)
@@ -19,6 +20,9 @@ public class SelectionTests
     private static double RowY(int rowIndex) => 55 + (rowIndex - 1) * 47 + 20;
 
     private static List<object?> Ids(SfDataGrid grid) => ((IList)grid.SelectedRows).Cast<dynamic>().Select(r => (object?)r.Id).ToList();
+
+    private static CheckBox? CheckBoxAt(SfDataGrid grid, int rowIndex) =>
+        grid.Layout().Rows()[rowIndex].VisibleColumns.Single(c => c.ColumnIndex == 0).ColumnElement.Content as CheckBox;
 
     [Fact]
     public void TapsSelectRecordsAsTheModeSays()
@@ -85,5 +89,94 @@ public class SelectionTests
         grid.Tap(50, RowY(8));
         grid.Key(KeyboardKey.End, shift: true, ctrl: true);
         Assert.Equal(new object?[] { 8, 9, 10 }, Ids(grid));
+    }
+
+    [Fact]
+    public void TheSelectorHeaderCheckBoxSelectsOrClearsEveryRecord()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Multiple);
+        grid.Columns.Insert(0, new DataGridCheckBoxSelectorColumn());
+        grid.Tap(150, RowY(2));
+        Assert.False(CheckBoxAt(grid, 0)!.IsChecked);
+        grid.Tap(10, 27);
+        Assert.Equal(new object?[] { 1, 2, 3, 4, 5 }, Ids(grid));
+        Assert.True(CheckBoxAt(grid, 0)!.IsChecked);
+        Assert.True(CheckBoxAt(grid, 4)!.IsChecked);
+        Assert.Equal(grid.DefaultStyle.SelectionBackground, grid.Rows()[4].RowElement.Background);
+        grid.Tap(10, 27);
+        Assert.Empty(Ids(grid));
+        Assert.False(CheckBoxAt(grid, 0)!.IsChecked);
+        Assert.False(CheckBoxAt(grid, 4)!.IsChecked);
+
+        var off = CreateGrid(DataGridSelectionMode.Multiple);
+        off.Columns.Insert(0, new DataGridCheckBoxSelectorColumn { AllowCheckboxOnHeader = false });
+        off.Tap(10, 27);
+        Assert.Null(CheckBoxAt(off, 0));
+        Assert.Empty(Ids(off));
+    }
+
+    [Fact]
+    public void SelectedIndexRowAndRowsSetFromCodeSelectTheirRecords()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Multiple);
+        grid.Columns.Insert(0, new DataGridCheckBoxSelectorColumn());
+        var records = (IList)grid.ItemsSource!;
+        grid.SelectedIndex = 3;
+        Assert.Equal(new object?[] { 4 }, Ids(grid));
+        Assert.Same(records[3], grid.SelectedRow);
+        Assert.True(CheckBoxAt(grid, 4)!.IsChecked);
+        Assert.Equal(grid.DefaultStyle.SelectionBackground, grid.Rows()[4].RowElement.Background);
+
+        grid.SelectedRow = records[1]!;
+        Assert.Equal(new object?[] { 2 }, Ids(grid));
+        Assert.Equal(1, grid.SelectedIndex);
+
+        grid.SelectedRows = new ObservableCollection<object> { records[0]!, records[2]! };
+        Assert.Equal(new object?[] { 1, 3 }, Ids(grid));
+        Assert.Same(records[2], grid.SelectedRow);
+        Assert.Equal(2, grid.SelectedIndex);
+        Assert.False(CheckBoxAt(grid, 4)!.IsChecked);
+
+        grid.SelectedRows = new ObservableCollection<object>();
+        Assert.Null(grid.SelectedRow);
+        Assert.Equal(-1, grid.SelectedIndex);
+
+        grid.SelectedIndex = 9;
+        Assert.Empty(Ids(grid));
+        Assert.Equal(-1, grid.SelectedIndex);
+        grid.SelectedRow = new { Id = 9 };
+        Assert.Empty(Ids(grid));
+        Assert.Null(grid.SelectedRow);
+
+        grid.SelectedRow = records[4]!;
+        grid.SelectedRow = null!;
+        Assert.Empty(Ids(grid));
+        grid.SelectedIndex = 0;
+        grid.SelectedIndex = -1;
+        Assert.Null(grid.SelectedRow);
+    }
+
+    [Fact]
+    public void KeysSelectTheRowTheyMoveToInSingleDeselectMode()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.SingleDeselect, 10);
+        grid.Tap(50, RowY(4));
+        grid.Key(KeyboardKey.Home, ctrl: true);
+        Assert.Equal(new object?[] { 1 }, Ids(grid));
+
+        grid.NavigationMode = DataGridNavigationMode.Row;
+        grid.Key(KeyboardKey.End, ctrl: true);
+        Assert.Equal(new object?[] { 10 }, Ids(grid));
+        Assert.Equal(10, grid.CurrentCell.RowIndex);
+    }
+
+    [Fact]
+    public void KeysChangeNothingOnAGridWithoutRecords()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single, 0);
+        var current = grid.CurrentCell;
+        var args = grid.Key(KeyboardKey.End, ctrl: true);
+        Assert.Equal(current, grid.CurrentCell);
+        Assert.False(args.Handled);
     }
 }

@@ -403,7 +403,7 @@ namespace Syncfusion.Maui.DataGrid
 
     /// <summary>
     /// Shows the cell of a <see cref="DataGridCheckBoxSelectorColumn"/>: a check box that is
-    /// checked while the row's record is selected.
+    /// checked while the row's record is selected, or, in the header, while every record is.
     /// </summary>
     public class DataGridCheckBoxSelectorCellRenderer : DataGridCellRenderer<CheckBox, CheckBox>
     {
@@ -416,7 +416,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <inheritdoc/>
         protected override void OnUpdateCellValue(DataColumnBase dataColumn)
         {
-            dataColumn.CellValue = DataGrid?.IsSelectedRecord(dataColumn.RowData) == true;
+            dataColumn.CellValue = dataColumn.DataRow.RowType == RowType.HeaderRow ? DataGrid?.AreAllRecordsSelected() == true : DataGrid?.IsSelectedRecord(dataColumn.RowData) == true;
             dataColumn.FormattedCellValue = null;
         }
 

@@ -155,8 +155,8 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Moves the current cell by a navigation key; in single selection mode the record of
-        /// the new row becomes the selection. Returns whether the current cell moved.
+        /// Moves the current cell by a navigation key; in single and single deselect selection mode
+        /// the record of the new row becomes the selection. Returns whether the current cell moved.
         /// </summary>
         internal bool HandleKeyNavigation(string key, RowColumnIndex newRowColumnIndex, bool needToScroll)
         {
@@ -165,7 +165,7 @@ namespace Syncfusion.Maui.DataGrid
                 return false;
             }
 
-            if (DataGrid.SelectionMode == DataGridSelectionMode.Single)
+            if (DataGrid.SelectionMode is DataGridSelectionMode.Single or DataGridSelectionMode.SingleDeselect)
             {
                 DataGrid.SelectionController.ProcessSelection(newRowColumnIndex.RowIndex, newRowColumnIndex, SelectionReason.KeyPressed);
             }

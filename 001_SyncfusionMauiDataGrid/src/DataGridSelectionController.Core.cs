@@ -2,6 +2,7 @@ namespace Syncfusion.Maui.DataGrid
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq;
     using Microsoft.Maui.Controls;
@@ -34,6 +35,12 @@ namespace Syncfusion.Maui.DataGrid
         /// The cell a shift selection extends from.
         /// </summary>
         private RowColumnIndex pressedRowColumnIndex = RowColumnIndex.Empty;
+
+        /// <summary>
+        /// Whether the controller is setting the grid's selected row and index, so their change
+        /// callbacks do not select again.
+        /// </summary>
+        private bool isUpdatingSelectedRow;
 
         #endregion
 
@@ -69,12 +76,12 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Handles a key press: page up, home and end move the current cell and the selection;
         /// the shift and control keys held with them extend the selection or go to the first or
-        /// last row. Returns whether the key was handled.
+        /// last row. A grid without rows handles no key. Returns whether the key was handled.
         /// </summary>
         internal bool HandleKeyDown(KeyEventArgs args)
         {
             var grid = DataGrid;
-            if (grid == null || !grid.AllowKeyboardNavigation || grid.View == null)
+            if (grid == null || !grid.AllowKeyboardNavigation || grid.View == null || grid.GetFirstRowIndex() < 0)
             {
                 return false;
             }
@@ -177,6 +184,40 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Makes the records set from code through <see cref="SfDataGrid.SelectedRow"/>,
+        /// <see cref="SfDataGrid.SelectedRows"/> or <see cref="SfDataGrid.SelectedIndex"/> the
+        /// selection; records the view does not hold are left out, and null clears the selection.
+        /// </summary>
+        internal void SelectRecords(IEnumerable? records)
+        {
+            var grid = DataGrid;
+            if (grid?.View == null || isUpdatingSelectedRow)
+            {
+                return;
+            }
+
+            var inView = grid.View.Records.Select(record => record.Data).ToHashSet(ReferenceEqualityComparer.Instance);
+            var selection = records?.Cast<object>().Where(inView.Contains).ToList() ?? new List<object>();
+            SelectedRows.Clear();
+            selection.ForEach(record => SelectedRows.Add(record));
+            UpdateSelectedRow();
+        }
+
+        /// <summary>
+        /// Answers a tap on the select-all check box of the selector column's header: in multiple
+        /// and extended mode every record of the view becomes the selection, or the selection is
+        /// cleared when every record is selected already.
+        /// </summary>
+        internal void HandleSelectAllTap()
+        {
+            var grid = DataGrid;
+            if (grid?.View != null && grid.SelectionMode is DataGridSelectionMode.Multiple or DataGridSelectionMode.Extended)
+            {
+                SelectRecords(grid.AreAllRecordsSelected() ? null : grid.View.Records.Select(record => record.Data));
+            }
+        }
+
+        /// <summary>
         /// Selects in the cell unit: the cell becomes current.
         /// </summary>
         internal void ProcessSelection(RowColumnIndex newRowColumnIndex, SelectionReason reason, bool isRange)
@@ -233,8 +274,8 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Moves to the first row: it becomes current, is selected in single mode, and is
-        /// scrolled into view at the top.
+        /// Moves to the first row: it becomes current, is selected in single and single deselect
+        /// mode, and is scrolled into view at the top.
         /// </summary>
         internal void MoveFirstRowIndex(int rowIndex, int firstNavigatingIndex)
         {
@@ -243,8 +284,8 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Moves to the last row: it becomes current, is selected in single mode, and is
-        /// scrolled into view at the bottom.
+        /// Moves to the last row: it becomes current, is selected in single and single deselect
+        /// mode, and is scrolled into view at the bottom.
         /// </summary>
         internal void MoveLastRowIndex(int rowIndex, int lastNavigatingIndex)
         {
@@ -295,7 +336,7 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Makes a row current; in single mode its record becomes the selection.
+        /// Makes a row current; in single and single deselect mode its record becomes the selection.
         /// </summary>
         private void MoveToRow(int rowIndex)
         {
@@ -305,7 +346,7 @@ namespace Syncfusion.Maui.DataGrid
                 return;
             }
 
-            if (grid.SelectionMode == DataGridSelectionMode.Single)
+            if (grid.SelectionMode is DataGridSelectionMode.Single or DataGridSelectionMode.SingleDeselect)
             {
                 ProcessSelection(rowIndex, grid.CurrentCellManager.RowColumnIndex, SelectionReason.KeyPressed, KeyboardKey.None);
                 SetPressedIndex(grid.CurrentCellManager.RowColumnIndex);
@@ -330,15 +371,17 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Sets <see cref="SfDataGrid.SelectedRow"/> and <see cref="SfDataGrid.SelectedIndex"/> to
-        /// the last selected record, and redraws the rows.
+        /// the last selected record, and lays the rows out anew, so their check boxes show it.
         /// </summary>
         private void UpdateSelectedRow()
         {
             var grid = DataGrid!;
             var last = SelectedRows.Count > 0 ? SelectedRows[SelectedRows.Count - 1] : null;
+            isUpdatingSelectedRow = true;
             grid.SelectedRow = last!;
             grid.SelectedIndex = last == null ? -1 : grid.View!.Records.FindIndex(record => ReferenceEquals(record.Data, last));
-            grid.RowGenerator.RefreshCellStyles();
+            isUpdatingSelectedRow = false;
+            grid.VisualContainer.InvalidateForceLayout();
         }
 
         #endregion
@@ -368,25 +411,13 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Drops from the selection the records that left the view.
+        /// Drops from the selection the records that left the view; the selected row and index follow.
         /// </summary>
         internal void HandleCollectionChanged(NotifyCollectionChangedEventArgs e, CollectionChangedReason reason)
         {
-            var grid = DataGrid;
-            if (grid?.View == null || reason != CollectionChangedReason.RecordCollectionChanged)
+            if (reason == CollectionChangedReason.RecordCollectionChanged)
             {
-                return;
-            }
-
-            var records = grid.View.Records.Select(record => record.Data).ToList();
-            if (grid.SelectedRow != null && !records.Contains(grid.SelectedRow))
-            {
-                grid.SelectedRow = null!;
-            }
-
-            foreach (var item in SelectedRows.Cast<object>().Where(item => !records.Contains(item)).ToList())
-            {
-                SelectedRows.Remove(item);
+                SelectRecords(SelectedRows);
             }
         }
     }

@@ -249,7 +249,7 @@ namespace Syncfusion.Maui.DataGrid
                 switch (RowType)
                 {
                     case RowType.HeaderRow:
-                        plan.Add((line.LineIndex, line.LineIndex, CellType.HeaderCell, "Header", column));
+                        plan.Add((line.LineIndex, line.LineIndex, CellType.HeaderCell, column is DataGridCheckBoxSelectorColumn { AllowCheckboxOnHeader: true } ? column.CellType : "Header", column));
                         break;
                     case RowType.CaptionRow:
                         bool isCaptionCell = line.LineIndex == firstDataLine;

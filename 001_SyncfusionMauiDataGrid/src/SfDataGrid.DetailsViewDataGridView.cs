@@ -960,7 +960,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </remarks> 
         public object SelectedRows
         {
-            // Without an explicit set, this returns the per-instance ObservableCollection of int.
+            // Without an explicit set, this returns the per-instance ObservableCollection of the selected records.
             get { return (object)GetValue(SelectedRowsProperty); }
             set { SetValue(SelectedRowsProperty, value); }
         }

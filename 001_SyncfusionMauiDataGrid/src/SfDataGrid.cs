@@ -707,6 +707,15 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gets a value indicating whether the view has records and every one of them is selected.
+        /// </summary>
+        internal bool AreAllRecordsSelected()
+        {
+            var selected = (SelectedRows as IEnumerable)?.Cast<object>().ToHashSet(ReferenceEqualityComparer.Instance);
+            return View?.Records.Count > 0 && selected != null && View.Records.All(record => selected.Contains(record.Data));
+        }
+
+        /// <summary>
         /// Sets <see cref="HeaderLineCount"/>: the header row and the lines above it.
         /// </summary>
         internal void RefreshHeaderLineCount()
@@ -1059,12 +1068,17 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Answers a tap on a cell: a header tap sorts by its column when sorting by tap is on; a
+        /// Answers a tap on a cell: a tap on the select-all check box selects or clears every
+        /// record; another header tap sorts by its column when sorting by tap is on; a
         /// caption tap expands or collapses its group when that is allowed.
         /// </summary>
         private void OnCellTapped(DataColumnBase cell)
         {
-            if (cell.DataRow.RowType == RowType.HeaderRow && SortingMode != DataGridSortingMode.None && SortingGestureType == DataGridSortingGestureType.Tap)
+            if (cell.DataRow.RowType == RowType.HeaderRow && cell.Renderer is DataGridCheckBoxSelectorCellRenderer)
+            {
+                SelectionController?.HandleSelectAllTap();
+            }
+            else if (cell.DataRow.RowType == RowType.HeaderRow && SortingMode != DataGridSortingMode.None && SortingGestureType == DataGridSortingGestureType.Tap)
             {
                 GridModel?.MakeSort(cell.DataGridColumn!);
             }
@@ -1634,19 +1648,26 @@ namespace Syncfusion.Maui.DataGrid
         private static void OnScrollOrientationChanged(BindableObject bindable, object oldValue, object newValue) => ((SfDataGrid)bindable).scroller.Orientation = (Microsoft.Maui.ScrollOrientation)newValue;
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="SelectedIndex"/> changes.
+        /// Selects the record at <see cref="SelectedIndex"/> in the view through the selection
+        /// controller; an index outside the view clears the selection.
         /// </summary>
-        private static void OnSelectedIndexChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnSelectedIndexChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            grid.SelectionController?.SelectRecords(grid.View?.Records.ElementAtOrDefault((int)newValue)?.Data is object record ? new[] { record } : null);
+        }
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="SelectedRow"/> changes.
+        /// Selects <see cref="SelectedRow"/> through the selection controller; null clears the selection.
         /// </summary>
-        private static void OnSelectedRowChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnSelectedRowChanged(BindableObject bindable, object oldValue, object newValue) =>
+            ((SfDataGrid)bindable).SelectionController?.SelectRecords(newValue == null ? null : new[] { newValue });
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="SelectedRows"/> changes.
+        /// Selects the records of <see cref="SelectedRows"/> through the selection controller.
         /// </summary>
-        private static void OnSelectedRowsChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnSelectedRowsChanged(BindableObject bindable, object oldValue, object newValue) =>
+            ((SfDataGrid)bindable).SelectionController?.SelectRecords(newValue as IEnumerable);
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="SelectionMode"/> changes.
