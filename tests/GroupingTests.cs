@@ -101,4 +101,39 @@ public class GroupingTests
         Assert.Equal("Chai", Shown(grid)[1]);
         Assert.Equal(new[] { "collapsed Beverages", "expanded Beverages" }, events);
     }
+
+    [Fact]
+    public void GroupingTheSameColumnTwiceThrowsAndGroupingGoesOn()
+    {
+        var grid = CreateGrid();
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        Assert.Throws<InvalidOperationException>(() => grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" }));
+
+        grid.GroupColumnDescriptions.Clear();
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Supplier" });
+        Assert.Equal(new[] { "Supplier: Exotic - 2 Items", "Chai", "Syrup", "Supplier: Tokyo - 2 Items", "Chang", "Konbu" }, Shown(grid));
+    }
+
+    [Fact]
+    public void GroupsExpandAndCollapseFromCodeRaisingTheEventsOfATap()
+    {
+        var grid = CreateGrid();
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Supplier" });
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        grid.Layout();
+        var events = new List<string>();
+        grid.GroupCollapsed += (s, e) => events.Add("collapsed " + e.Group!.Key);
+        grid.GroupExpanded += (s, e) => events.Add("expanded " + e.Group!.Key);
+        var exotic = grid.View!.TopLevelGroup!.Groups![0];
+
+        grid.CollapseGroupsAtLevel(2);
+        grid.CollapseGroup(exotic);
+        Assert.Equal(new[] { "Supplier: Exotic - 2 Items", "Supplier: Tokyo - 2 Items", "Category: Beverages - 1 Items", "Category: Seafood - 1 Items" }, Shown(grid));
+        grid.ExpandGroup(exotic);
+        Assert.Equal(new[] { "Supplier: Exotic - 2 Items", "Category: Beverages - 1 Items", "Category: Condiments - 1 Items", "Supplier: Tokyo - 2 Items" }, Shown(grid).Take(4));
+        grid.ExpandGroupsAtLevel(2);
+        Assert.Equal(10, Shown(grid).Count);
+        Assert.Equal(new[] { "collapsed Beverages", "collapsed Condiments", "collapsed Beverages", "collapsed Seafood", "collapsed Exotic", "expanded Exotic",
+            "expanded Beverages", "expanded Condiments", "expanded Beverages", "expanded Seafood" }, events);
+    }
 }

@@ -103,4 +103,18 @@ public class LiveUpdateTests
         Assert.Equal("Category: Beverages - 3 Items", Shown(grid)[0]);
         Assert.Equal(7, grid.VisualContainer.RowCount);
     }
+
+    [Fact]
+    public void ChangesOfRecordsOutOfViewRefreshTheSummaries()
+    {
+        var orders = new ObservableCollection<Order>(Enumerable.Range(0, 15).Select(i => new Order("Item" + i, "Beverages", 8)));
+        var grid = GridHost.Create();
+        grid.ItemsSource = orders;
+        grid.TableSummaryRows.Add(new DataGridTableSummaryRow { SummaryColumns = { new DataGridSummaryColumn { Name = "Sum", MappingName = "Price", SummaryType = SummaryType.Sum } } });
+        grid.Layout(800, 400);
+
+        orders[14].Price = 108;
+        Assert.DoesNotContain(grid.Layout(800, 400).Rows(), row => row.RowData == orders[14]);
+        Assert.Equal("220", grid.Rows()[^1].Texts()[2]);
+    }
 }

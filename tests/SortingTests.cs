@@ -104,4 +104,19 @@ public class SortingTests
         Assert.Empty(grid.SortColumnDescriptions);
         Assert.Equal("Chai", grid.FirstTexts()[0]);
     }
+
+    [Fact]
+    public void SortingTheSameColumnTwiceThrowsAndSortingGoesOn()
+    {
+        var grid = CreateGrid(DataGridSortingMode.Multiple);
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Name" });
+        var duplicate = new SortColumnDescription { ColumnName = "Name" };
+        Assert.Throws<InvalidOperationException>(() => grid.SortColumnDescriptions.Add(duplicate));
+
+        grid.SortColumnDescriptions.Remove(duplicate);
+        grid.SortColumnDescriptions.Clear();
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price" });
+        Assert.Equal(new[] { "Konbu", "Aniseed Syrup", "Chang", "Tofu", "Chai" }, grid.FirstTexts());
+        Assert.False(grid.View!.IsInDeferRefresh);
+    }
 }

@@ -88,4 +88,26 @@ public class SummaryAndUnboundRowTests
         Assert.Equal("Chai", rows[2].Texts()[0]);
         Assert.Equal(8, rows.Count);
     }
+
+    [Fact]
+    public void CaptionSummaryInRowShowsTheTitleWithItsValues()
+    {
+        var grid = CreateGrid();
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        grid.CaptionSummaryRow = new DataGridSummaryRow { ShowSummaryInRow = true, Title = "Total {Total:C}", SummaryColumns = { new DataGridSummaryColumn { Name = "Total", MappingName = "Price", SummaryType = SummaryType.Sum } } };
+        Assert.Equal((RowType.CaptionCoveredRow, "Total $37.00"), Shown(grid)[1]);
+    }
+
+    [Fact]
+    public void ClearingUnboundRowsRemovesTheirLines()
+    {
+        var grid = CreateGrid();
+        grid.UnboundRows.Add(new DataGridUnboundRow { Position = DataGridUnboundRowPosition.FixedBottom });
+        grid.UnboundRows.Add(new DataGridUnboundRow { Position = DataGridUnboundRowPosition.Bottom });
+        grid.Layout();
+
+        grid.UnboundRows.Clear();
+        Assert.Equal(5, grid.VisualContainer.RowCount);
+        Assert.Equal(5, grid.Layout().Rows().Count);
+    }
 }

@@ -216,7 +216,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 var firstColumn = DataGrid.Columns.FirstOrDefault(column => column.Visible);
                 var isCaption = RowType == RowType.CaptionCoveredRow;
-                plan.Add((coveredFrom, lastLine, isCaption ? CellType.CaptionSummaryCell : CellType.SummaryCell, isCaption ? "CaptionSummary" : "Summary", firstColumn));
+                plan.Add((coveredFrom, lastLine, isCaption ? CellType.CaptionSummaryCell : CellType.SummaryCell, isCaption && DataGrid.CaptionSummaryRow == null ? "CaptionSummary" : "Summary", firstColumn));
             }
 
             int firstDataLine = columnLines.Where(line => line.LineIndex >= start).Select(line => line.LineIndex).DefaultIfEmpty(-1).First();

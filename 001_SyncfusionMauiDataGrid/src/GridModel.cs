@@ -591,7 +591,11 @@ namespace Syncfusion.Maui.DataGrid
 							if (this.DataGrid.GroupColumnDescriptions.Count(cols => cols.ColumnName == column!.ColumnName) > 1)
 							{
 								// The new column is already in the collection when this throws, so
-								// a duplicate makes the count 2.
+								// a duplicate makes the count 2. The deferral and the suspension
+								// end first, so the grid goes on grouping after the throw.
+								((ISupportInitialize)this.View).EndInit();
+								this.Resume();
+								this.isGroupColumnChanged = false;
 								throw new InvalidOperationException("Already group exists");
 							}
 
@@ -736,8 +740,8 @@ namespace Syncfusion.Maui.DataGrid
 
 		/// <summary>
 		/// Expands every group at or above groupLevel, which includes the ancestors of the target
-		/// level. It recurses through all levels. It only sets IsExpanded and inserts no visual
-		/// rows.
+		/// level, through <see cref="ExpandGroup(Group)"/>. It recurses into the expanded groups
+		/// only, so a group whose expand is cancelled keeps its child groups as they are.
 		/// </summary>
 		internal void ExpandGroupsAtLevel(List<Group> groups, int groupLevel)
 		{
@@ -745,9 +749,9 @@ namespace Syncfusion.Maui.DataGrid
 			{
 				if (group.Level <= groupLevel)
 				{
-					group.IsExpanded = true;
+					this.ExpandGroup(group);
 				}
-				if (!group.IsBottomLevel)
+				if (!group.IsBottomLevel && group.IsExpanded)
 				{
 					this.ExpandGroupsAtLevel(group.Groups!, groupLevel);
 				}
@@ -755,8 +759,9 @@ namespace Syncfusion.Maui.DataGrid
 		}
 
 		/// <summary>
-		/// Collapses only groups exactly at groupLevel, but still recurses into every non-bottom
-		/// group to find them.
+		/// Collapses only groups exactly at groupLevel, through <see cref="CollapseGroup(Group)"/>.
+		/// It recurses into every expanded non-bottom group to find them; the groups under a
+		/// collapsed group have no rows and are left as they are.
 		/// </summary>
 		internal void CollapseGroupsAtLevel(List<Group> groups, int groupLevel)
 		{
@@ -764,10 +769,10 @@ namespace Syncfusion.Maui.DataGrid
 			{
 				if (group.Level == groupLevel)
 				{
-					group.IsExpanded = false;
+					this.CollapseGroup(group);
 				}
 
-				if (!group.IsBottomLevel)
+				if (!group.IsBottomLevel && group.IsExpanded)
 				{
 					this.CollapseGroupsAtLevel(group.Groups!, groupLevel);
 				}
@@ -890,19 +895,15 @@ namespace Syncfusion.Maui.DataGrid
 		}
 
 		/// <summary>
-		/// Only rows that have a generated row are updated. A record that is scrolled out of view
-		/// is picked up when its row is generated again.
+		/// Only the cells of a record that has a generated row are updated. A record that is
+		/// scrolled out of view is picked up when its row is generated again; the summaries are
+		/// shown anew either way.
 		/// </summary>
 		private void OnRecordPropertyChanged(object? sender, PropertyChangedEventArgs e)
 		{
 			var row = this.DataGrid!.RowGenerator.Items?.FirstOrDefault(row => row.RowData == sender);
 
-			if (row == null)
-			{
-				return;
-			}
-
-			row.VisibleColumns.Where(x => x.DataGridColumn != null && x.DataGridColumn.MappingName == e.PropertyName)
+			row?.VisibleColumns.Where(x => x.DataGridColumn != null && x.DataGridColumn.MappingName == e.PropertyName)
 						.ForEach(datacol =>
 						{
 							if (datacol == null || datacol.Renderer == null)
@@ -926,7 +927,7 @@ namespace Syncfusion.Maui.DataGrid
 				SfDataGridHelpers.UpdateSummaryCells(this.DataGrid, row, e.PropertyName);
 			}
 
-			SfDataGridHelpers.UpdateUnboundColumn(this.DataGrid, row.RowData, e.PropertyName);
+			SfDataGridHelpers.UpdateUnboundColumn(this.DataGrid, sender, e.PropertyName);
 		}
 
 		private void OnTopLevelGroupCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
@@ -1177,9 +1178,16 @@ namespace Syncfusion.Maui.DataGrid
 						foreach (SortColumnDescription newItem in e.NewItems)
 						{
 							// The new item is already in the list, so a count above 1 means the
-							// same column was added twice.
+							// same column was added twice. The deferral begun above is ended
+							// first, so the view goes on sorting after the throw.
 							if (this.DataGrid.SortColumnDescriptions.Count(col => col.ColumnName == newItem.ColumnName) > 1)
 							{
+								this.IsSortColumnChanged = false;
+								if (!isDeferRefreshBegin)
+								{
+									((ISupportInitialize)this.View).EndInit();
+								}
+
 								throw new InvalidOperationException("SortColumnDescription already exist in SfDataGrid.SortColumnDescriptions");
 							}
 
@@ -1754,9 +1762,9 @@ namespace Syncfusion.Maui.DataGrid
 						if (footerCount > 0)
 							this.DataGrid.VisualContainer.RemoveRows(GridIndexResolver.GetHeaderIndex(this.DataGrid) + 1, footerCount);
 						if (headerCount > 0)
-							this.DataGrid.VisualContainer.RemoveRows(this.DataGrid.VisualContainer.RowCount, headerCount);
+							this.DataGrid.VisualContainer.RemoveRows(this.DataGrid.VisualContainer.RowCount - headerCount, headerCount);
 						if (bottomCount > 0)
-							this.DataGrid.VisualContainer.RemoveRows(this.DataGrid.VisualContainer.RowCount - this.DataGrid.RowGenerator.GetTableSummaryCount(SummaryRowPosition.Bottom), bottomCount);
+							this.DataGrid.VisualContainer.RemoveRows(this.DataGrid.VisualContainer.RowCount - this.DataGrid.RowGenerator.GetTableSummaryCount(SummaryRowPosition.Bottom) - bottomCount, bottomCount);
 						position = topCount > 0 || footerCount > 0 ? DataGridUnboundRowPosition.Top : DataGridUnboundRowPosition.Bottom;
 						// The unbound row counts are recalculated after the rows are removed,
 						// because they were read above to size the removals.

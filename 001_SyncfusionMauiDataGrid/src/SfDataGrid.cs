@@ -356,6 +356,46 @@ namespace Syncfusion.Maui.DataGrid
         #region Methods
 
         /// <summary>
+        /// Expands a group, as a tap on its caption does: <see cref="GroupExpanding"/> is raised
+        /// first and may cancel it, then <see cref="GroupExpanded"/>.
+        /// </summary>
+        /// <param name="group">The group to expand.</param>
+        public void ExpandGroup(Group group) => GridModel?.ExpandGroup(group);
+
+        /// <summary>
+        /// Collapses a group, as a tap on its caption does: <see cref="GroupCollapsing"/> is raised
+        /// first and may cancel it, then <see cref="GroupCollapsed"/>.
+        /// </summary>
+        /// <param name="group">The group to collapse.</param>
+        public void CollapseGroup(Group group) => GridModel?.CollapseGroup(group);
+
+        /// <summary>
+        /// Expands the groups of a level and of the levels above it, raising the events of
+        /// <see cref="ExpandGroup(Group)"/> for each group.
+        /// </summary>
+        /// <param name="groupLevel">The level of the groups; 1 for the groups of the first grouped column.</param>
+        public void ExpandGroupsAtLevel(int groupLevel)
+        {
+            if (View?.TopLevelGroup?.Groups is { } groups)
+            {
+                GridModel?.ExpandGroupsAtLevel(groups, groupLevel);
+            }
+        }
+
+        /// <summary>
+        /// Collapses the groups of a level, raising the events of <see cref="CollapseGroup(Group)"/>
+        /// for each group.
+        /// </summary>
+        /// <param name="groupLevel">The level of the groups; 1 for the groups of the first grouped column.</param>
+        public void CollapseGroupsAtLevel(int groupLevel)
+        {
+            if (View?.TopLevelGroup?.Groups is { } groups)
+            {
+                GridModel?.CollapseGroupsAtLevel(groups, groupLevel);
+            }
+        }
+
+        /// <summary>
         /// Raises <see cref="SortColumnsChanging"/>; returns true when the change may go ahead.
         /// </summary>
         internal bool RaiseSortColumnsChanging(IList<SortColumnDescription> addedColumns, IList<SortColumnDescription> removedColumns, NotifyCollectionChangedAction action)

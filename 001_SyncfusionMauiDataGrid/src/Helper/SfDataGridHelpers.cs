@@ -88,7 +88,7 @@ namespace Syncfusion.Maui.DataGrid.Helper
         /// Has the summary rows and group captions in view show their data anew after a record
         /// value changed; the view recomputed the aggregates.
         /// </summary>
-        internal static void UpdateSummaryCells(SfDataGrid dataGrid, DataRowBase row, string? propertyName)
+        internal static void UpdateSummaryCells(SfDataGrid dataGrid, DataRowBase? row, string? propertyName)
         {
             foreach (var summaryRow in dataGrid.RowGenerator.Items.Where(item => item.RowType is RowType.TableSummaryRow or RowType.TableSummaryCoveredRow or RowType.GroupSummaryRow or RowType.CaptionRow or RowType.CaptionCoveredRow))
             {
