@@ -56,4 +56,16 @@ public class RowResizingTests
         LongPressAndPan(disallowed, new Point(15, 100), 20);
         Assert.Equal(47, disallowed.Layout().Rows()[1].RowElement.Frame.Height);
     }
+
+    [Fact]
+    public void PressingTheTopEdgeResizesTheRowAboveAndReportsItsRecord()
+    {
+        var grid = CreateGrid();
+        var records = new List<string>();
+        grid.RowResizing += (s, e) => records.Add(((Product)e.RowData!).Name);
+        LongPressAndPan(grid, new Point(15, 104), 20);
+
+        Assert.Equal(67, grid.Layout().Rows()[1].RowElement.Frame.Height);
+        Assert.Equal(new[] { "Chai", "Chai", "Chai" }, records);
+    }
 }

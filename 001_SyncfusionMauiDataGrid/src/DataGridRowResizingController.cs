@@ -332,9 +332,7 @@ namespace Syncfusion.Maui.DataGrid
                 {
                     // Resize the previous row
                     _resizingRowIndex = previousRowLine.LineIndex;
-                    // RowData still comes from the pressed cell, so when the row above is resized,
-                    // the events report the pressed row's data with the row above's index.
-                    BeginRowResizing(previousRowLine, dataGridCell!);
+                    BeginRowResizing(previousRowLine, dataColumn?.ColumnElement!);
                 }
             }
         }
