@@ -1,6 +1,7 @@
 using System.Reflection;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Core;
+using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.Maui.Popup;
 
@@ -72,5 +73,19 @@ public class SearchTests
         Assert.Equal(Colors.Orange, entry.TextColor);
         grid.AllowSearching = false;
         Assert.Equal(5, grid.FirstTexts().Count);
+    }
+
+    [Fact]
+    public void TheToolbarIs54HighAboveTheRowsAndTheResizingLineIsAtTheRowsEdge()
+    {
+        var (grid, _, _) = CreateGrid();
+        grid.ShowRowHeader = true;
+        grid.AllowResizingRows = true;
+        grid.Layout();
+        Assert.Equal(new Rect(0, 0, 800, 54), grid.searchView!.Frame);
+
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(new Point(15, 54 + 55 + 45), GestureStatus.Started));
+        Assert.True(grid.CanDrawRowResizingIndicator);
+        Assert.Equal(54 + 55 + 47, grid.RowResizingIndicatorPosition);
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the base view of Syncfusion.Maui.Core, which is not served by any registry.
 // On plain net10.0 there is no platform handler, so this view lays out its children itself:
-// Measure calls MeasureContent and Arrange calls ArrangeContent. Drawing goes through OnDraw,
-// which a platform (or a test) calls with a canvas; nothing draws on its own here.
+// Measure calls MeasureContent (a WidthRequest or HeightRequest wins, as on MAUI's own views)
+// and Arrange calls ArrangeContent. Drawing goes through OnDraw, which a platform (or a test)
+// calls with a canvas; nothing draws on its own here.
 namespace Syncfusion.Maui.Core
 {
     using Microsoft.Maui.Layouts;
@@ -90,10 +91,11 @@ namespace Syncfusion.Maui.Core
         /// <inheritdoc/>
         protected override Size MeasureOverride(double widthConstraint, double heightConstraint)
         {
+            IView view = this;
             var size = MeasureContent(widthConstraint, heightConstraint);
             return new Size(
-                double.IsInfinity(widthConstraint) ? size.Width : Math.Min(size.Width, widthConstraint),
-                double.IsInfinity(heightConstraint) ? size.Height : Math.Min(size.Height, heightConstraint));
+                LayoutManager.ResolveConstraints(widthConstraint, view.Width, size.Width),
+                LayoutManager.ResolveConstraints(heightConstraint, view.Height, size.Height));
         }
 
         /// <inheritdoc/>
