@@ -60,4 +60,15 @@ public class ContextMenuTests
         popup.IsOpen = false;
         Assert.False(popup.IsOpen);
     }
+
+    [Fact]
+    public void AMenuWhoseItemsAreAllHiddenDoesNotOpen()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = GridHost.Products();
+        grid.RecordContextMenu = new MenuItemCollection { new MenuItem { Text = "Hidden", IsVisible = false } };
+
+        LongPress(grid, 180, 55 + 20);
+        Assert.Null(grid.contextMenuPresenter);
+    }
 }

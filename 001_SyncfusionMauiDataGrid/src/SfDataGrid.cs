@@ -464,7 +464,7 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Opens the context menu of a cell's row kind at a point of the grid: the header, record,
-        /// group caption, group summary or table summary menu. Nothing opens when that menu has no items.
+        /// group caption, group summary or table summary menu. Nothing opens when that menu has no visible items.
         /// </summary>
         internal void ShowContextMenu(DataColumnBase cell, Point point)
         {
@@ -477,7 +477,7 @@ namespace Syncfusion.Maui.DataGrid
                 RowType.DefaultRow => RecordContextMenu,
                 _ => null,
             };
-            if (items == null || items.Count == 0)
+            if (items == null || !items.Any(item => item.IsVisible))
             {
                 return;
             }
