@@ -2,6 +2,8 @@ using System.Collections;
 using System.Collections.ObjectModel;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.DataGrid;
+using Syncfusion.Maui.GridCommon.ScrollAxis;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.DataGrid.Tests;
 
@@ -178,5 +180,32 @@ public class SelectionTests
         var args = grid.Key(KeyboardKey.End, ctrl: true);
         Assert.Equal(current, grid.CurrentCell);
         Assert.False(args.Handled);
+    }
+
+    [Fact]
+    public void CellsRaiseDoubleTapLongPressAndPointerEvents()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single);
+        var events = new List<string>();
+        string Describe(string name, RowColumnIndex index, object data, DataGridColumn column) => $"{name} {index} {((dynamic)data).Id} {column.MappingName}";
+        grid.CellDoubleTapped += (s, e) => events.Add(Describe("double", e.RowColumnIndex, e.RowData, e.Column));
+        grid.CellLongPress += (s, e) => events.Add(Describe("long", e.RowColumnIndex, e.RowData, e.Column));
+        grid.CellEntered += (s, e) => events.Add(Describe("entered", e.RowColumnIndex, e.RowData, e.Column));
+        grid.CellExited += (s, e) => events.Add(Describe("exited", e.RowColumnIndex, e.RowData, e.Column));
+
+        grid.Tap(150, RowY(2));
+        grid.Tap(150, RowY(2));
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(new Point(50, RowY(3)), GestureStatus.Started));
+        ITouchListener touch = grid;
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Entered, new Point(50, RowY(1))));
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Moved, new Point(60, RowY(1))));
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Moved, new Point(150, RowY(1))));
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Exited, new Point(150, 600)));
+
+        Assert.Equal(new[]
+        {
+            "double RowColumnIndex(2, 1) 2 Name", "long RowColumnIndex(3, 0) 3 Id", "entered RowColumnIndex(1, 0) 1 Id",
+            "exited RowColumnIndex(1, 0) 1 Id", "entered RowColumnIndex(1, 1) 1 Name", "exited RowColumnIndex(1, 1) 1 Name",
+        }, events);
     }
 }

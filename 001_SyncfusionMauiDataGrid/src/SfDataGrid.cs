@@ -48,6 +48,11 @@ namespace Syncfusion.Maui.DataGrid
         private (DataColumnBase? Cell, DateTime Time) lastTap;
 
         /// <summary>
+        /// The cell the pointer is over, to tell when it enters and leaves a cell.
+        /// </summary>
+        private DataColumnBase? hoveredCell;
+
+        /// <summary>
         /// The scroll view that holds the rows: its content is as large as all the rows and
         /// columns, and the scroll axes follow the offsets the platform scrolls it to.
         /// </summary>
@@ -350,6 +355,26 @@ namespace Syncfusion.Maui.DataGrid
         /// Occurs when the selection of a combo box cell's drop-down changes while editing.
         /// </summary>
         public event EventHandler<CurrentCellDropDownSelectionChangedEventArgs>? CurrentCellDropDownSelectionChanged;
+
+        /// <summary>
+        /// Occurs when a cell is double tapped.
+        /// </summary>
+        public event EventHandler<DataGridCellDoubleTappedEventArgs>? CellDoubleTapped;
+
+        /// <summary>
+        /// Occurs when a cell is long pressed.
+        /// </summary>
+        public event EventHandler<DataGridCellLongPressEventArgs>? CellLongPress;
+
+        /// <summary>
+        /// Occurs when the pointer enters a cell.
+        /// </summary>
+        public event EventHandler<DataGridCellEnteredEventArgs>? CellEntered;
+
+        /// <summary>
+        /// Occurs when the pointer leaves a cell.
+        /// </summary>
+        public event EventHandler<DataGridCellExitedEventArgs>? CellExited;
 
         #endregion
 
@@ -999,8 +1024,9 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Takes a pointer event from the platform: a press and a release on the same cell make a
-        /// tap, and a second tap on the cell soon after makes a double tap. A record cell goes into
-        /// edit on the tap that <see cref="EditTapAction"/> names.
+        /// tap, and a second tap on the cell soon after makes a double tap, which raises
+        /// <see cref="CellDoubleTapped"/>. A record cell goes into edit on the tap that
+        /// <see cref="EditTapAction"/> names. Pointer moves raise <see cref="CellEntered"/> and <see cref="CellExited"/>.
         /// </summary>
         void ITouchListener.OnTouch(Syncfusion.Maui.Core.Internals.PointerEventArgs e)
         {
@@ -1010,7 +1036,9 @@ namespace Syncfusion.Maui.DataGrid
                     pressedCell = GetCellAtPoint(e.TouchPoint);
                     break;
                 case PointerActions.Moved or PointerActions.Entered or PointerActions.Exited:
-                    RowResizingController.OnTouch(e, GetCellAtPoint(e.TouchPoint)?.ColumnElement);
+                    var pointedCell = GetCellAtPoint(e.TouchPoint);
+                    RowResizingController.OnTouch(e, pointedCell?.ColumnElement);
+                    OnPointerOverCell(e.Action == PointerActions.Exited ? null : pointedCell);
                     break;
                 case PointerActions.Released:
                     var cell = GetCellAtPoint(e.TouchPoint);
@@ -1027,6 +1055,11 @@ namespace Syncfusion.Maui.DataGrid
                         bool isDoubleTap = ReferenceEquals(lastTap.Cell, cell) && now - lastTap.Time < TimeSpan.FromMilliseconds(500);
                         lastTap = isDoubleTap ? (null, now) : (cell, now);
                         OnCellTapped(cell);
+                        if (isDoubleTap)
+                        {
+                            CellDoubleTapped?.Invoke(this, new DataGridCellDoubleTappedEventArgs(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex), cell.RowData, cell.DataGridColumn));
+                        }
+
                         if (cell.DataRow.RowType == RowType.DefaultRow && cell.CellType == CellType.DefaultCell && (isDoubleTap || EditTapAction == DataGridTapAction.OnTap))
                         {
                             CurrentCellManager.BeginEdit();
@@ -1059,13 +1092,19 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Takes a long press from the platform: on a row header cell it goes, with its point in
+        /// Takes a long press from the platform: it raises <see cref="CellLongPress"/> for the cell as
+        /// the press starts. On a row header cell it goes, with its point in
         /// the coordinates of the row, to the row resizing controller; on another cell it opens
         /// the context menu of the cell's row.
         /// </summary>
         void ILongPressListener.OnLongPress(LongPressEventArgs e)
         {
             var cell = GetCellAtPoint(e.TouchPoint);
+            if (cell != null && e.Status == GestureStatus.Started)
+            {
+                CellLongPress?.Invoke(this, new DataGridCellLongPressEventArgs(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex), cell.RowData, cell.DataGridColumn));
+            }
+
             if (cell != null && cell.CellType != CellType.RowHeaderCell && e.Status == GestureStatus.Started)
             {
                 ShowContextMenu(cell, e.TouchPoint);
@@ -1105,6 +1144,30 @@ namespace Syncfusion.Maui.DataGrid
 
             return RowGenerator.Items.FirstOrDefault(row => row.RowIndex == rowLine.LineIndex)?.VisibleColumns
                 .FirstOrDefault(column => column.ColumnIndex >= 0 && column.ColumnIndex <= columnLine.LineIndex && columnLine.LineIndex <= Math.Max(column.ColumnIndex, column.LastColumnIndex));
+        }
+
+        /// <summary>
+        /// Raises <see cref="CellExited"/> for the cell the pointer was over and
+        /// <see cref="CellEntered"/> for the cell it is now over, when they differ.
+        /// </summary>
+        private void OnPointerOverCell(DataColumnBase? cell)
+        {
+            if (ReferenceEquals(cell, hoveredCell))
+            {
+                return;
+            }
+
+            if (hoveredCell != null)
+            {
+                CellExited?.Invoke(this, new DataGridCellExitedEventArgs(new RowColumnIndex(hoveredCell.RowIndex, hoveredCell.ColumnIndex), hoveredCell.RowData, hoveredCell.DataGridColumn));
+            }
+
+            if (cell != null)
+            {
+                CellEntered?.Invoke(this, new DataGridCellEnteredEventArgs(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex), cell.RowData, cell.DataGridColumn));
+            }
+
+            hoveredCell = cell;
         }
 
         /// <summary>
