@@ -136,4 +136,90 @@ public class EditingTests
         grid.EndEdit();
         Assert.Equal(1, grid.UndoRedoController.UndoCount);
     }
+
+    [Fact]
+    public void ACellInEditKeepsItsEditorThroughALayout()
+    {
+        var (grid, _) = CreateGrid();
+        grid.EditTapAction = DataGridTapAction.OnTap;
+        grid.Tap(50, 55 + 20);
+        Assert.IsType<Entry>(Cell(grid, 1, 0).Content);
+
+        grid.EndEdit();
+        grid.EditTapAction = DataGridTapAction.OnDoubleTap;
+        grid.SelectionMode = DataGridSelectionMode.Multiple;
+        DoubleTap(grid, 2, 0);
+        Assert.IsType<Entry>(Cell(grid, 2, 0).Content);
+    }
+
+    [Fact]
+    public void TypingInATextEditorRaisesCellValueChanged()
+    {
+        var (grid, _) = CreateGrid();
+        var changes = new List<object?>();
+        grid.CellValueChanged += (s, e) => changes.Add(e.NewValue);
+        DoubleTap(grid, 1, 0);
+        ((Entry)Cell(grid, 1, 0).Content!).Text = "Green Tea";
+        Assert.Equal(new object?[] { "Green Tea" }, changes);
+    }
+
+    [Fact]
+    public void InputThatDoesNotConvertLeavesTheRecordAndEndsTheEdit()
+    {
+        var (grid, lines) = CreateGrid();
+        DoubleTap(grid, 2, 1);
+        ((Entry)Cell(grid, 2, 1).Content!).Text = "forty";
+        grid.Tap(50, 55 + 20);
+        Assert.Equal(20, lines[1].Quantity);
+        Assert.False(Cell(grid, 2, 1).DataColumn.IsEditing);
+        Assert.Equal(0, grid.UndoRedoController.UndoCount);
+    }
+
+    [Fact]
+    public void UndoCountIsTheCountOfTheEditsKept()
+    {
+        var (grid, _) = CreateGrid();
+        grid.MaxUndoRedoActions = 3;
+        foreach (var name in new[] { "A", "B", "C", "D" })
+        {
+            DoubleTap(grid, 1, 0);
+            ((Entry)Cell(grid, 1, 0).Content!).Text = name;
+            grid.EndEdit();
+        }
+
+        Assert.Equal(3, grid.UndoRedoController.UndoCount);
+    }
+
+    [Fact]
+    public void UndoAndRedoChangeTheEditedRecordWhereverItIs()
+    {
+        var (grid, lines) = CreateGrid();
+        DoubleTap(grid, 2, 0);
+        ((Entry)Cell(grid, 2, 0).Content!).Text = "Assam";
+        grid.EndEdit();
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Name" });
+        grid.Key(KeyboardKey.Z, ctrl: true);
+        Assert.Equal(("Chai", "Chang"), (lines[0].Name, lines[1].Name));
+
+        grid.Key(KeyboardKey.Y, ctrl: true);
+        DoubleTap(grid, 1, 0);
+        grid.Key(KeyboardKey.Z, ctrl: true);
+        grid.Tap(150, 55 + 47 + 20);
+        grid.Key(KeyboardKey.Y, ctrl: true);
+        Assert.Equal(("Chai", "Assam"), (lines[0].Name, lines[1].Name));
+    }
+
+    [Fact]
+    public void ANewItemsSourceClearsTheHistory()
+    {
+        var (grid, _) = CreateGrid();
+        DoubleTap(grid, 1, 0);
+        ((Entry)Cell(grid, 1, 0).Content!).Text = "Green Tea";
+        grid.EndEdit();
+        var others = new List<Line> { new("Assam", 5, 0, 1) };
+        grid.ItemsSource = others;
+        grid.Key(KeyboardKey.Z, ctrl: true);
+        Assert.Equal("Assam", others[0].Name);
+        Assert.Equal(0, grid.UndoRedoController.UndoCount);
+    }
 }

@@ -311,12 +311,32 @@ namespace Syncfusion.Maui.DataGrid
         protected override Entry OnCreateEditUIView() => new Entry();
 
         /// <summary>
-        /// Sets the entry up with the cell value in the column's culture.
+        /// Sets the entry up with the cell value in the column's culture; the text typed in it
+        /// then raises <see cref="SfDataGrid.CellValueChanged"/>.
         /// </summary>
         public override void OnInitializeEditView(DataColumnBase dataColumn, Entry view)
         {
             base.OnInitializeEditView(dataColumn, view);
             view.Text = System.Convert.ToString(dataColumn.CellValue, dataColumn.DataGridColumn?.GetCulture());
+            view.TextChanged += OnEditViewTextChanged;
+        }
+
+        /// <inheritdoc/>
+        protected override void UnwireEditUIElement(Entry editElement)
+        {
+            base.UnwireEditUIElement(editElement);
+            editElement.TextChanged -= OnEditViewTextChanged;
+        }
+
+        /// <summary>
+        /// Raises <see cref="SfDataGrid.CellValueChanged"/> with the text typed in the entry of the cell in edit.
+        /// </summary>
+        private void OnEditViewTextChanged(object? sender, TextChangedEventArgs e)
+        {
+            if (CurrentCellElement != null)
+            {
+                DataGrid?.RaiseCellValueChanged(CurrentCellElement.DataColumn, e.NewTextValue);
+            }
         }
 
         /// <summary>

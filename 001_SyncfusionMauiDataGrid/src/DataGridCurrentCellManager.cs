@@ -117,7 +117,7 @@ namespace Syncfusion.Maui.DataGrid
             dataColumn.Renderer.EndEdit(dataColumn);
             if (!Equals(newValue, oldValue) && DataGrid.AllowUndoRedo)
             {
-                DataGrid.UndoRedoController.RecordCellEdit(dataColumn.RowIndex, dataColumn.ColumnIndex, column, oldValue, newValue);
+                DataGrid.UndoRedoController.RecordCellEdit(dataColumn.RowIndex, dataColumn.ColumnIndex, dataColumn.RowData, column, oldValue, newValue);
             }
 
             if (canFocusGrid)
@@ -128,7 +128,8 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Converts an editor's value to the type of the record property it goes to, in the
-        /// column's culture; an empty text is null. A value that cannot be converted is kept as it is.
+        /// column's culture; an empty text is null. A value that cannot be converted gives the
+        /// record's value, which the record keeps.
         /// </summary>
         private static object? ConvertToPropertyType(object? value, object? record, DataGridColumn column)
         {
@@ -150,7 +151,7 @@ namespace Syncfusion.Maui.DataGrid
             }
             catch (System.Exception exception) when (exception is System.FormatException or System.InvalidCastException or System.OverflowException)
             {
-                return value;
+                return property.GetValue(record);
             }
         }
 

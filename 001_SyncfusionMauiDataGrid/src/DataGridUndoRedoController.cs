@@ -112,10 +112,11 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         /// <param name="rowIndex">The visual row index of the edited cell.</param>
         /// <param name="columnIndex">The visual column index of the edited cell.</param>
+        /// <param name="rowData">The record whose value was edited.</param>
         /// <param name="column">The data grid column that was edited.</param>
         /// <param name="oldValue">The value before the edit.</param>
         /// <param name="newValue">The value after the edit.</param>
-        internal void RecordCellEdit(int rowIndex, int columnIndex, DataGridColumn column, object? oldValue, object? newValue)
+        internal void RecordCellEdit(int rowIndex, int columnIndex, object? rowData, DataGridColumn column, object? oldValue, object? newValue)
         {
             // Edits reported while an undo or redo is writing a value are ignored. This keeps the
             // write-back from adding a new entry and clearing the redo stack.
@@ -128,6 +129,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 RowIndex = rowIndex,
                 ColumnIndex = columnIndex,
+                RowData = rowData,
                 Column = column,
                 OldValue = oldValue,
                 NewValue = newValue,
@@ -135,9 +137,6 @@ namespace Syncfusion.Maui.DataGrid
             };
 
             _undoStack.Push(entry);
-            // The bindable counts are set after every stack change so bound UI reflects the
-            // current history depth.
-            UndoCount = _undoStack.Count;
 
             // Clear redo stack when a new action is performed.
             _redoStack.Clear();
@@ -160,14 +159,19 @@ namespace Syncfusion.Maui.DataGrid
                     _undoStack.Push(list[i]);
                 }
             }
+
+            // The bindable counts are set after every stack change so bound UI reflects the
+            // current history depth.
+            UndoCount = _undoStack.Count;
         }
 
         /// <summary>
-        /// Performs an undo operation.
+        /// Ends the edit in progress, then performs an undo operation.
         /// </summary>
         [UnconditionalSuppressMessage("Trimming", "IL2026:Members annotated with 'RequiresUnreferencedCodeAttribute' require dynamic access otherwise can break functionality when trimming application code", Justification = "The ApplyCellValue method is not trim compatible")]
         public void Undo()
         {
+            _dataGrid.EndEdit();
             if (!CanUndo)
             {
                 return;
@@ -213,7 +217,7 @@ namespace Syncfusion.Maui.DataGrid
             _isApplyingUndoRedo = true;
             try
             {
-                ApplyCellValue(action.RowIndex, action.Column, action.OldValue);
+                ApplyCellValue(action.RowData, action.Column, action.OldValue);
             }
             finally
             {
@@ -222,11 +226,12 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Performs a redo operation.
+        /// Ends the edit in progress, then performs a redo operation.
         /// </summary>
         [UnconditionalSuppressMessage("Trimming", "IL2026:Members annotated with 'RequiresUnreferencedCodeAttribute' require dynamic access otherwise can break functionality when trimming application code", Justification = "The ApplyCellValue method is not trim compatible")]
         public void Redo()
         {
+            _dataGrid.EndEdit();
             if (!CanRedo)
             {
                 return;
@@ -265,7 +270,7 @@ namespace Syncfusion.Maui.DataGrid
             _isApplyingUndoRedo = true;
             try
             {
-                ApplyCellValue(action.RowIndex, action.Column, action.NewValue);
+                ApplyCellValue(action.RowData, action.Column, action.NewValue);
             }
             finally
             {
@@ -332,20 +337,12 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Applies a cell value back to the data item and refreshes the grid UI.
         /// </summary>
-        /// <param name="rowIndex">The visual row index of the cell.</param>
+        /// <param name="rowData">The record whose value was edited, wherever its row now is.</param>
         /// <param name="column">The data grid column.</param>
         /// <param name="newValue">The value to apply.</param>
         [RequiresUnreferencedCode("The ApplyCellValue method is not trim compatible")]
-        private void ApplyCellValue(int rowIndex, DataGridColumn column, object? newValue)
+        private void ApplyCellValue(object? rowData, DataGridColumn column, object? newValue)
         {
-            if (rowIndex < 0)
-            {
-                return;
-            }
-
-            // The stored visual row index is resolved to a record at the time of the undo or redo,
-            // not at the time of the edit.
-            var rowData = _dataGrid.GetRecordAtRowIndex(rowIndex);
             if (rowData == null)
             {
                 return;

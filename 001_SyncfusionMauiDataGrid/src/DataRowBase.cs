@@ -109,14 +109,15 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Makes the row's cells match the column lines in view: cells of lines that left the
-        /// view are set aside, and each line in view gets a cell showing the row's data.
+        /// view are set aside, and each line in view gets a cell showing the row's data. A cell in
+        /// edit keeps its editor while its line stays in view.
         /// </summary>
         internal void EnsureColumns(IReadOnlyList<VisibleLineInfo> columnLines)
         {
             var plan = GetCellPlan(columnLines);
             foreach (var column in VisibleColumns)
             {
-                if (column.ColumnIndex >= 0 && (!IsEnsured || !plan.Any(cell => cell.ColumnIndex == column.ColumnIndex)))
+                if (column.ColumnIndex >= 0 && ((!IsEnsured && !column.IsEditing) || !plan.Any(cell => cell.ColumnIndex == column.ColumnIndex)))
                 {
                     column.ColumnIndex = -1;
                     column.ColumnElement.IsVisible = false;

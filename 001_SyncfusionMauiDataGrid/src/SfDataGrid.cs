@@ -1223,12 +1223,14 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Makes a new view over the new items source, generates the columns, and rebuilds the
-        /// rows. A null or non-enumerable source leaves the grid without a view and without records.
+        /// Makes a new view over the new items source, generates the columns, rebuilds the rows
+        /// and clears the edit history. A null or non-enumerable source leaves the grid without a
+        /// view and without records.
         /// </summary>
         private static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var grid = (SfDataGrid)bindable;
+            grid.UndoRedoController.ClearHistoryDueToGridChange();
             grid.GridModel!.UnWireEvents();
             grid.View?.Dispose();
             grid.View = newValue is IEnumerable source ? new CollectionViewAdv(source) : null;

@@ -13,6 +13,11 @@ namespace Syncfusion.Maui.DataGrid
         public int RowIndex { get; set; }
 
         /// <summary>
+        /// Gets or sets the record whose value was edited.
+        /// </summary>
+        public object? RowData { get; set; }
+
+        /// <summary>
         /// Gets or sets the visual column index of the edited cell.
         /// </summary>
         public int ColumnIndex { get; set; }
