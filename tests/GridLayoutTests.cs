@@ -131,6 +131,33 @@ public class GridLayoutTests
     }
 
     [Fact]
+    public void ThePlatformsMeasureOfTheScrollViewRealisesOnlyTheRowsInViewAndKeepsTheHeaderFrozen()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = Enumerable.Range(0, 200).Select(i => new { Id = i }).ToList();
+        grid.Layout();
+        Assert.Equal(new Size(800, 55 + 200 * 47), ((ICrossPlatformLayout)grid.scroller).CrossPlatformMeasure(800, 600));
+        grid.scroller.SetScrolledPosition(0, 235);
+        ((ICrossPlatformLayout)grid.scroller).CrossPlatformMeasure(800, 600);
+        var rows = grid.Layout().Rows();
+        Assert.Equal(13, grid.GetVisualTreeDescendants().OfType<DataGridRow>().Count());
+        Assert.Equal((RowType.HeaderRow, 235d), (rows[0].RowType, rows[0].RowElement.Frame.Y));
+        Assert.Equal("5", grid.FirstTexts()[0]);
+    }
+
+    [Fact]
+    public void KeysScrollOnlyTheAxesTheScrollOrientationScrolls()
+    {
+        var grid = GridHost.Create();
+        grid.ItemsSource = Enumerable.Range(0, 200).Select(i => new { Id = i }).ToList();
+        grid.ScrollOrientation = ScrollOrientation.Neither;
+        grid.Key(KeyboardKey.End, ctrl: true);
+        var rows = grid.Layout().Rows();
+        Assert.Equal("11", rows[^1].Texts()[0]);
+        Assert.Equal(new Rect(0, 55 + 11 * 47, 800, 47), rows[^1].RowElement.Frame);
+    }
+
+    [Fact]
     public void ItemsSourceChangesRebuildTheRows()
     {
         var grid = GridHost.Create();

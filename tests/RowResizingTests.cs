@@ -68,4 +68,21 @@ public class RowResizingTests
         Assert.Equal(67, grid.Layout().Rows()[1].RowElement.Frame.Height);
         Assert.Equal(new[] { "Chai", "Chai", "Chai" }, records);
     }
+
+    [Fact]
+    public void OnAGridWithPaddingTheRowsSitInsideItAndThePressedRowResizes()
+    {
+        var grid = GridHost.Create();
+        grid.ShowRowHeader = true;
+        grid.AllowResizingRows = true;
+        grid.Padding = new Thickness(0, 10, 0, 0);
+        grid.ItemsSource = GridHost.Products();
+        Assert.Equal(new Rect(0, 10, 800, 590), grid.Layout().scroller.Frame);
+
+        var lines = new List<double>();
+        grid.RowResizing += (s, e) => lines.Add(grid.RowResizingIndicatorPosition);
+        LongPressAndPan(grid, new Point(15, 10 + 55 + 2 * 47 - 3), 25);
+        Assert.Equal(72, grid.Layout().Rows()[2].RowElement.Frame.Height);
+        Assert.Equal(10 + 55 + 2 * 47 + 25, lines[^1]);
+    }
 }

@@ -233,11 +233,14 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Sets the scroll offset of an axis so that a line of its scrolling part shows at a
-        /// position, and has the grid's scroll view follow.
+        /// position, and has the grid's scroll view follow; an axis the scroll view's orientation
+        /// does not scroll stays.
         /// </summary>
         private void ScrollToLine(PixelScrollAxis axis, int lineIndex, ScrollToPosition position)
         {
-            if (lineIndex < axis.HeaderLineCount || lineIndex >= axis.Lines.LineCount - axis.FooterLineCount)
+            var orientation = DataGrid.scroller.Orientation;
+            bool canScroll = orientation == ScrollOrientation.Both || orientation == (axis == DataGrid.VisualContainer.ScrollRows ? ScrollOrientation.Vertical : ScrollOrientation.Horizontal);
+            if (!canScroll || lineIndex < axis.HeaderLineCount || lineIndex >= axis.Lines.LineCount - axis.FooterLineCount)
             {
                 return;
             }

@@ -996,30 +996,36 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Measures the search toolbar, when shown, at its height above the rows, and the rows in
-        /// the rest.
+        /// Measures, inside the <see cref="Layout.Padding"/>, the search toolbar, when shown, at its
+        /// height above the rows, and the scroll view of the rows in the rest, the area whose rows are realised.
         /// </summary>
         protected override Size MeasureContent(double widthConstraint, double heightConstraint)
         {
             var searchHeight = searchView?.HeightRequest ?? 0;
+            widthConstraint = Math.Max(0, widthConstraint - Padding.HorizontalThickness);
             searchView?.Measure(widthConstraint, searchHeight);
-            var size = VisualContainer.Measure(widthConstraint, Math.Max(0, heightConstraint - searchHeight));
-            return new Size(size.Width, size.Height + searchHeight);
+            VisualContainer.ViewportSize = new Size(widthConstraint, Math.Max(0, heightConstraint - Padding.VerticalThickness - searchHeight));
+            scroller.Measure(widthConstraint, VisualContainer.ViewportSize.Height);
+            VisualContainer.Measure(widthConstraint, VisualContainer.ViewportSize.Height);
+            return new Size(VisualContainer.ScrollColumns.ViewSize + Padding.HorizontalThickness, VisualContainer.ScrollRows.ViewSize + searchHeight + Padding.VerticalThickness);
         }
 
         /// <summary>
-        /// Places the search toolbar, when shown, at the top and the scroll view of the rows below
-        /// it; the rows fill the scroll view's content, as large as all the rows and columns.
+        /// Places, inside the <see cref="Layout.Padding"/>, the search toolbar, when shown, at the top
+        /// and the scroll view of the rows below it; the rows fill the scroll view's content, as
+        /// large as all the rows and columns.
         /// </summary>
         protected override Size ArrangeContent(Rect bounds)
         {
             IsGridLoaded = true;
+            var size = bounds.Size;
+            bounds = new Rect(bounds.X + Padding.Left, bounds.Y + Padding.Top, Math.Max(0, bounds.Width - Padding.HorizontalThickness), Math.Max(0, bounds.Height - Padding.VerticalThickness));
             var searchHeight = searchView?.HeightRequest ?? 0;
             searchView?.Arrange(new Rect(bounds.X, bounds.Y, bounds.Width, searchHeight));
             var height = Math.Max(0, bounds.Height - searchHeight);
             scroller.Arrange(new Rect(bounds.X, bounds.Y + searchHeight, bounds.Width, height));
             VisualContainer.Arrange(new Rect(0, 0, Math.Max(bounds.Width, VisualContainer.ColumnWidths.TotalExtent), Math.Max(height, VisualContainer.RowHeights.TotalExtent)));
-            return bounds.Size;
+            return size;
         }
 
         /// <summary>
@@ -1094,7 +1100,8 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Takes a long press from the platform: it raises <see cref="CellLongPress"/> for the cell as
         /// the press starts. On a row header cell it goes, with its point in
-        /// the coordinates of the row, to the row resizing controller; on another cell it opens
+        /// the coordinates of the row moved down by the top <see cref="Layout.Padding"/> (which the
+        /// controller takes off), to the row resizing controller; on another cell it opens
         /// the context menu of the cell's row.
         /// </summary>
         void ILongPressListener.OnLongPress(LongPressEventArgs e)
@@ -1113,7 +1120,7 @@ namespace Syncfusion.Maui.DataGrid
 
             var row = cell?.DataRow.RowElement;
             Point? position = row == null ? null : new Point(e.TouchPoint.X - scroller.Frame.X + VisualContainer.ScrollColumns.ScrollValue - row.Frame.X,
-                e.TouchPoint.Y - scroller.Frame.Y + VisualContainer.ScrollRows.ScrollValue - row.Frame.Y);
+                e.TouchPoint.Y - scroller.Frame.Y + Padding.Top + VisualContainer.ScrollRows.ScrollValue - row.Frame.Y);
             RowResizingController.OnLongPress(e.Status, position, cell?.ColumnElement);
         }
 

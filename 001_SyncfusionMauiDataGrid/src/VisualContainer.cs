@@ -123,6 +123,12 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         internal RowHeightManager RowHeightManager { get; } = new RowHeightManager();
 
+        /// <summary>
+        /// Gets or sets the size of the grid's area that shows the rows; an infinite side takes all
+        /// the lines of its axis.
+        /// </summary>
+        internal Size ViewportSize { get; set; }
+
         #endregion
 
         #region Methods
@@ -183,18 +189,21 @@ namespace Syncfusion.Maui.DataGrid
             InvalidateMeasure();
         }
 
-        /// <inheritdoc/>
+        /// <summary>
+        /// Realises the rows and columns that fit in <see cref="ViewportSize"/>, whatever the
+        /// constraints; the content spans all the rows and columns, so the scroll view scrolls over them.
+        /// </summary>
         protected override Size MeasureContent(double widthConstraint, double heightConstraint)
         {
-            double width = double.IsInfinity(widthConstraint) ? ColumnWidths.TotalExtent : widthConstraint;
+            double width = double.IsInfinity(ViewportSize.Width) ? ColumnWidths.TotalExtent : ViewportSize.Width;
             ScrollColumns.ViewSize = width;
             dataGrid.ColumnSizer.Refresh();
-            if (double.IsInfinity(widthConstraint))
+            if (double.IsInfinity(ViewportSize.Width))
             {
                 width = ScrollColumns.ViewSize = ColumnWidths.TotalExtent;
             }
 
-            double height = double.IsInfinity(heightConstraint) ? RowHeights.TotalExtent : heightConstraint;
+            double height = double.IsInfinity(ViewportSize.Height) ? RowHeights.TotalExtent : ViewportSize.Height;
             ScrollRows.ViewSize = height;
             dataGrid.RowGenerator.EnsureRows(ScrollRows.GetVisibleLines(), ScrollColumns.GetVisibleLines());
             NeedToArrangeHorizontally = false;
@@ -203,7 +212,7 @@ namespace Syncfusion.Maui.DataGrid
                 dataGrid.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == line.LineIndex)?.RowElement.Measure(width, line.Size);
             }
 
-            return new Size(width, height);
+            return new Size(Math.Max(width, ColumnWidths.TotalExtent), Math.Max(height, RowHeights.TotalExtent));
         }
 
         /// <summary>
