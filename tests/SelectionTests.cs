@@ -208,4 +208,53 @@ public class SelectionTests
             "exited RowColumnIndex(1, 0) 1 Id", "entered RowColumnIndex(1, 1) 1 Name", "exited RowColumnIndex(1, 1) 1 Name",
         }, events);
     }
+
+    [Fact]
+    public void CellCommandsRunWithTheirParametersOnTheirGestures()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single);
+        var ran = new List<object?>();
+        grid.CellTappedCommand = new Command(p => ran.Add(p));
+        grid.CellTappedCommandParameter = "tapped";
+        grid.CellDoubleTappedCommand = new Command(p => ran.Add(p));
+        grid.CellDoubleTappedCommandParameter = "double";
+        grid.CellLongPressCommand = new Command(p => ran.Add(p));
+        grid.CellLongPressCommandParameter = "long";
+        grid.CellEnteredCommand = new Command(p => ran.Add(p));
+        grid.CellEnteredCommandParameter = "entered";
+        grid.CellHoveredCommand = new Command(p => ran.Add(p));
+        grid.CellHoveredCommandParameter = "hovered";
+        grid.CellExitedCommand = new Command(p => ran.Add(p));
+        grid.CellExitedCommandParameter = "exited";
+        grid.CellRightTappedCommand = new Command(p => ran.Add(p ?? "right, no parameter"));
+
+        grid.Tap(150, RowY(2));
+        grid.Tap(150, RowY(2));
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(new Point(50, RowY(3)), GestureStatus.Started));
+        ITouchListener touch = grid;
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Entered, new Point(50, RowY(1))));
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Moved, new Point(60, RowY(1))));
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Exited, new Point(60, 600)));
+        var rightTap = grid.GestureRecognizers.OfType<TapGestureRecognizer>().Single(tap => tap.Buttons == ButtonsMask.Secondary);
+        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
+            .Invoke(rightTap, new object?[] { grid, (Func<IElement?, Point?>)(_ => new Point(150, RowY(2))) });
+
+        Assert.Equal(new object?[] { "tapped", "tapped", "double", "long", "entered", "hovered", "exited", "right, no parameter" }, ran);
+    }
+
+    [Fact]
+    public void CellExitedAfterAScrollNamesTheCellThatWasEntered()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single, 20);
+        var events = new List<string>();
+        grid.CellEntered += (s, e) => events.Add($"entered {e.RowColumnIndex} {((dynamic)e.RowData).Id} {e.Column.MappingName}");
+        grid.CellExited += (s, e) => events.Add($"exited {e.RowColumnIndex} {((dynamic)e.RowData).Id} {e.Column.MappingName}");
+        ITouchListener touch = grid;
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Entered, new Point(50, RowY(1))));
+        grid.scroller.SetScrolledPosition(0, 235);
+        grid.Layout();
+        touch.OnTouch(new PointerEventArgs(1, PointerActions.Moved, new Point(52, RowY(1))));
+
+        Assert.Equal(new[] { "entered RowColumnIndex(1, 0) 1 Id", "exited RowColumnIndex(1, 0) 1 Id", "entered RowColumnIndex(6, 0) 6 Id" }, events);
+    }
 }

@@ -48,9 +48,10 @@ namespace Syncfusion.Maui.DataGrid
         private (DataColumnBase? Cell, DateTime Time) lastTap;
 
         /// <summary>
-        /// The cell the pointer is over, to tell when it enters and leaves a cell.
+        /// The row, column and record of the cell the pointer entered, to tell when it leaves the
+        /// cell and to name them then.
         /// </summary>
-        private DataColumnBase? hoveredCell;
+        private DataGridCellEnteredEventArgs? hoveredCell;
 
         /// <summary>
         /// The scroll view that holds the rows: its content is as large as all the rows and
@@ -103,6 +104,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (e.GetPosition(this) is Point point && GetCellAtPoint(point) is DataColumnBase cell)
                 {
+                    ExecuteCommand(CellRightTappedCommand, CellRightTappedCommandParameter);
                     ShowContextMenu(cell, point);
                 }
             };
@@ -1027,6 +1029,7 @@ namespace Syncfusion.Maui.DataGrid
         /// tap, and a second tap on the cell soon after makes a double tap, which raises
         /// <see cref="CellDoubleTapped"/>. A record cell goes into edit on the tap that
         /// <see cref="EditTapAction"/> names. Pointer moves raise <see cref="CellEntered"/> and <see cref="CellExited"/>.
+        /// A tap, a double tap, and a pointer entering, moving over and leaving a cell run their cell commands.
         /// </summary>
         void ITouchListener.OnTouch(Syncfusion.Maui.Core.Internals.PointerEventArgs e)
         {
@@ -1039,6 +1042,11 @@ namespace Syncfusion.Maui.DataGrid
                     var pointedCell = GetCellAtPoint(e.TouchPoint);
                     RowResizingController.OnTouch(e, pointedCell?.ColumnElement);
                     OnPointerOverCell(e.Action == PointerActions.Exited ? null : pointedCell);
+                    if (e.Action == PointerActions.Moved && pointedCell != null)
+                    {
+                        ExecuteCommand(CellHoveredCommand, CellHoveredCommandParameter);
+                    }
+
                     break;
                 case PointerActions.Released:
                     var cell = GetCellAtPoint(e.TouchPoint);
@@ -1055,9 +1063,11 @@ namespace Syncfusion.Maui.DataGrid
                         bool isDoubleTap = ReferenceEquals(lastTap.Cell, cell) && now - lastTap.Time < TimeSpan.FromMilliseconds(500);
                         lastTap = isDoubleTap ? (null, now) : (cell, now);
                         OnCellTapped(cell);
+                        ExecuteCommand(CellTappedCommand, CellTappedCommandParameter);
                         if (isDoubleTap)
                         {
                             CellDoubleTapped?.Invoke(this, new DataGridCellDoubleTappedEventArgs(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex), cell.RowData, cell.DataGridColumn));
+                            ExecuteCommand(CellDoubleTappedCommand, CellDoubleTappedCommandParameter);
                         }
 
                         if (cell.DataRow.RowType == RowType.DefaultRow && cell.CellType == CellType.DefaultCell && (isDoubleTap || EditTapAction == DataGridTapAction.OnTap))
@@ -1092,10 +1102,10 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Takes a long press from the platform: it raises <see cref="CellLongPress"/> for the cell as
-        /// the press starts. On a row header cell it goes, with its point in
-        /// the coordinates of the row, to the row resizing controller; on another cell it opens
-        /// the context menu of the cell's row.
+        /// Takes a long press from the platform: it raises <see cref="CellLongPress"/> and runs
+        /// <see cref="CellLongPressCommand"/> for the cell as the press starts. On a row header cell
+        /// it goes, with its point in the coordinates of the row, to the row resizing controller;
+        /// on another cell it opens the context menu of the cell's row.
         /// </summary>
         void ILongPressListener.OnLongPress(LongPressEventArgs e)
         {
@@ -1103,6 +1113,7 @@ namespace Syncfusion.Maui.DataGrid
             if (cell != null && e.Status == GestureStatus.Started)
             {
                 CellLongPress?.Invoke(this, new DataGridCellLongPressEventArgs(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex), cell.RowData, cell.DataGridColumn));
+                ExecuteCommand(CellLongPressCommand, CellLongPressCommandParameter);
             }
 
             if (cell != null && cell.CellType != CellType.RowHeaderCell && e.Status == GestureStatus.Started)
@@ -1147,27 +1158,41 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Raises <see cref="CellExited"/> for the cell the pointer was over and
-        /// <see cref="CellEntered"/> for the cell it is now over, when they differ.
+        /// Raises <see cref="CellExited"/>, naming the cell as it was entered, for the cell the pointer
+        /// was over and <see cref="CellEntered"/> for the cell it is now over, when they differ, and
+        /// runs their commands.
         /// </summary>
         private void OnPointerOverCell(DataColumnBase? cell)
         {
-            if (ReferenceEquals(cell, hoveredCell))
+            RowColumnIndex? index = cell == null ? null : new RowColumnIndex(cell.RowIndex, cell.ColumnIndex);
+            if (index == hoveredCell?.RowColumnIndex)
             {
                 return;
             }
 
             if (hoveredCell != null)
             {
-                CellExited?.Invoke(this, new DataGridCellExitedEventArgs(new RowColumnIndex(hoveredCell.RowIndex, hoveredCell.ColumnIndex), hoveredCell.RowData, hoveredCell.DataGridColumn));
+                CellExited?.Invoke(this, new DataGridCellExitedEventArgs(hoveredCell.RowColumnIndex, hoveredCell.RowData, hoveredCell.Column));
+                ExecuteCommand(CellExitedCommand, CellExitedCommandParameter);
             }
 
-            if (cell != null)
+            hoveredCell = cell == null ? null : new DataGridCellEnteredEventArgs(index!.Value, cell.RowData, cell.DataGridColumn);
+            if (hoveredCell != null)
             {
-                CellEntered?.Invoke(this, new DataGridCellEnteredEventArgs(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex), cell.RowData, cell.DataGridColumn));
+                CellEntered?.Invoke(this, hoveredCell);
+                ExecuteCommand(CellEnteredCommand, CellEnteredCommandParameter);
             }
+        }
 
-            hoveredCell = cell;
+        /// <summary>
+        /// Runs a cell command with its parameter, when it is set and can run.
+        /// </summary>
+        private static void ExecuteCommand(System.Windows.Input.ICommand? command, object? parameter)
+        {
+            if (command != null && command.CanExecute(parameter))
+            {
+                command.Execute(parameter);
+            }
         }
 
         /// <summary>
