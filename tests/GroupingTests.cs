@@ -136,4 +136,52 @@ public class GroupingTests
         Assert.Equal(new[] { "collapsed Beverages", "collapsed Condiments", "collapsed Beverages", "collapsed Seafood", "collapsed Exotic", "expanded Exotic",
             "expanded Beverages", "expanded Condiments", "expanded Beverages", "expanded Seafood" }, events);
     }
+
+    [Fact]
+    public void UngroupingDropsTheGroupSortSoLaterSortsWork()
+    {
+        var grid = CreateGrid();
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        grid.GroupColumnDescriptions.RemoveAt(0);
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price" });
+        Assert.Equal(new[] { "Konbu", "Syrup", "Chai", "Chang" }, Shown(grid));
+
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Supplier" });
+        grid.GroupColumnDescriptions.Clear();
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Name" });
+        Assert.Equal(new[] { "Price", "Name" }, grid.SortColumnDescriptions.Select(s => s.ColumnName));
+        Assert.Equal(new[] { "Konbu", "Syrup", "Chai", "Chang" }, Shown(grid));
+    }
+
+    [Fact]
+    public void GroupsComeInTheOrderOfTheirColumnSortAfterOtherSorts()
+    {
+        var grid = CreateGrid();
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price" });
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        Assert.Equal(new[] { "Category: Beverages - 2 Items", "Chai", "Chang", "Category: Condiments - 1 Items", "Syrup", "Category: Seafood - 1 Items", "Konbu" }, Shown(grid));
+    }
+
+    [Fact]
+    public void GroupsInsideAClosedGroupChangeStateWithoutChangingRows()
+    {
+        var grid = CreateGrid();
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Supplier" });
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        grid.Layout();
+        var exotic = grid.View!.TopLevelGroup!.Groups![0];
+        var closed = new[] { "Supplier: Exotic - 2 Items", "Supplier: Tokyo - 2 Items", "Category: Beverages - 1 Items", "Chang", "Category: Seafood - 1 Items", "Konbu" };
+
+        grid.CollapseGroup(exotic);
+        grid.CollapseGroup(exotic.Groups![0]);
+        Assert.Equal(closed, Shown(grid));
+        grid.ExpandGroup(exotic);
+        Assert.Equal(new[] { "Supplier: Exotic - 2 Items", "Category: Beverages - 1 Items", "Category: Condiments - 1 Items", "Syrup" }, Shown(grid).Take(4));
+
+        grid.CollapseGroup(exotic);
+        grid.ExpandGroup(exotic.Groups[0]);
+        Assert.Equal(closed, Shown(grid));
+        grid.ExpandGroup(exotic);
+        Assert.Equal(10, Shown(grid).Count);
+    }
 }

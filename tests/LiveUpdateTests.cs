@@ -117,4 +117,20 @@ public class LiveUpdateTests
         Assert.DoesNotContain(grid.Layout(800, 400).Rows(), row => row.RowData == orders[14]);
         Assert.Equal("220", grid.Rows()[^1].Texts()[2]);
     }
+
+    [Fact]
+    public void RemovingOneOfTwoEqualRecordsRemovesThatObject()
+    {
+        var products = new ObservableCollection<Product>(GridHost.Products());
+        var first = products[0];
+        products.Insert(1, first with { });
+        var grid = GridHost.Create();
+        grid.SelectionMode = DataGridSelectionMode.Single;
+        grid.ItemsSource = products;
+        grid.Tap(50, 55 + 20);
+
+        products.RemoveAt(1);
+        Assert.Same(first, grid.Layout().Rows()[1].RowData);
+        Assert.Same(first, grid.SelectedRow);
+    }
 }

@@ -119,4 +119,34 @@ public class SortingTests
         Assert.Equal(new[] { "Konbu", "Aniseed Syrup", "Chang", "Tofu", "Chai" }, grid.FirstTexts());
         Assert.False(grid.View!.IsInDeferRefresh);
     }
+
+    [Fact]
+    public void SortingAndGroupingGoOnAfterARejectedDuplicate()
+    {
+        var grid = GridHost.Create();
+        grid.SortingMode = DataGridSortingMode.Multiple;
+        grid.ItemsSource = GroupingTests.Items();
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Category" });
+        var duplicate = new SortColumnDescription { ColumnName = "Category", SortDirection = ListSortDirection.Descending };
+        Assert.Throws<InvalidOperationException>(() => grid.SortColumnDescriptions.Add(duplicate));
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price" });
+        grid.SortColumnDescriptions.Remove(duplicate);
+        Assert.Equal(new[] { "Chai", "Chang", "Syrup", "Konbu" }, grid.FirstTexts());
+
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Supplier" });
+        var group = new GroupColumnDescription { ColumnName = "Supplier" };
+        Assert.Throws<InvalidOperationException>(() => grid.GroupColumnDescriptions.Add(group));
+        grid.GroupColumnDescriptions.Remove(group);
+        Assert.Equal(2, grid.Layout().Rows().Count(row => row.RowType == RowType.CaptionCoveredRow));
+    }
+
+    [Fact]
+    public void ReplacingASortDescriptionSortsByTheNewOne()
+    {
+        var grid = CreateGrid();
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price" });
+        grid.SortColumnDescriptions[0] = new SortColumnDescription { ColumnName = "Price", SortDirection = ListSortDirection.Descending };
+        Assert.Equal(new[] { "Chai", "Tofu", "Chang", "Aniseed Syrup", "Konbu" }, grid.FirstTexts());
+        Assert.False(grid.View!.IsInDeferRefresh);
+    }
 }

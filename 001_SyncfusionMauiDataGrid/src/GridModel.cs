@@ -591,8 +591,10 @@ namespace Syncfusion.Maui.DataGrid
 							if (this.DataGrid.GroupColumnDescriptions.Count(cols => cols.ColumnName == column!.ColumnName) > 1)
 							{
 								// The new column is already in the collection when this throws, so
-								// a duplicate makes the count 2. The deferral and the suspension
-								// end first, so the grid goes on grouping after the throw.
+								// a duplicate makes the count 2. The duplicate is taken out and the
+								// deferral and the suspension end first, so the grid goes on
+								// grouping after the throw.
+								this.DataGrid.GroupColumnDescriptions.Remove(column);
 								((ISupportInitialize)this.View).EndInit();
 								this.Resume();
 								this.isGroupColumnChanged = false;
@@ -676,6 +678,9 @@ namespace Syncfusion.Maui.DataGrid
 						{
 							this.View.SortDescriptions.Remove(sortDescription);
 						}
+
+						// The grid's sort list drops the column too, so it agrees with the view.
+						this.DataGrid!.SortColumnDescriptions.Remove(this.DataGrid.SortColumnDescriptions[column!.ColumnName!]);
 					}
 
 					isColumnChanged = true;
@@ -694,6 +699,12 @@ namespace Syncfusion.Maui.DataGrid
 					foreach (var sortDescOption in sortDescList)
 					{
 						this.View.SortDescriptions.Add(sortDescOption);
+					}
+
+					// The grid's sort list drops the grouped columns too, so it agrees with the view.
+					foreach (var sortColumn in this.DataGrid!.SortColumnDescriptions.Where(desc => groupedColumns.Contains(desc.ColumnName)).ToList())
+					{
+						this.DataGrid.SortColumnDescriptions.Remove(sortColumn);
 					}
 
 					isColumnChanged = true;
@@ -801,6 +812,13 @@ namespace Syncfusion.Maui.DataGrid
 					// The start index is resolved after the view expands the group. The caption
 					// row at this index is redrawn, so its expand indicator matches the new state.
 					int rowIndex = GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group);
+					// A group inside a collapsed group has no rows; its state shows when its parent expands.
+					if (rowIndex < 0)
+					{
+						this.DataGrid.RaiseGroupExpandedEvent(new DataGridColumnGroupChangedEventArgs(this.DataGrid) { Group = group });
+						return group.IsExpanded;
+					}
+
 					var rowInfo = this.DataGrid.RowGenerator.Items.Find(o => o.RowIndex == rowIndex);
 					if (rowInfo != null)
 					{
@@ -861,6 +879,13 @@ namespace Syncfusion.Maui.DataGrid
 					topLevelGroup.ComputeCount(group, ref childRowcount);
 					var startingIndex = GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group) + 1;
 					topLevelGroup.CollapseGroup(group);
+					// A group inside a collapsed group has no rows; its state shows when its parent expands.
+					if (startingIndex == 0)
+					{
+						this.DataGrid.RaiseGroupCollapsedEvent(new DataGridColumnGroupChangedEventArgs(this.DataGrid) { Group = group });
+						return !group.IsExpanded;
+					}
+
 					int rowIndex = GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group);
 					var rowInfo = this.DataGrid.RowGenerator.Items.Find(o => o.RowIndex == rowIndex);
 					if (rowInfo != null)
@@ -1178,11 +1203,15 @@ namespace Syncfusion.Maui.DataGrid
 						foreach (SortColumnDescription newItem in e.NewItems)
 						{
 							// The new item is already in the list, so a count above 1 means the
-							// same column was added twice. The deferral begun above is ended
-							// first, so the view goes on sorting after the throw.
+							// same column was added twice. The deferral begun above is ended and
+							// the duplicate taken out of the list first, so the view goes on
+							// sorting after the throw.
 							if (this.DataGrid.SortColumnDescriptions.Count(col => col.ColumnName == newItem.ColumnName) > 1)
 							{
 								this.IsSortColumnChanged = false;
+								this.Suspend();
+								this.DataGrid.SortColumnDescriptions.Remove(newItem);
+								this.Resume();
 								if (!isDeferRefreshBegin)
 								{
 									((ISupportInitialize)this.View).EndInit();
@@ -1233,7 +1262,8 @@ namespace Syncfusion.Maui.DataGrid
 				case NotifyCollectionChangedAction.Replace:
 					SortColumnDescription? oldItem = e.OldItems?[0] as SortColumnDescription;
 					SortColumnDescription? replaceItem = e.NewItems?[0] as SortColumnDescription;
-					if (this.View.SortDescriptions!.Any(col => col.PropertyName == replaceItem?.ColumnName)) return;
+					// A column sorted at another place is refused; the deferral still ends below.
+					if (this.View.SortDescriptions!.Any(col => col.PropertyName == replaceItem?.ColumnName && col.PropertyName != oldItem?.ColumnName)) break;
 					var sortDesc = this.View.SortDescriptions.FirstOrDefault(s => s.PropertyName == oldItem?.ColumnName);
 					if (sortDesc != null && replaceItem != null)
 					{

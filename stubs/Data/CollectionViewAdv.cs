@@ -428,7 +428,7 @@ namespace Syncfusion.Maui.Data
             {
                 groups = groups.OrderBy(g => g.Key, Comparer<object>.Create((x, y) => description.Comparer.Compare(x!, y!))).ToList();
             }
-            else if (SortDescriptions.FirstOrDefault(s => s.PropertyName == description.PropertyName) is SortDescription sort && (description.KeySelector != null || description.Converter != null))
+            else if (SortDescriptions.FirstOrDefault(s => s.PropertyName == description.PropertyName) is SortDescription sort)
             {
                 var comparer = GetComparer(description.PropertyName);
                 groups = (sort.Direction == ListSortDirection.Descending ? groups.OrderByDescending(g => g.Key, comparer) : groups.OrderBy(g => g.Key, comparer)).ToList();
@@ -523,7 +523,9 @@ namespace Syncfusion.Maui.Data
             {
                 foreach (var item in e.OldItems)
                 {
-                    int index = Records.FindIndex(r => ReferenceEquals(r.Data, item) || Equals(r.Data, item));
+                    // The removed object itself first, so of records equal by value the removed one goes.
+                    int index = Records.FindIndex(r => ReferenceEquals(r.Data, item));
+                    index = index >= 0 ? index : Records.FindIndex(r => Equals(r.Data, item));
                     if (index >= 0)
                     {
                         var record = Records[index];
@@ -579,7 +581,7 @@ namespace Syncfusion.Maui.Data
             }
             else
             {
-                var record = Records.FirstOrDefault(r => ReferenceEquals(r.Data, item) || Equals(r.Data, item));
+                var record = Records.FirstOrDefault(r => ReferenceEquals(r.Data, item)) ?? Records.FirstOrDefault(r => Equals(r.Data, item));
                 if (record != null)
                 {
                     ReleaseRecord(record);
