@@ -222,4 +222,42 @@ public class EditingTests
         Assert.Equal("Assam", others[0].Name);
         Assert.Equal(0, grid.UndoRedoController.UndoCount);
     }
+
+    [Fact]
+    public void ANewItemsSourceEndsTheEditAndDropsTheOldRecordsFromTheSelection()
+    {
+        var (grid, lines) = CreateGrid();
+        grid.SelectionMode = DataGridSelectionMode.Single;
+        DoubleTap(grid, 2, 0);
+        ((Entry)Cell(grid, 2, 0).Content!).Text = "Kai";
+        var others = new List<Line> { new("N1", 5, 0, 1), new("N2", 6, 0, 1) };
+        grid.ItemsSource = others;
+
+        Assert.Equal("Kai", lines[1].Name);
+        Assert.Empty((System.Collections.IList)grid.SelectedRows);
+        Assert.Equal((null, -1, null), (grid.SelectedRow, grid.SelectedIndex, grid.CurrentRow));
+        Assert.Equal(0, grid.UndoRedoController.UndoCount);
+        Assert.IsNotType<Entry>(Cell(grid, 2, 0).Content);
+        grid.Key(KeyboardKey.Z, ctrl: true);
+        Assert.Equal(("N1", "N2"), (others[0].Name, others[1].Name));
+    }
+
+    [Fact]
+    public void ScrollingNeverPutsTheEditorOnAnotherRecord()
+    {
+        var (grid, _) = CreateGrid();
+        var lines = Enumerable.Range(1, 30).Select(i => new Line("E" + i, i, 0, 1)).ToList();
+        grid.ItemsSource = lines;
+        DoubleTap(grid, 2, 0);
+        ((Entry)Cell(grid, 2, 0).Content!).Text = "Zed";
+        grid.scroller.SetScrolledPosition(0, 15 * 47);
+        Assert.IsNotType<Entry>(Cell(grid, 17, 0).Content);
+
+        grid.Tap(50, 55 + 4 * 47 + 20);
+        Assert.Equal(20, grid.CurrentCell.RowIndex);
+        Assert.Equal("Zed", lines[1].Name);
+        grid.Key(KeyboardKey.Home, ctrl: true);
+        Assert.Equal("Zed", Cell(grid, 2, 0).DataColumn.FormattedCellValue);
+        Assert.DoesNotContain(grid.Rows(), row => row.IsEditing);
+    }
 }

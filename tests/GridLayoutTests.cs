@@ -208,6 +208,7 @@ public class GridLayoutTests
         var multi = new MultiBinding { Bindings = { new Binding("Name"), new Binding("Missing"), new Binding("Price") } };
         grid.Columns.Add(new DataGridTextColumn { MappingName = "Name", DisplayBinding = multi, LoadUIView = true });
         grid.ItemsSource = products;
+        grid.SelectionMode = DataGridSelectionMode.Single;
         grid.SelectedRow = products[1];
 
         var rows = grid.Layout().Rows();

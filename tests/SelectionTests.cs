@@ -159,6 +159,51 @@ public class SelectionTests
     }
 
     [Fact]
+    public void SelectionSetFromCodeKeepsToTheSelectionMode()
+    {
+        var single = CreateGrid(DataGridSelectionMode.Single);
+        var records = (IList)single.ItemsSource!;
+        single.SelectedRows = new ObservableCollection<object> { records[0]!, records[1]!, records[2]! };
+        Assert.Equal(new object?[] { 1 }, Ids(single));
+        Assert.Single(single.Layout().Rows(), row => row.RowElement.Background == single.DefaultStyle.SelectionBackground);
+
+        var none = CreateGrid(DataGridSelectionMode.None);
+        records = (IList)none.ItemsSource!;
+        none.SelectedIndex = 1;
+        Assert.Empty(Ids(none));
+        none.SelectedRows = new ObservableCollection<object> { records[0]!, records[3]! };
+        Assert.Empty(Ids(none));
+        Assert.DoesNotContain(none.Layout().Rows(), row => row.RowElement.Background == none.DefaultStyle.SelectionBackground);
+    }
+
+    [Fact]
+    public void TheRowOfARecordSelectedFromCodeBecomesCurrent()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single);
+        var records = (IList)grid.ItemsSource!;
+        grid.SelectedIndex = 2;
+        Assert.Same(records[2], grid.CurrentRow);
+        grid.Key(KeyboardKey.End);
+        Assert.Equal(new object?[] { 3 }, Ids(grid));
+        Assert.Equal(new RowColumnIndex(3, 1), grid.CurrentCell);
+    }
+
+    [Fact]
+    public void SelectedRowsSetToAnArraySelectsItsRecordsAndLeavesTheArray()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Multiple);
+        var records = (IList)grid.ItemsSource!;
+        var array = new[] { records[0]!, records[2]! };
+        grid.SelectedRows = array;
+        Assert.Equal(new object?[] { 1, 3 }, Ids(grid));
+        Assert.Equal(new[] { records[0], records[2] }, array);
+
+        grid.Tap(50, RowY(2));
+        Assert.Equal(new object?[] { 1, 3, 2 }, Ids(grid));
+        Assert.Equal(new[] { records[0], records[2] }, array);
+    }
+
+    [Fact]
     public void KeysSelectTheRowTheyMoveToInSingleDeselectMode()
     {
         var grid = CreateGrid(DataGridSelectionMode.SingleDeselect, 10);

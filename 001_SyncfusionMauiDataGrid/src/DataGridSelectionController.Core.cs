@@ -3,10 +3,13 @@ namespace Syncfusion.Maui.DataGrid
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Collections.ObjectModel;
     using System.Collections.Specialized;
     using System.Linq;
     using Microsoft.Maui.Controls;
     using Syncfusion.Maui.Core.Internals;
+    using Syncfusion.Maui.Data;
+    using Syncfusion.Maui.DataGrid.Helper;
     using Syncfusion.Maui.GridCommon.ScrollAxis;
 
     /// <summary>
@@ -42,6 +45,12 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private bool isUpdatingSelectedRow;
 
+        /// <summary>
+        /// The grid's own collection of the selected records: the default <see cref="SfDataGrid.SelectedRows"/>,
+        /// or the one that takes the place of a collection the host set, so the host's collection is left as it was.
+        /// </summary>
+        private IList ownSelectedRows;
+
         #endregion
 
         #region Constructor
@@ -53,6 +62,7 @@ namespace Syncfusion.Maui.DataGrid
         protected DataGridSelectionController(SfDataGrid dataGrid)
         {
             DataGrid = dataGrid;
+            ownSelectedRows = (IList)dataGrid.SelectedRows;
         }
 
         #endregion
@@ -186,9 +196,12 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Makes the records set from code through <see cref="SfDataGrid.SelectedRow"/>,
         /// <see cref="SfDataGrid.SelectedRows"/> or <see cref="SfDataGrid.SelectedIndex"/> the
-        /// selection; records the view does not hold are left out, and null clears the selection.
+        /// selection, in the grid's own collection, as far as the selection mode allows: none
+        /// in none mode, the first in single and single deselect mode. Records the view does not
+        /// hold are left out, and null clears the selection. Unless <paramref name="canMoveCurrentRow"/>
+        /// is false, the row of the last selected record becomes current, as on a tap.
         /// </summary>
-        internal void SelectRecords(IEnumerable? records)
+        internal void SelectRecords(IEnumerable? records, bool canMoveCurrentRow = true)
         {
             var grid = DataGrid;
             if (grid?.View == null || isUpdatingSelectedRow)
@@ -197,10 +210,28 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             var inView = grid.View.Records.Select(record => record.Data).ToHashSet(ReferenceEqualityComparer.Instance);
-            var selection = records?.Cast<object>().Where(inView.Contains).ToList() ?? new List<object>();
-            SelectedRows.Clear();
-            selection.ForEach(record => SelectedRows.Add(record));
+            int count = grid.SelectionMode switch
+            {
+                DataGridSelectionMode.None => 0,
+                DataGridSelectionMode.Single or DataGridSelectionMode.SingleDeselect => 1,
+                _ => int.MaxValue,
+            };
+            var selection = records?.Cast<object>().Where(inView.Contains).Take(count).ToList() ?? new List<object>();
+            if (!ReferenceEquals(grid.SelectedRows, ownSelectedRows))
+            {
+                ownSelectedRows = new ObservableCollection<object>();
+                isUpdatingSelectedRow = true;
+                grid.SelectedRows = ownSelectedRows;
+                isUpdatingSelectedRow = false;
+            }
+
+            ownSelectedRows.Clear();
+            selection.ForEach(record => ownSelectedRows.Add(record));
             UpdateSelectedRow();
+            if (canMoveCurrentRow && selection.Count > 0 && GetRowIndex(selection[^1]) is int rowIndex and >= 0)
+            {
+                SetCurrentRow(rowIndex);
+            }
         }
 
         /// <summary>
@@ -213,7 +244,7 @@ namespace Syncfusion.Maui.DataGrid
             var grid = DataGrid;
             if (grid?.View != null && grid.SelectionMode is DataGridSelectionMode.Multiple or DataGridSelectionMode.Extended)
             {
-                SelectRecords(grid.AreAllRecordsSelected() ? null : grid.View.Records.Select(record => record.Data));
+                SelectRecords(grid.AreAllRecordsSelected() ? null : grid.View.Records.Select(record => record.Data), false);
             }
         }
 
@@ -370,6 +401,16 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
+        /// Gets the row line of a record the view shows, or -1 when it does not show it.
+        /// </summary>
+        internal int GetRowIndex(object record)
+        {
+            var elements = DataGrid?.View?.GetDisplayElements() ?? Array.Empty<NodeEntry>();
+            var index = elements.TakeWhile(element => !(element is RecordEntry entry && ReferenceEquals(entry.Data, record))).Count();
+            return index < elements.Count ? GridIndexResolver.ResolveToRowIndex(DataGrid!, index) : -1;
+        }
+
+        /// <summary>
         /// Sets <see cref="SfDataGrid.SelectedRow"/> and <see cref="SfDataGrid.SelectedIndex"/> to
         /// the last selected record, and lays the rows out anew, so their check boxes show it.
         /// </summary>
@@ -412,13 +453,19 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Drops from the selection the records that left the view; the selected row and index follow.
+        /// When the source is reset, as by a new items source, the current cell also follows its
+        /// record, or is cleared when the view does not hold it.
         /// </summary>
         internal void HandleCollectionChanged(NotifyCollectionChangedEventArgs e, CollectionChangedReason reason)
         {
-            if (reason == CollectionChangedReason.RecordCollectionChanged)
+            if (reason == CollectionChangedReason.SourceCollectionChanged && e.Action == NotifyCollectionChangedAction.Reset && DataGrid?.CurrentRow is object current)
             {
-                SelectRecords(SelectedRows);
+                var manager = DataGrid.CurrentCellManager;
+                var rowIndex = GetRowIndex(current);
+                manager.RowColumnIndex = rowIndex < 0 ? RowColumnIndex.Empty : new RowColumnIndex(rowIndex, manager.RowColumnIndex.ColumnIndex);
             }
+
+            SelectRecords(SelectedRows, false);
         }
     }
 }

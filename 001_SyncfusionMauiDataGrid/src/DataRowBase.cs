@@ -190,10 +190,16 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Sets the row aside, so it can stand on another line later.
+        /// Sets the row aside, so it can stand on another line later; an edit in the row is ended
+        /// first and commits to the row's record, so the editor never shows on another record.
         /// </summary>
         internal void Recycle()
         {
+            if (IsEditing)
+            {
+                DataGrid.EndEdit();
+            }
+
             RowIndex = -1;
             RowData = null;
             IsEnsured = false;

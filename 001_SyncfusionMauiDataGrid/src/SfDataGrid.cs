@@ -1223,13 +1223,15 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Makes a new view over the new items source, generates the columns, rebuilds the rows
-        /// and clears the edit history. A null or non-enumerable source leaves the grid without a
-        /// view and without records.
+        /// Ends the open edit on its record, makes a new view over the new items source, generates
+        /// the columns, rebuilds the rows and clears the edit history; the selection controller
+        /// then drops the records the new source does not hold. A null or non-enumerable source
+        /// leaves the grid without a view and without records.
         /// </summary>
         private static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var grid = (SfDataGrid)bindable;
+            grid.EndEdit();
             grid.UndoRedoController.ClearHistoryDueToGridChange();
             grid.GridModel!.UnWireEvents();
             grid.View?.Dispose();
@@ -1239,6 +1241,7 @@ namespace Syncfusion.Maui.DataGrid
             grid.GridModel.WireEvents();
             grid.GridModel.InitializeGrouping();
             grid.RefreshContainer();
+            (grid.SelectionController as DataGridRowSelectionController)?.HandleCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset), CollectionChangedReason.SourceCollectionChanged);
         }
 
         /// <summary>
