@@ -45,12 +45,6 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private bool isUpdatingSelectedRow;
 
-        /// <summary>
-        /// The grid's own collection of the selected records: the default <see cref="SfDataGrid.SelectedRows"/>,
-        /// or the one that takes the place of a collection the host set, so the host's collection is left as it was.
-        /// </summary>
-        private IList ownSelectedRows;
-
         #endregion
 
         #region Constructor
@@ -62,7 +56,6 @@ namespace Syncfusion.Maui.DataGrid
         protected DataGridSelectionController(SfDataGrid dataGrid)
         {
             DataGrid = dataGrid;
-            ownSelectedRows = (IList)dataGrid.SelectedRows;
         }
 
         #endregion
@@ -196,9 +189,10 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Makes the records set from code through <see cref="SfDataGrid.SelectedRow"/>,
         /// <see cref="SfDataGrid.SelectedRows"/> or <see cref="SfDataGrid.SelectedIndex"/> the
-        /// selection, in the grid's own collection, as far as the selection mode allows: none
+        /// selection, as far as the selection mode allows: none
         /// in none mode, the first in single and single deselect mode. Records the view does not
-        /// hold are left out, and null clears the selection. Unless <paramref name="canMoveCurrentRow"/>
+        /// hold are left out, and null clears the selection. A collection that cannot change, such
+        /// as an array, is left as it was: a new collection of the grid's takes its place. Unless <paramref name="canMoveCurrentRow"/>
         /// is false, the row of the last selected record becomes current, as on a tap.
         /// </summary>
         internal void SelectRecords(IEnumerable? records, bool canMoveCurrentRow = true)
@@ -217,16 +211,14 @@ namespace Syncfusion.Maui.DataGrid
                 _ => int.MaxValue,
             };
             var selection = records?.Cast<object>().Where(inView.Contains).Take(count).ToList() ?? new List<object>();
-            if (!ReferenceEquals(grid.SelectedRows, ownSelectedRows))
+            var selectedRows = SelectedRows;
+            if (selectedRows.IsFixedSize || selectedRows.IsReadOnly)
             {
-                ownSelectedRows = new ObservableCollection<object>();
-                isUpdatingSelectedRow = true;
-                grid.SelectedRows = ownSelectedRows;
-                isUpdatingSelectedRow = false;
+                grid.SelectedRows = selectedRows = new ObservableCollection<object>();
             }
 
-            ownSelectedRows.Clear();
-            selection.ForEach(record => ownSelectedRows.Add(record));
+            selectedRows.Clear();
+            selection.ForEach(record => selectedRows.Add(record));
             UpdateSelectedRow();
             if (canMoveCurrentRow && selection.Count > 0 && GetRowIndex(selection[^1]) is int rowIndex and >= 0)
             {
