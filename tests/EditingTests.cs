@@ -260,4 +260,21 @@ public class EditingTests
         Assert.Equal("Zed", Cell(grid, 2, 0).DataColumn.FormattedCellValue);
         Assert.DoesNotContain(grid.Rows(), row => row.IsEditing);
     }
+
+    [Fact]
+    public void ACellInEditScrolledSidewaysOutOfViewCommitsAndOpensAgain()
+    {
+        var (grid, lines) = CreateGrid();
+        grid.DefaultColumnWidth = 300;
+        DoubleTap(grid, 2, 0);
+        ((Entry)Cell(grid, 2, 0).Content!).Text = "Hoz";
+        grid.scroller.SetScrolledPosition(350, 0);
+        Assert.Equal("Condiments", Cell(grid, 2, 3).DataColumn.FormattedCellValue);
+        Assert.IsNotType<Entry>(Cell(grid, 2, 3).Content);
+        Assert.Equal("Hoz", lines[1].Name);
+
+        grid.scroller.SetScrolledPosition(0, 0);
+        DoubleTap(grid, 2, 0);
+        Assert.IsType<Entry>(Cell(grid, 2, 0).Content);
+    }
 }

@@ -302,4 +302,90 @@ public class SelectionTests
 
         Assert.Equal(new[] { "entered RowColumnIndex(1, 0) 1 Id", "exited RowColumnIndex(1, 0) 1 Id", "entered RowColumnIndex(6, 0) 6 Id" }, events);
     }
+
+    [Fact]
+    public void ARightTapSelectsItsRecordWhenAllowed()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single);
+        var rightTap = grid.GestureRecognizers.OfType<TapGestureRecognizer>().Single(tap => tap.Buttons == ButtonsMask.Secondary);
+        void RightTap(int rowIndex) => typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
+            .Invoke(rightTap, new object?[] { grid, (Func<IElement?, Point?>)(_ => new Point(150, RowY(rowIndex))) });
+        grid.Tap(150, RowY(2));
+        RightTap(4);
+        Assert.Equal(new object?[] { 4 }, Ids(grid));
+
+        grid.AllowSelectionOnSecondaryTap = false;
+        RightTap(3);
+        Assert.Equal(new object?[] { 4 }, Ids(grid));
+    }
+
+    [Fact]
+    public void ChangingTheSelectionModeKeepsTheSelectionToIt()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Multiple);
+        grid.Tap(100, RowY(1));
+        grid.Tap(100, RowY(3));
+        grid.Tap(100, RowY(5));
+        grid.SelectionMode = DataGridSelectionMode.Single;
+        Assert.Equal(new object?[] { 1 }, Ids(grid));
+        Assert.Equal(0, grid.SelectedIndex);
+
+        grid.SelectionMode = DataGridSelectionMode.None;
+        Assert.Empty(Ids(grid));
+        Assert.Null(grid.SelectedRow);
+        Assert.NotEqual(grid.DefaultStyle.SelectionBackground, grid.Layout().Rows()[1].RowElement.Background);
+    }
+
+    [Fact]
+    public void ANullItemsSourceEmptiesTheSelection()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single);
+        grid.Tap(100, RowY(2));
+        grid.ItemsSource = null;
+        Assert.Empty(Ids(grid));
+        Assert.Null(grid.SelectedRow);
+        Assert.Equal(-1, grid.SelectedIndex);
+    }
+
+    public class Picks : System.ComponentModel.INotifyPropertyChanged
+    {
+        private ObservableCollection<object>? selected;
+
+        public event System.ComponentModel.PropertyChangedEventHandler? PropertyChanged;
+
+        public ObservableCollection<object>? Selected
+        {
+            get => selected;
+            set
+            {
+                selected = value;
+                PropertyChanged?.Invoke(this, new(nameof(Selected)));
+            }
+        }
+    }
+
+    [Fact]
+    public void ABoundSelectedRowsKeepsItsBindingAndIsFilledByTaps()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single);
+        var picks = new Picks();
+        grid.SetBinding(SfDataGrid.SelectedRowsProperty, new Binding(nameof(Picks.Selected), source: picks));
+        grid.Tap(100, RowY(2));
+        picks.Selected = new ObservableCollection<object>();
+        grid.Tap(100, RowY(3));
+        Assert.Equal(new object?[] { 3 }, picks.Selected.Select(r => (object?)((dynamic)r).Id));
+    }
+
+    [Fact]
+    public void ATapInThePaddingPicksNoCell()
+    {
+        var grid = CreateGrid(DataGridSelectionMode.Single, 20);
+        grid.Padding = 20;
+        var doubleTaps = 0;
+        grid.CellDoubleTapped += (s, e) => doubleTaps++;
+        grid.Tap(170, 590);
+        grid.Tap(170, 590);
+        Assert.Empty(Ids(grid));
+        Assert.Equal(0, doubleTaps);
+    }
 }

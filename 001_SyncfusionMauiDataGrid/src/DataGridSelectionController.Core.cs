@@ -191,19 +191,20 @@ namespace Syncfusion.Maui.DataGrid
         /// <see cref="SfDataGrid.SelectedRows"/> or <see cref="SfDataGrid.SelectedIndex"/> the
         /// selection, as far as the selection mode allows: none
         /// in none mode, the first in single and single deselect mode. Records the view does not
-        /// hold are left out, and null clears the selection. A collection that cannot change, such
-        /// as an array, is left as it was: a new collection of the grid's takes its place. Unless <paramref name="canMoveCurrentRow"/>
+        /// hold are left out, as are all records when there is no view, and null clears the selection.
+        /// A collection that cannot change, such as an array, is left as it was: a new collection
+        /// of the grid's takes its place, keeping a binding of <see cref="SfDataGrid.SelectedRows"/>. Unless <paramref name="canMoveCurrentRow"/>
         /// is false, the row of the last selected record becomes current, as on a tap.
         /// </summary>
         internal void SelectRecords(IEnumerable? records, bool canMoveCurrentRow = true)
         {
             var grid = DataGrid;
-            if (grid?.View == null || isUpdatingSelectedRow)
+            if (grid == null || isUpdatingSelectedRow)
             {
                 return;
             }
 
-            var inView = grid.View.Records.Select(record => record.Data).ToHashSet(ReferenceEqualityComparer.Instance);
+            var inView = (grid.View?.Records.Select(record => record.Data) ?? Enumerable.Empty<object>()).ToHashSet(ReferenceEqualityComparer.Instance);
             int count = grid.SelectionMode switch
             {
                 DataGridSelectionMode.None => 0,
@@ -214,7 +215,7 @@ namespace Syncfusion.Maui.DataGrid
             var selectedRows = SelectedRows;
             if (selectedRows.IsFixedSize || selectedRows.IsReadOnly)
             {
-                grid.SelectedRows = selectedRows = new ObservableCollection<object>();
+                ((IElementController)grid).SetValueFromRenderer(SfDataGrid.SelectedRowsProperty, selectedRows = new ObservableCollection<object>());
             }
 
             selectedRows.Clear();

@@ -110,7 +110,8 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Makes the row's cells match the column lines in view: cells of lines that left the
         /// view are set aside, and each line in view gets a cell showing the row's data. A cell in
-        /// edit keeps its editor while its line stays in view.
+        /// edit keeps its editor while its line stays in view; when it leaves, the edit ends and
+        /// commits to the row's record.
         /// </summary>
         internal void EnsureColumns(IReadOnlyList<VisibleLineInfo> columnLines)
         {
@@ -119,6 +120,11 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (column.ColumnIndex >= 0 && ((!IsEnsured && !column.IsEditing) || !plan.Any(cell => cell.ColumnIndex == column.ColumnIndex)))
                 {
+                    if (column.IsEditing)
+                    {
+                        DataGrid.EndEdit();
+                    }
+
                     column.ColumnIndex = -1;
                     column.ColumnElement.IsVisible = false;
                 }

@@ -104,6 +104,11 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (e.GetPosition(this) is Point point && GetCellAtPoint(point) is DataColumnBase cell)
                 {
+                    if (AllowSelectionOnSecondaryTap && cell.DataRow.RowType == RowType.DefaultRow && cell.CellType == CellType.DefaultCell)
+                    {
+                        SelectionController?.HandleTap(new RowColumnIndex(cell.RowIndex, cell.ColumnIndex));
+                    }
+
                     ExecuteCommand(CellRightTappedCommand, CellRightTappedCommandParameter);
                     ShowContextMenu(cell, point);
                 }
@@ -1149,10 +1154,16 @@ namespace Syncfusion.Maui.DataGrid
         }
 
         /// <summary>
-        /// Gets the realised cell at a point of the grid, or null when there is none.
+        /// Gets the realised cell at a point of the grid, or null when there is none, as outside
+        /// the scroll view of the rows.
         /// </summary>
         private DataColumnBase? GetCellAtPoint(Point point)
         {
+            if (!scroller.Frame.Contains(point))
+            {
+                return null;
+            }
+
             var rowLine = VisualContainer.ScrollRows.GetVisibleLineAtPoint(point.Y - scroller.Frame.Y);
             var columnLine = VisualContainer.ScrollColumns.GetVisibleLineAtPoint(point.X - scroller.Frame.X);
             if (rowLine == null || columnLine == null)
@@ -1810,9 +1821,15 @@ namespace Syncfusion.Maui.DataGrid
             ((SfDataGrid)bindable).SelectionController?.SelectRecords(newValue as IEnumerable);
 
         /// <summary>
-        /// Refreshes the laid-out grid when <see cref="SelectionMode"/> changes.
+        /// Keeps the selection to the new <see cref="SelectionMode"/>, as a selection set from code,
+        /// and refreshes the laid-out grid.
         /// </summary>
-        private static void OnSelectionModeChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnSelectionModeChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var grid = (SfDataGrid)bindable;
+            grid.SelectionController?.SelectRecords(grid.SelectedRows as IEnumerable, false);
+            RefreshLayout(bindable);
+        }
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="SelectionUnit"/> changes.
