@@ -154,6 +154,17 @@ public class GroupingTests
     }
 
     [Fact]
+    public void RemovingAGroupOnTheViewDropsItsSortFromTheGridsList()
+    {
+        var grid = CreateGrid();
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        grid.View!.GroupDescriptions.RemoveAt(0);
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price" });
+        Assert.Equal(new[] { "Konbu", "Syrup", "Chai", "Chang" }, Shown(grid));
+        Assert.Equal("Price", grid.Rows()[0].VisibleColumns.Single(c => c.ColumnElement.SortDirection != null).DataGridColumn!.MappingName);
+    }
+
+    [Fact]
     public void GroupsComeInTheOrderOfTheirColumnSortAfterOtherSorts()
     {
         var grid = CreateGrid();

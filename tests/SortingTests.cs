@@ -149,4 +149,16 @@ public class SortingTests
         Assert.Equal(new[] { "Chai", "Tofu", "Chang", "Aniseed Syrup", "Konbu" }, grid.FirstTexts());
         Assert.False(grid.View!.IsInDeferRefresh);
     }
+
+    [Fact]
+    public void ARefusedReplaceLeavesTheSortListAsItWas()
+    {
+        var grid = CreateGrid(DataGridSortingMode.Multiple);
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Discount" });
+        grid.SortColumnDescriptions.Add(new SortColumnDescription { ColumnName = "Price" });
+        grid.SortColumnDescriptions[1] = new SortColumnDescription { ColumnName = "Discount", SortDirection = ListSortDirection.Descending };
+        Assert.Equal(new[] { "Discount", "Price" }, grid.SortColumnDescriptions.Select(s => s.ColumnName));
+        grid.SortColumnDescriptions.RemoveAt(1);
+        Assert.Equal(new[] { "Aniseed Syrup", "Tofu", "Chang", "Chai", "Konbu" }, grid.FirstTexts());
+    }
 }

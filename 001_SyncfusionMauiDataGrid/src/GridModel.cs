@@ -1262,8 +1262,15 @@ namespace Syncfusion.Maui.DataGrid
 				case NotifyCollectionChangedAction.Replace:
 					SortColumnDescription? oldItem = e.OldItems?[0] as SortColumnDescription;
 					SortColumnDescription? replaceItem = e.NewItems?[0] as SortColumnDescription;
-					// A column sorted at another place is refused; the deferral still ends below.
-					if (this.View.SortDescriptions!.Any(col => col.PropertyName == replaceItem?.ColumnName && col.PropertyName != oldItem?.ColumnName)) break;
+					// A column sorted at another place is refused and the old entry put back in the
+					// grid's list; the deferral still ends below.
+					if (this.View.SortDescriptions!.Any(col => col.PropertyName == replaceItem?.ColumnName && col.PropertyName != oldItem?.ColumnName))
+					{
+						this.Suspend();
+						this.DataGrid.SortColumnDescriptions[e.OldStartingIndex] = oldItem!;
+						this.Resume();
+						break;
+					}
 					var sortDesc = this.View.SortDescriptions.FirstOrDefault(s => s.PropertyName == oldItem?.ColumnName);
 					if (sortDesc != null && replaceItem != null)
 					{
@@ -1383,6 +1390,7 @@ namespace Syncfusion.Maui.DataGrid
 
 						if (sortDescription != null)
 							this.View.SortDescriptions.Remove(sortDescription);
+						this.DataGrid.SortColumnDescriptions.Remove(this.DataGrid.SortColumnDescriptions[column.ColumnName]);
 						isColumnChanged = true;
 					}
 
