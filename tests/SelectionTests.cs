@@ -23,6 +23,12 @@ public class SelectionTests
 
     private static List<object?> Ids(SfDataGrid grid) => ((IList)grid.SelectedRows).Cast<dynamic>().Select(r => (object?)r.Id).ToList();
 
+    /// <summary>Plays the platform: a secondary (right) tap at the middle of a row's second column.</summary>
+    private static void RightTap(SfDataGrid grid, int rowIndex) =>
+        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
+            .Invoke(grid.GestureRecognizers.OfType<TapGestureRecognizer>().Single(tap => tap.Buttons == ButtonsMask.Secondary),
+                new object?[] { grid, (Func<IElement?, Point?>)(_ => new Point(150, RowY(rowIndex))) });
+
     private static CheckBox? CheckBoxAt(SfDataGrid grid, int rowIndex) =>
         grid.Layout().Rows()[rowIndex].VisibleColumns.Single(c => c.ColumnIndex == 0).ColumnElement.Content as CheckBox;
 
@@ -280,9 +286,7 @@ public class SelectionTests
         touch.OnTouch(new PointerEventArgs(1, PointerActions.Entered, new Point(50, RowY(1))));
         touch.OnTouch(new PointerEventArgs(1, PointerActions.Moved, new Point(60, RowY(1))));
         touch.OnTouch(new PointerEventArgs(1, PointerActions.Exited, new Point(60, 600)));
-        var rightTap = grid.GestureRecognizers.OfType<TapGestureRecognizer>().Single(tap => tap.Buttons == ButtonsMask.Secondary);
-        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
-            .Invoke(rightTap, new object?[] { grid, (Func<IElement?, Point?>)(_ => new Point(150, RowY(2))) });
+        RightTap(grid, 2);
 
         Assert.Equal(new object?[] { "tapped", "tapped", "double", "long", "entered", "hovered", "exited", "right, no parameter" }, ran);
     }
@@ -307,15 +311,12 @@ public class SelectionTests
     public void ARightTapSelectsItsRecordWhenAllowed()
     {
         var grid = CreateGrid(DataGridSelectionMode.Single);
-        var rightTap = grid.GestureRecognizers.OfType<TapGestureRecognizer>().Single(tap => tap.Buttons == ButtonsMask.Secondary);
-        void RightTap(int rowIndex) => typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
-            .Invoke(rightTap, new object?[] { grid, (Func<IElement?, Point?>)(_ => new Point(150, RowY(rowIndex))) });
         grid.Tap(150, RowY(2));
-        RightTap(4);
+        RightTap(grid, 4);
         Assert.Equal(new object?[] { 4 }, Ids(grid));
 
         grid.AllowSelectionOnSecondaryTap = false;
-        RightTap(3);
+        RightTap(grid, 3);
         Assert.Equal(new object?[] { 4 }, Ids(grid));
     }
 
