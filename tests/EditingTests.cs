@@ -277,4 +277,21 @@ public class EditingTests
         DoubleTap(grid, 2, 0);
         Assert.IsType<Entry>(Cell(grid, 2, 0).Content);
     }
+
+    [Fact]
+    public void ADoubleTapAfterASidewaysScrollRaisesItsEventAndOpensTheEditor()
+    {
+        var (grid, _) = CreateGrid();
+        grid.DefaultColumnWidth = 300;
+        grid.SelectionMode = DataGridSelectionMode.Single;
+        var doubleTaps = 0;
+        grid.CellDoubleTapped += (s, e) => doubleTaps++;
+        grid.Layout().scroller.SetScrolledPosition(350, 0);
+        grid.Tap(50, 75);
+        grid.scroller.SetScrolledPosition(0, 0);
+        Thread.Sleep(600);
+        DoubleTap(grid, 2, 0);
+        Assert.Equal(1, doubleTaps);
+        Assert.IsType<Entry>(Cell(grid, 2, 0).Content);
+    }
 }

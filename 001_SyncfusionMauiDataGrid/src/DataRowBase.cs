@@ -109,16 +109,16 @@ namespace Syncfusion.Maui.DataGrid
 
         /// <summary>
         /// Makes the row's cells match the column lines in view: cells of lines that left the
-        /// view are set aside, and each line in view gets a cell showing the row's data. A cell in
-        /// edit keeps its editor while its line stays in view; when it leaves, the edit ends and
-        /// commits to the row's record.
+        /// view are set aside, and each line in view gets a cell showing the row's data. A cell stays
+        /// on its line while the line is in view, and one in edit keeps its editor; when the line
+        /// leaves, the edit ends and commits to the row's record.
         /// </summary>
         internal void EnsureColumns(IReadOnlyList<VisibleLineInfo> columnLines)
         {
             var plan = GetCellPlan(columnLines);
             foreach (var column in VisibleColumns)
             {
-                if (column.ColumnIndex >= 0 && ((!IsEnsured && !column.IsEditing) || !plan.Any(cell => cell.ColumnIndex == column.ColumnIndex)))
+                if (column.ColumnIndex >= 0 && !plan.Any(cell => cell.ColumnIndex == column.ColumnIndex))
                 {
                     if (column.IsEditing)
                     {
@@ -133,13 +133,13 @@ namespace Syncfusion.Maui.DataGrid
             foreach (var cell in plan)
             {
                 var dataColumn = VisibleColumns.FirstOrDefault(column => column.ColumnIndex == cell.ColumnIndex);
-                if (dataColumn != null)
+                if (dataColumn != null && (IsEnsured || dataColumn.IsEditing))
                 {
                     dataColumn.LastColumnIndex = cell.LastColumnIndex;
                     continue;
                 }
 
-                dataColumn = VisibleColumns.FirstOrDefault(column => column.ColumnIndex < 0);
+                dataColumn ??= VisibleColumns.FirstOrDefault(column => column.ColumnIndex < 0);
                 if (dataColumn == null)
                 {
                     dataColumn = new DataColumnBase(this);
