@@ -34,6 +34,14 @@ public class EditingTests
 
     public record Category(int Id, string Title);
 
+    private static DataGridComboBoxColumn CategoryColumn() => new DataGridComboBoxColumn
+    {
+        MappingName = "CategoryId",
+        ItemsSource = new[] { new Category(1, "Beverages"), new Category(2, "Condiments") },
+        ValueMemberPath = "Id",
+        DisplayMemberPath = "Title",
+    };
+
     private static (SfDataGrid Grid, List<Line> Lines) CreateGrid()
     {
         var lines = new List<Line> { new("Chai", 150, 0.25, 1), new("Chang", 20, 0.1, 2) };
@@ -43,13 +51,7 @@ public class EditingTests
         grid.Columns.Add(new DataGridTextColumn { MappingName = "Name" });
         grid.Columns.Add(new DataGridNumericColumn { MappingName = "Quantity", Format = "N0" });
         grid.Columns.Add(new DataGridPercentColumn { MappingName = "Discount" });
-        grid.Columns.Add(new DataGridComboBoxColumn
-        {
-            MappingName = "CategoryId",
-            ItemsSource = new[] { new Category(1, "Beverages"), new Category(2, "Condiments") },
-            ValueMemberPath = "Id",
-            DisplayMemberPath = "Title",
-        });
+        grid.Columns.Add(CategoryColumn());
         grid.ItemsSource = lines;
         grid.Layout();
         return (grid, lines);
@@ -119,6 +121,27 @@ public class EditingTests
         grid.UndoRedoController.Undo();
         grid.UndoRedoController.Undo();
         Assert.Equal((1, 0.1), (lines[0].CategoryId, lines[1].Discount));
+    }
+
+    public class Tag
+    {
+        public object? CategoryId { get; set; }
+    }
+
+    [Fact]
+    public void AComboBoxEditorWithAValueMemberPathCommitsTheMemberValue()
+    {
+        var tags = new List<Tag> { new() { CategoryId = 1 } };
+        var grid = GridHost.Create();
+        grid.AllowEditing = true;
+        grid.AutoGenerateColumnsMode = AutoGenerateColumnsMode.None;
+        grid.Columns.Add(CategoryColumn());
+        grid.ItemsSource = tags;
+
+        DoubleTap(grid, 1, 0);
+        Assert.IsType<SfComboBox>(Cell(grid, 1, 0).Content);
+        grid.EndEdit();
+        Assert.Equal(1, tags[0].CategoryId);
     }
 
     [Fact]

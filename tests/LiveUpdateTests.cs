@@ -105,6 +105,23 @@ public class LiveUpdateTests
     }
 
     [Fact]
+    public void AGroupThatGoesWithItsRecordTakesItsRowsAlong()
+    {
+        var orders = Orders();
+        orders.Add(new Order("Konbu", "Seafood", 6));
+        var grid = GridHost.Create();
+        grid.ShowRowHeader = true;
+        grid.AllowResizingRows = true;
+        grid.ItemsSource = orders;
+        grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Category" });
+        RowResizingTests.LongPressAndPan(grid.Layout(), new Point(15, 55 + 7 * 47 - 2), 20);
+
+        orders.RemoveAt(1);
+        var konbu = grid.Layout().Rows()[^1];
+        Assert.Equal(("Konbu", 67d), (konbu.Texts().First(t => t != null), konbu.RowElement.Frame.Height));
+    }
+
+    [Fact]
     public void ChangesOfRecordsOutOfViewRefreshTheSummaries()
     {
         var orders = new ObservableCollection<Order>(Enumerable.Range(0, 15).Select(i => new Order("Item" + i, "Beverages", 8)));

@@ -17,7 +17,7 @@ public class RowResizingTests
     }
 
     /// <summary>Plays the platform: a long press at a point, a pan down by a distance, and the release.</summary>
-    private static void LongPressAndPan(SfDataGrid grid, Point point, double totalY)
+    internal static void LongPressAndPan(SfDataGrid grid, Point point, double totalY)
     {
         var pan = (IPanGestureController)grid.GestureRecognizers.OfType<PanGestureRecognizer>().Single();
         ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(point, GestureStatus.Started));
@@ -84,5 +84,32 @@ public class RowResizingTests
         LongPressAndPan(grid, new Point(15, 10 + 55 + 2 * 47 - 3), 25);
         Assert.Equal(72, grid.Layout().Rows()[2].RowElement.Frame.Height);
         Assert.Equal(10 + 55 + 2 * 47 + 25, lines[^1]);
+    }
+
+    [Fact]
+    public void ARowScrolledOutOfViewDuringTheDragIsResizedOnRelease()
+    {
+        var grid = GridHost.Create();
+        grid.ShowRowHeader = true;
+        grid.AllowResizingRows = true;
+        grid.ItemsSource = GridHost.Products();
+        grid.Layout(800, 150);
+        var completed = new List<double>();
+        grid.RowResizing += (s, e) => { if (e.ResizingState == DataGridProgressState.Completed) completed.Add(e.NewValue); };
+
+        var pan = (IPanGestureController)grid.GestureRecognizers.OfType<PanGestureRecognizer>().Single();
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(new Point(15, 100), GestureStatus.Started));
+        pan.SendPanStarted(grid, 1);
+        pan.SendPan(grid, 0, 20, 1);
+        grid.scroller.SetScrolledPosition(0, 100);
+        grid.Layout(800, 150);
+        pan.SendPan(grid, 0, 30, 1);
+        pan.SendPanCompleted(grid, 1);
+        ((ILongPressListener)grid).OnLongPress(new LongPressEventArgs(new Point(15, 100), GestureStatus.Completed));
+
+        Assert.Equal(new[] { 67d }, completed);
+        Assert.False(grid.CanDrawRowResizingIndicator);
+        grid.scroller.SetScrolledPosition(0, 0);
+        Assert.Equal(67, grid.Layout(800, 150).Rows()[1].RowElement.Frame.Height);
     }
 }

@@ -110,4 +110,21 @@ public class SummaryAndUnboundRowTests
         Assert.Equal(5, grid.VisualContainer.RowCount);
         Assert.Equal(5, grid.Layout().Rows().Count);
     }
+
+    [Fact]
+    public void ATopSummaryGoesAboveTheRecordsAndLeavesTheirHeights()
+    {
+        var grid = CreateGrid();
+        grid.ShowRowHeader = true;
+        grid.AllowResizingRows = true;
+        RowResizingTests.LongPressAndPan(grid.Layout(), new Point(15, 100), 20);
+
+        grid.TableSummaryRows.Add(PriceSum(SummaryRowPosition.Top));
+        var rows = grid.Layout().Rows();
+        Assert.Equal((RowType.TableSummaryRow, 47d), (rows[1].RowType, rows[1].RowElement.Frame.Height));
+        Assert.Equal(("Chai", 67d), (rows[2].Texts().First(t => t != null), rows[2].RowElement.Frame.Height));
+
+        grid.TableSummaryRows.RemoveAt(0);
+        Assert.Equal(67, grid.Layout().Rows()[1].RowElement.Frame.Height);
+    }
 }

@@ -118,6 +118,16 @@ namespace Syncfusion.Maui.DataGrid
         internal void UpdateStyle(DataGridStyle newStyle)
         {
             this.style = newStyle;
+            if (this.Popup != null)
+            {
+                this.Popup.Background = newStyle.ContextMenuBackground;
+            }
+
+            if (this.menuScrollView != null)
+            {
+                this.menuScrollView.Background = newStyle.ContextMenuBackground;
+            }
+
             RecreateContextMenuContent();   // 🔑 This forces the list to redraw with new colors
         }
 
@@ -753,9 +763,9 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (menuItems != null)
                 {
-                    // A tapped "more" item goes here with the full menuItems list, which includes
-                    // items whose IsVisible is false. Its Command is not run on this path.
-                    ExpandToVerticalMenu(this.menuItems!);
+                    // The "more" item's own command frees the icons and expands to the visible
+                    // items only.
+                    item.Command?.Execute(item.CommandParameter ?? item);
                 }
                 return;
             }
@@ -785,30 +795,30 @@ namespace Syncfusion.Maui.DataGrid
             var isHorizontalLayout = this.menuStackLayout?.Orientation == StackOrientation.Horizontal;
             double totalWidth = 0;
 
+            // Every item has the icon column that CreateContextMenuLayout reserves: the widest
+            // icon, or the default width of 15 when no icon has a positive WidthRequest, plus 8.
+            var iconWidth = menuItemsList.Where(item => item.Icon != null).Select(item => item.Icon!.WidthRequest).DefaultIfEmpty(0).Max();
+            iconWidth = (iconWidth > 0 ? iconWidth : this.defaulIconCoulmnWidth) + 8;
+
             foreach (var item in menuItemsList)
             {
-                // When an icon has no positive WidthRequest, the default column width of 15 is
-                // used. This keeps the width estimate in step with the icon column that
-                // CreateContextMenuLayout reserves.
-                var iconWidth = item.Icon != null && item.Icon.WidthRequest > 0 ? item.Icon.WidthRequest : this.defaulIconCoulmnWidth;
-
                 double textWidth = 0;
                 double itemWidth = 0;
 
                 if (!string.IsNullOrEmpty(item.Text))
                 {
                     textWidth = TextMeasurer.CreateTextMeasurer().MeasureText(item.Text, 16, Microsoft.Maui.Controls.FontAttributes.None).Width;
-                    // An item with text is icon width + measured text + 24 horizontal padding + 6
-                    // column spacing + 12 extra side padding. For example, a 15-unit default icon
-                    // and 80-unit text give 137. The font size of 16 must match the label built in
-                    // BuildMenuItemView, or the popup will not fit its text.
+                    // An item with text is icon column + measured text + 24 horizontal padding + 6
+                    // column spacing + 12 extra side padding. For example, the default 23-unit
+                    // icon column and 80-unit text give 145. The font size of 16 must match the
+                    // label built in BuildMenuItemView, or the popup will not fit its text.
                     itemWidth = iconWidth + textWidth + this.padding.HorizontalThickness + this.columnSpacing + this.extraSidePadding;
                 }
                 else
                 {
                     // An item with no text, such as the phone "more" item, leaves out the text
-                    // width and horizontal padding. With the default icon width that is 15 + 6 +
-                    // 12 = 33.
+                    // width and horizontal padding. With the default icon column that is 23 + 6 +
+                    // 12 = 41.
                     itemWidth = iconWidth + this.columnSpacing + this.extraSidePadding;
                 }
 

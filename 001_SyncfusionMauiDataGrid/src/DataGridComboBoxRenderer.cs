@@ -110,15 +110,15 @@ namespace Syncfusion.Maui.DataGrid
             }
 
             object selectedItem = this.CurrentCellRendererElement.GetValue(Sf.SfComboBox.SelectedItemProperty);
-            // Both branches return the same property: SelectedItem while editing, the label text
-            // otherwise.
+            // While editing, a string item is the value itself and any other item gives its
+            // SelectedValue, the value at ValueMemberPath; otherwise the label text.
             if (selectedItem is string)
             {
                 return this.CurrentCellRendererElement.GetValue(this.IsInEditing ? Sf.SfComboBox.SelectedItemProperty : Label.TextProperty);
             }
             else
             {
-                return this.CurrentCellRendererElement.GetValue(this.IsInEditing ? Sf.SfComboBox.SelectedItemProperty : Label.TextProperty);
+                return this.CurrentCellRendererElement.GetValue(this.IsInEditing ? Sf.SfComboBox.SelectedValueProperty : Label.TextProperty);
             }
         }
 

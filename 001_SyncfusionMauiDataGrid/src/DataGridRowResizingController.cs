@@ -350,11 +350,13 @@ namespace Syncfusion.Maui.DataGrid
 
             // The visible line is looked up again on every pan update because the stored line can
             // go stale as rows are re-laid out; if the row has scrolled out of view, this update
-            // is skipped without cancelling the resize.
-            _resizingLine = _dataGrid.VisualContainer?.ScrollRows?.GetVisibleLineAtLineIndex(_resizingRowIndex);
+            // is skipped without cancelling the resize, and the stored line is kept for the end.
+            var line = _dataGrid.VisualContainer?.ScrollRows?.GetVisibleLineAtLineIndex(_resizingRowIndex);
 
-            if (_resizingLine == null)
+            if (line == null)
                 return;
+
+            _resizingLine = line;
 
             // Calculate the minimum allowed total Y (most negative value for minimum height)
             double minAllowedTotalY = -(_resizeStartHeight - MinimumRowHeight);

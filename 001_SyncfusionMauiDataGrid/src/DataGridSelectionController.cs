@@ -244,7 +244,7 @@ namespace Syncfusion.Maui.DataGrid
                         this.DataGrid.CurrentCellManager.ScrollInViewFromLeft(columnIndex);
                         if (isShiftKeyPressed && !this.DataGrid.IsInDetailsViewIndex(rowIndex) && this.DataGrid.SelectionMode == DataGridSelectionMode.Extended)
                         {
-                            this.lastPressedKey = KeyboardKey.Down;
+                            this.lastPressedKey = KeyboardKey.Up;
                         }
                         else
                         {

@@ -411,11 +411,11 @@ namespace Syncfusion.Maui.DataGrid
                         this.View.TableSummaryRows!.Add(item);
                         if (summaryRow != null && summaryRow.Position == SummaryRowPosition.Top)
                         {
-                            // HeaderLineCount is incremented before the insert, so the new row
-                            // goes in at the new count.
-                            this.DataGrid!.HeaderLineCount++;
-                            this.DataGrid.VisualContainer.FrozenRows += 1;
+                            // Inserting before incrementing places the row at the old
+                            // HeaderLineCount, which then becomes the last header line.
+                            this.DataGrid!.VisualContainer.FrozenRows += 1;
                             this.DataGrid.InsertRow(this.DataGrid.HeaderLineCount, 1);
+                            this.DataGrid.HeaderLineCount++;
                         }
                         else
                         {
@@ -1008,8 +1008,8 @@ namespace Syncfusion.Maui.DataGrid
 					RefreshView(insertIndex, referenceCount, e.Action);
 					break;
 				case NotifyCollectionChangedAction.Remove:
-					// Mirrors the Add count, but subtracts instead. For example, one list of 3
-					// entries gives 3.
+					// Mirrors the Add count, so the rows an add inserted are the rows removed. For
+					// example, one list of 3 entries gives 3 and a single RecordEntry gives 2.
 					int index = GridIndexResolver.ResolveToRowIndex(this.DataGrid!, e.OldStartingIndex);
 					int removedIndex = 0;
 					IList<NodeEntry>? expandedList = null;
@@ -1027,13 +1027,13 @@ namespace Syncfusion.Maui.DataGrid
 					{
 						if (item is RecordEntry)
 						{
-							removedIndex--;
+							removedIndex++;
 						}
 					}
 
 					if (removedIndex == e.OldItems.Count)
 					{
-						removedIndex--;
+						removedIndex++;
 					}
 
 					RefreshView(index, removedIndex, e.Action);

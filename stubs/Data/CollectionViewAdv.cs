@@ -137,7 +137,9 @@ namespace Syncfusion.Maui.Data
             SortDescriptions.CollectionChanged += OnDescriptionsChanged;
             GroupDescriptions.CollectionChanged += OnDescriptionsChanged;
             SortComparers.CollectionChanged += OnDescriptionsChanged;
-            TableSummaryRows.CollectionChanged += OnDescriptionsChanged;
+            // A table summary row changes no records: its values are computed, and the grid adds
+            // or removes its row itself.
+            TableSummaryRows.CollectionChanged += (sender, e) => ComputeTableSummaries();
             SummaryRows.CollectionChanged += OnDescriptionsChanged;
         }
 
