@@ -89,11 +89,7 @@ public class RowResizingTests
     [Fact]
     public void ARowScrolledOutOfViewDuringTheDragIsResizedOnRelease()
     {
-        var grid = GridHost.Create();
-        grid.ShowRowHeader = true;
-        grid.AllowResizingRows = true;
-        grid.ItemsSource = GridHost.Products();
-        grid.Layout(800, 150);
+        var grid = CreateGrid().Layout(800, 150);
         var completed = new List<double>();
         grid.RowResizing += (s, e) => { if (e.ResizingState == DataGridProgressState.Completed) completed.Add(e.NewValue); };
 
