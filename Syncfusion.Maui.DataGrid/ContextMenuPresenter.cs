@@ -27,7 +27,7 @@ namespace Syncfusion.Maui.DataGrid
         private ObservableCollection<MenuItem>? displayedMenuItems;
         
         // Default icon column width when no icons are present
-        double defaulIconCoulmnWidth = 15;
+        double defaultIconColumnWidth = 15;
         
         // Constants
         Thickness padding = new Thickness(12, 8);
@@ -470,7 +470,7 @@ namespace Syncfusion.Maui.DataGrid
             // If no icons present, use default size
             if (iconColumnWidth <= 0)
             {
-                iconColumnWidth = this.defaulIconCoulmnWidth;
+                iconColumnWidth = this.defaultIconColumnWidth;
             }
 
             // The icon column is the widest icon plus 8, or 15 + 8 = 23 when no item has an icon.
@@ -798,7 +798,7 @@ namespace Syncfusion.Maui.DataGrid
             // Every item has the icon column that CreateContextMenuLayout reserves: the widest
             // icon, or the default width of 15 when no icon has a positive WidthRequest, plus 8.
             var iconWidth = menuItemsList.Where(item => item.Icon != null).Select(item => item.Icon!.WidthRequest).DefaultIfEmpty(0).Max();
-            iconWidth = (iconWidth > 0 ? iconWidth : this.defaulIconCoulmnWidth) + 8;
+            iconWidth = (iconWidth > 0 ? iconWidth : this.defaultIconColumnWidth) + 8;
 
             foreach (var item in menuItemsList)
             {

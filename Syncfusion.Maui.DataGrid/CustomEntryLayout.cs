@@ -25,9 +25,9 @@ namespace Syncfusion.Maui.DataGrid
             // Widths of 200 or less pass through unchanged; anything wider, including an unbounded
             // constraint, drops to 150 rather than clamping to 200. E.g. 180 stays 180, 250
             // becomes 150.
-            double widthvalue = widthConstraint <= 200 ? widthConstraint : 150;
-            Size size = SearchEntry.Measure(widthvalue, heightConstraint);
-            Size desiredSize = new Size(widthvalue, size.Height);
+            double widthValue = widthConstraint <= 200 ? widthConstraint : 150;
+            Size size = SearchEntry.Measure(widthValue, heightConstraint);
+            Size desiredSize = new Size(widthValue, size.Height);
             return (desiredSize);
         }
 
@@ -37,8 +37,8 @@ namespace Syncfusion.Maui.DataGrid
                 return new Size(0, 0);
             // Repeats the width rule from MeasureContent so the arranged entry matches its
             // measured width, while the layout still reports the full bounds.
-            double widthvalue = bounds.Width <= 200 ? bounds.Width : 150;
-            SearchEntry?.Arrange(new Rect(0, 0, widthvalue, bounds.Height));
+            double widthValue = bounds.Width <= 200 ? bounds.Width : 150;
+            SearchEntry?.Arrange(new Rect(0, 0, widthValue, bounds.Height));
             return bounds.Size;           
         }
     }

@@ -370,7 +370,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Gets a value indicating whether a swiped row shows its swipe view; the grid opens none.
         /// </summary>
-        internal bool IsSwipeIsInView() => false;
+        internal bool IsSwipeViewInView() => false;
     }
 
     /// <summary>

@@ -61,8 +61,8 @@ namespace Syncfusion.Maui.DataGrid
             if (column is not null && column.ItemsSourceSelector != null)
             {
                 var hasBinding = this.DataGrid.BindingContext;
-                var itemsource = column.ItemsSourceSelector?.GetItemsSource(dataColumn.RowData, hasBinding);
-                column.ItemsSource = itemsource as System.Collections.Generic.IEnumerable<object>;
+                var itemsSource = column.ItemsSourceSelector?.GetItemsSource(dataColumn.RowData, hasBinding);
+                column.ItemsSource = itemsSource as System.Collections.Generic.IEnumerable<object>;
             }
 
             // Clearing SelectedIndex and SelectedItem before swapping ItemsSource keeps a
@@ -90,14 +90,14 @@ namespace Syncfusion.Maui.DataGrid
                 view.EnableLiquidGlassEffect = this.DataGrid.EnableLiquidGlassEffect;
             }
 
-            var editbinding = BindingUtility.CreateEditBinding(dataColumn.DataGridColumn.ValueBinding as Microsoft.Maui.Controls.Binding, dataColumn.DataGridColumn);
+            var editBinding = BindingUtility.CreateEditBinding(dataColumn.DataGridColumn.ValueBinding as Microsoft.Maui.Controls.Binding, dataColumn.DataGridColumn);
             //FLUT-53657 - The ComboBox item should not be removed when clearing the selected item; instead,
             // it should be cleared in the SetControlValue method on the ComboBoxRenderer
-            editbinding.Mode = Microsoft.Maui.Controls.BindingMode.TwoWay;
+            editBinding.Mode = Microsoft.Maui.Controls.BindingMode.TwoWay;
             // The two-way binding on SelectedValue is what writes the chosen value back to the
             // record; a cleared selection is handled in SetControlValue instead of by dropping the
             // item.
-            view.SetBinding(Sf.SfComboBox.SelectedValueProperty, editbinding);
+            view.SetBinding(Sf.SfComboBox.SelectedValueProperty, editBinding);
         }
 
         /// <inheritdoc />
@@ -313,10 +313,10 @@ namespace Syncfusion.Maui.DataGrid
 
         private void View_SelectionChanged(object? sender, Sf.SelectionChangedEventArgs e)
         {
-            var sfcombobox = sender as Sf.SfComboBox;
-            if (sfcombobox != null)
+            var comboBox = sender as Sf.SfComboBox;
+            if (comboBox != null)
             {
-                var currentCell = sfcombobox.Parent as DataGridCell;
+                var currentCell = comboBox.Parent as DataGridCell;
                 // Events are raised only while this renderer holds focus, so selection changes
                 // made while initializing the editor (setting SelectedItem programmatically) do
                 // not report a value change.
@@ -331,8 +331,8 @@ namespace Syncfusion.Maui.DataGrid
                         (
                             new CurrentCellDropDownSelectionChangedEventArgs(DataGrid)
                             {
-                                SelectedIndex = sfcombobox.SelectedIndex,
-                                SelectedItem = sfcombobox.SelectedItem,
+                                SelectedIndex = comboBox.SelectedIndex,
+                                SelectedItem = comboBox.SelectedItem,
                                 RowColumnIndex = this.CurrentCellIndex
                             }
                         );

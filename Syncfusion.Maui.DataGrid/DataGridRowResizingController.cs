@@ -262,7 +262,7 @@ namespace Syncfusion.Maui.DataGrid
 
             // An open swipe view takes priority, so a long press on a swiped row never starts a
             // resize.
-            if (_dataGrid.AllowSwiping && _dataGrid.SwipingController is not null && _dataGrid.SwipingController.IsSwipeIsInView())
+            if (_dataGrid.AllowSwiping && _dataGrid.SwipingController is not null && _dataGrid.SwipingController.IsSwipeViewInView())
             {
                 return;
             }

@@ -197,7 +197,7 @@ namespace Syncfusion.Maui.DataGrid
 
                     if (this.DataGrid?.SelectionMode == DataGridSelectionMode.Extended)
                     {
-                        var oldrowcolumnindex = this.DataGrid.CurrentCellManager.RowColumnIndex;
+                        var oldRowColumnIndex = this.DataGrid.CurrentCellManager.RowColumnIndex;
                         var isCurrentRow = false;
 
                         if (this.DataGrid.FilterRowPosition == DataGridFilterRowPosition.None)
@@ -217,9 +217,9 @@ namespace Syncfusion.Maui.DataGrid
 
                         if (isShiftKeyPressed && (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Cell || this.DataGrid.SelectionUnit == DataGridSelectionUnit.Any))
                         {
-                            ProcessShiftSelection(new RowColumnIndex(rowIndex, columnIndex), oldrowcolumnindex, keyCode, false);
+                            ProcessShiftSelection(new RowColumnIndex(rowIndex, columnIndex), oldRowColumnIndex, keyCode, false);
                         }
-                        else if (rowIndex != oldrowcolumnindex.RowIndex || this.SelectedRows.Count > 1)
+                        else if (rowIndex != oldRowColumnIndex.RowIndex || this.SelectedRows.Count > 1)
                         {
                             if (isShiftKeyPressed && (isCtrlKeyPressed || isCurrentRow))
                             {
@@ -229,7 +229,7 @@ namespace Syncfusion.Maui.DataGrid
                             {
                                 if (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Row)
                                 {
-                                    ProcessSelection(rowIndex, oldrowcolumnindex, SelectionReason.KeyPressed, keyCode);
+                                    ProcessSelection(rowIndex, oldRowColumnIndex, SelectionReason.KeyPressed, keyCode);
                                 }
                                 else
                                 {
@@ -259,18 +259,18 @@ namespace Syncfusion.Maui.DataGrid
                     this.UpdateAddNewRowLabelVisibility(firstNavigatingIndex);
                     if (this.DataGrid?.SelectionMode == DataGridSelectionMode.Extended)
                     {
-                        var rowcolumnindex = new RowColumnIndex(firstNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
+                        var rowColumnIndex = new RowColumnIndex(firstNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
 
                         if (isCtrlKeyPressed && isShiftKeyPressed)
                         {
-                            ProcessShiftSelection(rowcolumnindex.RowIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex, SelectionReason.KeyPressed);
+                            ProcessShiftSelection(rowColumnIndex.RowIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex, SelectionReason.KeyPressed);
                         }
                         else
                         {
-                            ProcessSelection(rowcolumnindex.RowIndex, rowcolumnindex, SelectionReason.KeyPressed, keyCode);
+                            ProcessSelection(rowColumnIndex.RowIndex, rowColumnIndex, SelectionReason.KeyPressed, keyCode);
                         }
 
-                        MoveToPreviousRowIndexWithScrolling(rowcolumnindex.RowIndex);
+                        MoveToPreviousRowIndexWithScrolling(rowColumnIndex.RowIndex);
                     }
                     else
                     {
@@ -282,9 +282,9 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (this.DataGrid.SelectionMode == DataGridSelectionMode.Extended)
                 {
-                    var rowcolumnindex = new RowColumnIndex(firstNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
-                    ProcessSelection(rowcolumnindex.RowIndex, rowcolumnindex, SelectionReason.KeyPressed, keyCode);
-                    MoveToPreviousRowIndexWithScrolling(rowcolumnindex.RowIndex);
+                    var rowColumnIndex = new RowColumnIndex(firstNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
+                    ProcessSelection(rowColumnIndex.RowIndex, rowColumnIndex, SelectionReason.KeyPressed, keyCode);
+                    MoveToPreviousRowIndexWithScrolling(rowColumnIndex.RowIndex);
                 }
                 else
                 {
@@ -299,22 +299,22 @@ namespace Syncfusion.Maui.DataGrid
                     return;
                 }
 
-                var rowcolumnindex = new RowColumnIndex(this.DataGrid.CurrentCellManager.RowColumnIndex.RowIndex, columnIndex);
+                var rowColumnIndex = new RowColumnIndex(this.DataGrid.CurrentCellManager.RowColumnIndex.RowIndex, columnIndex);
 
                 if (this.DataGrid.SelectionMode == DataGridSelectionMode.Extended)
                 {
                     if (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Row)
                     {
-                        ProcessSelection(rowcolumnindex.RowIndex, rowcolumnindex, SelectionReason.KeyPressed, keyCode);
+                        ProcessSelection(rowColumnIndex.RowIndex, rowColumnIndex, SelectionReason.KeyPressed, keyCode);
                     }
                     else
                     {
-                        ProcessSelection(rowcolumnindex, SelectionReason.KeyPressed, false);
+                        ProcessSelection(rowColumnIndex, SelectionReason.KeyPressed, false);
                     }
                 }
 
                 this.DataGrid.CurrentCellManager.ScrollToRowColumnIndex(-1, columnIndex - this.DataGrid.View.GroupDescriptions.Count, false, ScrollToPosition.Start, ScrollToPosition.Start);
-                this.DataGrid.CurrentCellManager.HandleKeyNavigation("Home", rowcolumnindex, true);
+                this.DataGrid.CurrentCellManager.HandleKeyNavigation("Home", rowColumnIndex, true);
             }
         }
 
@@ -361,22 +361,22 @@ namespace Syncfusion.Maui.DataGrid
                         return;
                     if (this.DataGrid?.SelectionMode == DataGridSelectionMode.Extended)
                     {
-                        var oldrowcolumnindex = this.DataGrid.CurrentCellManager.RowColumnIndex;
+                        var oldRowColumnIndex = this.DataGrid.CurrentCellManager.RowColumnIndex;
                         var isCurrentRow = false;
 
                         if (isShiftKeyPressed && (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Cell || this.DataGrid.SelectionUnit == DataGridSelectionUnit.Any))
                         {
-                            ProcessShiftSelection(new RowColumnIndex(rowIndex, columnIndex), oldrowcolumnindex, keyCode, false);
+                            ProcessShiftSelection(new RowColumnIndex(rowIndex, columnIndex), oldRowColumnIndex, keyCode, false);
                         }
                         else if (isShiftKeyPressed && (isCtrlKeyPressed || isCurrentRow))
                         {
                             ProcessShiftSelection(rowIndex, columnIndex, SelectionReason.KeyPressed);
                         }
-                        else if (rowIndex != oldrowcolumnindex.RowIndex || this.SelectedRows.Count > 1)
+                        else if (rowIndex != oldRowColumnIndex.RowIndex || this.SelectedRows.Count > 1)
                         {
                             if (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Row)
                             {
-                                ProcessSelection(rowIndex, oldrowcolumnindex, SelectionReason.KeyPressed, keyCode);
+                                ProcessSelection(rowIndex, oldRowColumnIndex, SelectionReason.KeyPressed, keyCode);
                             }
                             else
                             {
@@ -408,18 +408,18 @@ namespace Syncfusion.Maui.DataGrid
 
                     if (this.DataGrid?.SelectionMode == DataGridSelectionMode.Extended)
                     {
-                        var rowcolumnindex = new RowColumnIndex(lastNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
+                        var rowColumnIndex = new RowColumnIndex(lastNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
 
                         if (isCtrlKeyPressed && isShiftKeyPressed)
                         {
-                            ProcessShiftSelection(rowcolumnindex.RowIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex, SelectionReason.KeyPressed);
+                            ProcessShiftSelection(rowColumnIndex.RowIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex, SelectionReason.KeyPressed);
                         }
                         else
                         {
-                            ProcessSelection(rowcolumnindex.RowIndex, rowcolumnindex, SelectionReason.KeyPressed, keyCode);
+                            ProcessSelection(rowColumnIndex.RowIndex, rowColumnIndex, SelectionReason.KeyPressed, keyCode);
                         }
 
-                        MoveNextRowWithScrolling(rowcolumnindex.RowIndex);
+                        MoveNextRowWithScrolling(rowColumnIndex.RowIndex);
                     }
                     else
                     {
@@ -431,9 +431,9 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (this.DataGrid.SelectionMode == DataGridSelectionMode.Extended)
                 {
-                    var rowcolumnindex = new RowColumnIndex(lastNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
-                    ProcessSelection(rowcolumnindex.RowIndex, rowcolumnindex, SelectionReason.KeyPressed, keyCode);
-                    MoveNextRowWithScrolling(rowcolumnindex.RowIndex);
+                    var rowColumnIndex = new RowColumnIndex(lastNavigatingIndex, this.DataGrid.CurrentCellManager.RowColumnIndex.ColumnIndex);
+                    ProcessSelection(rowColumnIndex.RowIndex, rowColumnIndex, SelectionReason.KeyPressed, keyCode);
+                    MoveNextRowWithScrolling(rowColumnIndex.RowIndex);
                 }
                 else
                 {
@@ -448,21 +448,21 @@ namespace Syncfusion.Maui.DataGrid
                     return;
                 }
 
-                var rowcolumnindex = new RowColumnIndex(this.DataGrid.CurrentCellManager.RowColumnIndex.RowIndex, columnIndex);
+                var rowColumnIndex = new RowColumnIndex(this.DataGrid.CurrentCellManager.RowColumnIndex.RowIndex, columnIndex);
 
                 if (this.DataGrid.SelectionMode == DataGridSelectionMode.Extended)
                 {
                     if (this.DataGrid.SelectionUnit == DataGridSelectionUnit.Row)
                     {
-                        ProcessSelection(rowcolumnindex.RowIndex, rowcolumnindex, SelectionReason.KeyPressed, keyCode);
+                        ProcessSelection(rowColumnIndex.RowIndex, rowColumnIndex, SelectionReason.KeyPressed, keyCode);
                     }
                     else
                     {
-                        ProcessSelection(rowcolumnindex, SelectionReason.KeyPressed, false);
+                        ProcessSelection(rowColumnIndex, SelectionReason.KeyPressed, false);
                     }
                 }
                 this.DataGrid.CurrentCellManager.ScrollInViewFromRight(columnIndex);
-                this.DataGrid.CurrentCellManager.HandleKeyNavigation("End", rowcolumnindex, true);
+                this.DataGrid.CurrentCellManager.HandleKeyNavigation("End", rowColumnIndex, true);
             }
         }
     }

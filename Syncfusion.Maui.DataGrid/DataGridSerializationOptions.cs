@@ -104,11 +104,7 @@ namespace Syncfusion.Maui.DataGrid
             }
         }
 
-        /// <summary>
-        /// The field name differs in casing from the property it backs, so a search for the field
-        /// by the property's spelling will not find it.
-        /// </summary>
-        private bool serializeunboundRows = true;
+        private bool serializeUnboundRows = true;
         
         /// <summary>
         /// Gets or sets a value indicating whether unbound rows should be serialized.
@@ -117,11 +113,11 @@ namespace Syncfusion.Maui.DataGrid
         {
             get
             {
-                return serializeunboundRows;
+                return serializeUnboundRows;
             }
             set
             {
-                serializeunboundRows = value;
+                serializeUnboundRows = value;
             }
         }
         

@@ -327,7 +327,7 @@ namespace Syncfusion.Maui.DataGrid
 				if (increasedIndexValue != 0)
 				{
 					var insertIndex = (this.DataGrid.View.GroupDescriptions.Count > 0 ? this.DataGrid.View.GroupDescriptions.Count - 1 : 0) + (this.DataGrid.ShowRowHeader == true ? 1 : 0);
-					int starIndex = this.DataGrid.ShowRowHeader == true ? 1 : 0;
+					int startIndex = this.DataGrid.ShowRowHeader == true ? 1 : 0;
 					var headerIndex = GridIndexResolver.GetHeaderIndex(this.DataGrid);
 					// Stacked header rows above the header row span across columns, so their
 					// covered ranges are shifted by the same delta before the columns move.
@@ -362,7 +362,7 @@ namespace Syncfusion.Maui.DataGrid
 						this.DataGrid.VisualContainer.RemoveColumns(deindentationCount, Math.Abs(increasedIndexValue));
                         if (OldGroupDescriptionCount != 0)
                         {
-                            for (int index = starIndex; index < OldGroupDescriptionCount; index++)
+                            for (int index = startIndex; index < OldGroupDescriptionCount; index++)
                             {
                                 if (index < this.DataGrid.VisualContainer.ColumnCount)
                                 {
@@ -583,7 +583,7 @@ namespace Syncfusion.Maui.DataGrid
 						// apply only once more than one group column exists.
 						if (this.DataGrid!.GroupColumnDescriptions.Count > 1)
 						{
-							if (!this.DataGrid.CheckColumnNameinItemProperties(column!.ColumnName!))
+							if (!this.DataGrid.CheckColumnNameInItemProperties(column!.ColumnName!))
 							{
 								continue;
 							}
@@ -640,14 +640,14 @@ namespace Syncfusion.Maui.DataGrid
 
 						// A column that is not an item property can still be grouped when the view
 						// is bound to XElement data or the name is a complex property path.
-						if (View != null && ((this.DataGrid.CheckColumnNameinItemProperties(column!.ColumnName!) == true || View.IsXElementBound) || this.DataGrid.IsComplexType(column!.ColumnName!)))
+						if (View != null && ((this.DataGrid.CheckColumnNameInItemProperties(column!.ColumnName!) == true || View.IsXElementBound) || this.DataGrid.IsComplexType(column!.ColumnName!)))
 						{
 							var columnGroup = new ColumnGroupDescription(column!.ColumnName!, column.Converter, column.Comparer, column.KeySelector) { SortGroupRecords = column.SortGroupRecords };
 							this.View.GroupDescriptions.Add(columnGroup);
-							var sortdesc = this.View.SortDescriptions.FirstOrDefault(desc => desc.PropertyName == column.ColumnName);
+							var sortDescription = this.View.SortDescriptions.FirstOrDefault(desc => desc.PropertyName == column.ColumnName);
 							// A grouped column needs a sort. An ascending one is added only when
 							// the column is not sorted already, so an existing direction is kept.
-							if (sortdesc == null)
+							if (sortDescription == null)
 							{
 								this.View.SortDescriptions.Add(new SortDescription(column.ColumnName!, ListSortDirection.Ascending));
 								if (!this.DataGrid.SortColumnDescriptions.Any(x => x.ColumnName == column.ColumnName))
@@ -873,10 +873,10 @@ namespace Syncfusion.Maui.DataGrid
 				if (!this.DataGrid!.RaiseGroupCollapsingEvent(new DataGridColumnGroupChangingEventArgs(this.DataGrid) { Group = group }))
 				{
 					var topLevelGroup = View!.TopLevelGroup!;
-					var childRowcount = 0;
+					var childRowCount = 0;
 					// The child count and the start index are taken before the view collapses the
 					// group, so they describe the rows that are on screen now.
-					topLevelGroup.ComputeCount(group, ref childRowcount);
+					topLevelGroup.ComputeCount(group, ref childRowCount);
 					var startingIndex = GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group) + 1;
 					topLevelGroup.CollapseGroup(group);
 					// A group inside a collapsed group has no rows; its state shows when its parent expands.
@@ -896,10 +896,10 @@ namespace Syncfusion.Maui.DataGrid
 					
 					var dLineSizes = this.DataGrid.VisualContainer.RowHeights as LineSizeCollection;
 					dLineSizes!.SuspendUpdates();
-					this.DataGrid.VisualContainer.RemoveRows(startingIndex, childRowcount);
+					this.DataGrid.VisualContainer.RemoveRows(startingIndex, childRowCount);
 					if (this.DataGrid.CanQueryRowHeight())
 					{
-						this.DataGrid.VisualContainer.RowHeightManager.UpdateBody(GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group) - 1, childRowcount, NotifyCollectionChangedAction.Remove);
+						this.DataGrid.VisualContainer.RowHeightManager.UpdateBody(GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group) - 1, childRowCount, NotifyCollectionChangedAction.Remove);
 						// Heights are reset from the caption row to the end, because every row
 						// below the removed block has shifted up.
 						this.DataGrid.VisualContainer.RowHeights.SetRange(startingIndex - 1, this.DataGrid.VisualContainer.RowCount - 1, this.DataGrid.RowHeight);
@@ -1096,20 +1096,20 @@ namespace Syncfusion.Maui.DataGrid
 			switch (e.Action)
 			{
 				case NotifyCollectionChangedAction.Add:
-					var addedrowindex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, (int)e.NewStartingIndex!);
+					var addedRowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, (int)e.NewStartingIndex!);
 					// If a generated row already sits at the target index, rows are shifted in
 					// place. Otherwise the rows are inserted and all rows are re-placed.
-					if (this.DataGrid.RowGenerator.Items.Any(row => row.RowIndex == addedrowindex))
-						UpdateDataRow(addedrowindex, 1, e.Action);
+					if (this.DataGrid.RowGenerator.Items.Any(row => row.RowIndex == addedRowIndex))
+						UpdateDataRow(addedRowIndex, 1, e.Action);
 					else
-						this.RefreshView(addedrowindex, 1, e.Action);
+						this.RefreshView(addedRowIndex, 1, e.Action);
 					break;
 				case NotifyCollectionChangedAction.Remove:
-					var rowindex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, (int)e.OldStartingIndex!);
-					if (this.DataGrid.RowGenerator.Items.Any(row => row.RowIndex == rowindex))
-						UpdateDataRow(rowindex, 1, e.Action);
+					var removedRowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, (int)e.OldStartingIndex!);
+					if (this.DataGrid.RowGenerator.Items.Any(row => row.RowIndex == removedRowIndex))
+						UpdateDataRow(removedRowIndex, 1, e.Action);
 					else
-						this.RefreshView(rowindex, 1, e.Action);
+						this.RefreshView(removedRowIndex, 1, e.Action);
 					break;
 				case NotifyCollectionChangedAction.Reset:
 					{
@@ -1233,7 +1233,7 @@ namespace Syncfusion.Maui.DataGrid
 							// so both lists keep the same priority order.
 							var insertIndex = this.DataGrid.SortColumnDescriptions.IndexOf(newItem);
 
-							if (this.DataGrid.CheckColumnNameinItemProperties(newItem.ColumnName) || this.DataGrid.IsComplexType(newItem.ColumnName))
+							if (this.DataGrid.CheckColumnNameInItemProperties(newItem.ColumnName) || this.DataGrid.IsComplexType(newItem.ColumnName))
 							{
 								this.View.SortDescriptions.Insert(insertIndex, new SortDescription { PropertyName = newItem.ColumnName, Direction = newItem.SortDirection });
 							}
@@ -1366,7 +1366,7 @@ namespace Syncfusion.Maui.DataGrid
 						// Groups that already have a matching group column are skipped, so the
 						// grid list never receives the same column twice.
 						if (CheckForExistingGroupColumn(((PropertyGroupDescription)description).PropertyName)) continue;
-						if (this.DataGrid!.CheckColumnNameinItemProperties(((PropertyGroupDescription)description).PropertyName) || this.DataGrid.IsComplexType(((PropertyGroupDescription)description).PropertyName))
+						if (this.DataGrid!.CheckColumnNameInItemProperties(((PropertyGroupDescription)description).PropertyName) || this.DataGrid.IsComplexType(((PropertyGroupDescription)description).PropertyName))
 						{
 							((ISupportInitialize)this.View!).BeginInit(false);
 							this.DataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription() { ColumnName = ((PropertyGroupDescription)description).PropertyName, Converter = ((PropertyGroupDescription)description).Converter!, KeySelector = (Func<string, object, object>)description.KeySelector });
@@ -1475,10 +1475,10 @@ namespace Syncfusion.Maui.DataGrid
 			{
 				// Callers reach this only after checking that a generated row has this index,
 				// which First requires.
-				var rowinfo = (this.DataGrid.RowGenerator.Items)!.First(item => item.RowIndex == index);
-				if (this.DataGrid.VisualContainer.Children.Contains(rowinfo.Element))
+				var rowInfo = (this.DataGrid.RowGenerator.Items)!.First(item => item.RowIndex == index);
+				if (this.DataGrid.VisualContainer.Children.Contains(rowInfo.Element))
 				{
-					this.DataGrid.VisualContainer.Remove(rowinfo.Element);
+					this.DataGrid.VisualContainer.Remove(rowInfo.Element);
 				}
 
 				var rows = this.DataGrid.RowGenerator.Items.OrderBy(item => item.RowIndex);
@@ -1963,18 +1963,18 @@ namespace Syncfusion.Maui.DataGrid
 
 				if (this.View != null)
 				{
-					string sortColumName = gridColumn.MappingName;
-					var sortColumn = this.DataGrid!.SortColumnDescriptions.FirstOrDefault(s => s.ColumnName == sortColumName);
+					string sortColumnName = gridColumn.MappingName;
+					var sortColumn = this.DataGrid!.SortColumnDescriptions.FirstOrDefault(s => s.ColumnName == sortColumnName);
 					if (this.DataGrid.SortingMode == DataGridSortingMode.Multiple)
 					{
 						if (sortColumn == null)
 						{
-							var newSortColumn = new SortColumnDescription { ColumnName = sortColumName, SortDirection = ListSortDirection.Ascending };
-							var newViewSortColumn = new SortDescription(sortColumName, ListSortDirection.Ascending);
+							var newSortColumn = new SortColumnDescription { ColumnName = sortColumnName, SortDirection = ListSortDirection.Ascending };
+							var newViewSortColumn = new SortDescription(sortColumnName, ListSortDirection.Ascending);
 							if (this.RaiseSortColumnsChanging(new List<SortColumnDescription> { newSortColumn }, new List<SortColumnDescription>(), NotifyCollectionChangedAction.Add))
 							{
 								this.DataGrid.SortColumnDescriptions.Add(newSortColumn);
-								if (!this.DataGrid.View.SortDescriptions.Any(element => element.PropertyName == sortColumName))
+								if (!this.DataGrid.View.SortDescriptions.Any(element => element.PropertyName == sortColumnName))
 								{
 									this.DataGrid.View.SortDescriptions.Add(newViewSortColumn);
 								}
@@ -1986,8 +1986,8 @@ namespace Syncfusion.Maui.DataGrid
 						{
 							if (sortColumn.SortDirection == ListSortDirection.Descending && this.DataGrid.AllowTriStateSorting)
 							{
-								var sortColumnDescription = this.DataGrid.SortColumnDescriptions.FirstOrDefault(element => element.ColumnName == sortColumName);
-								var sortDescription = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumName);
+								var sortColumnDescription = this.DataGrid.SortColumnDescriptions.FirstOrDefault(element => element.ColumnName == sortColumnName);
+								var sortDescription = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumnName);
 								if (sortColumnDescription != null)
 								{
 									if (this.RaiseSortColumnsChanging(new List<SortColumnDescription>(), new List<SortColumnDescription> { sortColumnDescription }, NotifyCollectionChangedAction.Remove))
@@ -2006,10 +2006,10 @@ namespace Syncfusion.Maui.DataGrid
 							{
 								var direction = (sortColumn.SortDirection == ListSortDirection.Ascending) ? ListSortDirection.Descending : ListSortDirection.Ascending;
 
-								var viewSortColumn = new SortDescription(sortColumName, direction);
-								var newSortColumn = new SortColumnDescription { ColumnName = sortColumName, SortDirection = direction };
+								var viewSortColumn = new SortDescription(sortColumnName, direction);
+								var newSortColumn = new SortColumnDescription { ColumnName = sortColumnName, SortDirection = direction };
 
-								var oldSortViewColumn = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumName);
+								var oldSortViewColumn = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumnName);
 								var oldSortColumn = this.DataGrid.SortColumnDescriptions.FirstOrDefault(element => element.ColumnName == sortColumn.ColumnName);
 
 								if (this.RaiseSortColumnsChanging(new List<SortColumnDescription> { newSortColumn }, new List<SortColumnDescription> { oldSortColumn! }, NotifyCollectionChangedAction.Replace))
@@ -2036,8 +2036,8 @@ namespace Syncfusion.Maui.DataGrid
 						{
 							if (sortColumn.SortDirection == ListSortDirection.Descending && this.DataGrid.AllowTriStateSorting)
 							{
-								var sortColumnDescription = this.DataGrid.SortColumnDescriptions.FirstOrDefault(element => element.ColumnName == sortColumName);
-								var sortDescription = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumName);
+								var sortColumnDescription = this.DataGrid.SortColumnDescriptions.FirstOrDefault(element => element.ColumnName == sortColumnName);
+								var sortDescription = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumnName);
 
 								if (sortColumnDescription != null)
 								{
@@ -2057,10 +2057,10 @@ namespace Syncfusion.Maui.DataGrid
 							{
 								var direction = (sortColumn.SortDirection == ListSortDirection.Ascending) ? ListSortDirection.Descending : ListSortDirection.Ascending;
 
-								var viewSortColumn = new SortDescription(sortColumName, direction);
-								var newSortColumn = new SortColumnDescription { ColumnName = sortColumName, SortDirection = direction };
+								var viewSortColumn = new SortDescription(sortColumnName, direction);
+								var newSortColumn = new SortColumnDescription { ColumnName = sortColumnName, SortDirection = direction };
 
-								var oldSortViewColumn = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumName);
+								var oldSortViewColumn = this.DataGrid.View.SortDescriptions.FirstOrDefault(element => element.PropertyName == sortColumnName);
 								var oldSortColumn = this.DataGrid.SortColumnDescriptions.FirstOrDefault(element => element.ColumnName == sortColumn.ColumnName);
 								if (this.RaiseSortColumnsChanging(new List<SortColumnDescription> { newSortColumn }, new List<SortColumnDescription> { oldSortColumn! }, NotifyCollectionChangedAction.Replace))
 								{
@@ -2078,8 +2078,8 @@ namespace Syncfusion.Maui.DataGrid
 						}
 						else
 						{
-							var newSortColumn = new SortColumnDescription { ColumnName = sortColumName, SortDirection = ListSortDirection.Ascending };
-							var newViewSortColumn = new SortDescription(sortColumName, ListSortDirection.Ascending);
+							var newSortColumn = new SortColumnDescription { ColumnName = sortColumnName, SortDirection = ListSortDirection.Ascending };
+							var newViewSortColumn = new SortDescription(sortColumnName, ListSortDirection.Ascending);
 							if (this.DataGrid.SortColumnDescriptions.Count > 0)
 							{
 								List<SortColumnDescription> removedColumns = this.DataGrid.SortColumnDescriptions.ToList();

@@ -2859,7 +2859,7 @@ namespace Syncfusion.Maui.DataGrid
 
             AutoExpandGroupsProperty = BindableProperty.Create(nameof(AutoExpandGroups), typeof(bool), typeof(SfDataGrid), true, BindingMode.TwoWay, propertyChanged: OnAutoExpandGroupsChanged);
 
-            AllowGroupExpandCollapseProperty = BindableProperty.Create(nameof(AllowGroupExpandCollapse), typeof(bool), typeof(SfDataGrid), false, BindingMode.TwoWay, propertyChanged: OnAllowGroupExpandCollapsedChanged);
+            AllowGroupExpandCollapseProperty = BindableProperty.Create(nameof(AllowGroupExpandCollapse), typeof(bool), typeof(SfDataGrid), false, BindingMode.TwoWay, propertyChanged: OnAllowGroupExpandCollapseChanged);
 
             IndentColumnWidthProperty = BindableProperty.Create(nameof(IndentColumnWidth), typeof(double), typeof(SfDataGrid), 35d, BindingMode.TwoWay, propertyChanged: OnIndentColumnWidthChanged);
 
@@ -2928,7 +2928,7 @@ namespace Syncfusion.Maui.DataGrid
 
             AllowDraggingColumnProperty = BindableProperty.Create(nameof(AllowDraggingColumn), typeof(bool), typeof(SfDataGrid), false, BindingMode.TwoWay, propertyChanged: OnAllowDraggingColumnChanged);
 
-            ReuseRowsOnItemsSourceChangeProperty = BindableProperty.Create(nameof(ReuseRowsOnItemsSourceChange), typeof(bool), typeof(SfDataGrid), true, BindingMode.TwoWay, propertyChanged: OnReuseRowsOnItemssourceChangeChanged);
+            ReuseRowsOnItemsSourceChangeProperty = BindableProperty.Create(nameof(ReuseRowsOnItemsSourceChange), typeof(bool), typeof(SfDataGrid), true, BindingMode.TwoWay, propertyChanged: OnReuseRowsOnItemsSourceChangeChanged);
 
             AllowSwipingProperty = BindableProperty.Create(nameof(AllowSwiping), typeof(bool), typeof(SfDataGrid), false, BindingMode.TwoWay, propertyChanged: OnAllowSwipingChanged);
 
@@ -2937,7 +2937,7 @@ namespace Syncfusion.Maui.DataGrid
             RightSwipeTemplateProperty = BindableProperty.Create(nameof(RightSwipeTemplate), typeof(Microsoft.Maui.Controls.DataTemplate), typeof(SfDataGrid), null, propertyChanged: OnSwipeTemplateChanged);
 
             // The 200 default applies only while SwipeOffsetMode is Custom.
-            MaxSwipeOffsetProperty = BindableProperty.Create(nameof(MaxSwipeOffset), typeof(double), typeof(SfDataGrid), 200d, BindingMode.TwoWay, propertyChanged: OnMaxSwipeOffSetChanged);
+            MaxSwipeOffsetProperty = BindableProperty.Create(nameof(MaxSwipeOffset), typeof(double), typeof(SfDataGrid), 200d, BindingMode.TwoWay, propertyChanged: OnMaxSwipeOffsetChanged);
 
             SwipeOffsetModeProperty = BindableProperty.Create(nameof(SwipeOffsetMode), typeof(DataGridSwipeOffsetMode), typeof(SfDataGrid), DataGridSwipeOffsetMode.Custom, BindingMode.TwoWay, propertyChanged: OnSwipeOffsetModeChanged);
 

@@ -639,7 +639,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Gets a value indicating whether the records have a property of a name.
         /// </summary>
-        internal bool CheckColumnNameinItemProperties(string columnName)
+        internal bool CheckColumnNameInItemProperties(string columnName)
         {
             return View?.GetItemProperties().Find(columnName, false) != null;
         }
@@ -650,7 +650,7 @@ namespace Syncfusion.Maui.DataGrid
         internal bool IsComplexType(string columnName)
         {
             var names = columnName.Split('.');
-            return names.Length > 1 && CheckColumnNameinItemProperties(names[0]);
+            return names.Length > 1 && CheckColumnNameInItemProperties(names[0]);
         }
 
         /// <summary>
@@ -832,12 +832,12 @@ namespace Syncfusion.Maui.DataGrid
             view.AutoExpandGroups = AutoExpandGroups;
             view.LiveDataUpdateMode = LiveDataUpdateMode;
             view.CaptionSummaryRow = CaptionSummaryRow;
-            foreach (var sortColumn in SortColumnDescriptions.Where(sortColumn => CheckColumnNameinItemProperties(sortColumn.ColumnName) || IsComplexType(sortColumn.ColumnName)))
+            foreach (var sortColumn in SortColumnDescriptions.Where(sortColumn => CheckColumnNameInItemProperties(sortColumn.ColumnName) || IsComplexType(sortColumn.ColumnName)))
             {
                 view.SortDescriptions.Add(new SortDescription(sortColumn.ColumnName, sortColumn.SortDirection));
             }
 
-            foreach (var groupColumn in GroupColumnDescriptions.Where(groupColumn => CheckColumnNameinItemProperties(groupColumn.ColumnName) || IsComplexType(groupColumn.ColumnName)))
+            foreach (var groupColumn in GroupColumnDescriptions.Where(groupColumn => CheckColumnNameInItemProperties(groupColumn.ColumnName) || IsComplexType(groupColumn.ColumnName)))
             {
                 view.GroupDescriptions.Add(new ColumnGroupDescription(groupColumn.ColumnName, groupColumn.Converter, groupColumn.Comparer, groupColumn.KeySelector) { SortGroupRecords = groupColumn.SortGroupRecords });
                 if (!view.SortDescriptions.Any(sort => sort.PropertyName == groupColumn.ColumnName))
@@ -1414,7 +1414,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="AllowGroupExpandCollapse"/> changes.
         /// </summary>
-        private static void OnAllowGroupExpandCollapsedChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnAllowGroupExpandCollapseChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="AllowGrouping"/> changes.
@@ -1748,7 +1748,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="MaxSwipeOffset"/> changes.
         /// </summary>
-        private static void OnMaxSwipeOffSetChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnMaxSwipeOffsetChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="MaxUndoRedoActions"/> changes.
@@ -1781,7 +1781,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="ReuseRowsOnItemsSourceChange"/> changes.
         /// </summary>
-        private static void OnReuseRowsOnItemssourceChangeChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
+        private static void OnReuseRowsOnItemsSourceChangeChanged(BindableObject bindable, object oldValue, object newValue) => RefreshLayout(bindable);
 
         /// <summary>
         /// Refreshes the laid-out grid when <see cref="RowDragDropTemplate"/> changes.
