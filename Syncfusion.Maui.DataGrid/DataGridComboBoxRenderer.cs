@@ -60,8 +60,8 @@ namespace Syncfusion.Maui.DataGrid
             // IEnumerable<object> leaves the column with null options.
             if (column is not null && column.ItemsSourceSelector != null)
             {
-                var hasBinding = this.DataGrid.BindingContext;
-                var itemsSource = column.ItemsSourceSelector?.GetItemsSource(dataColumn.RowData, hasBinding);
+                var bindingContext = this.DataGrid.BindingContext;
+                var itemsSource = column.ItemsSourceSelector?.GetItemsSource(dataColumn.RowData, bindingContext);
                 column.ItemsSource = itemsSource as System.Collections.Generic.IEnumerable<object>;
             }
 
@@ -190,13 +190,13 @@ namespace Syncfusion.Maui.DataGrid
                 var style = dataColumn.DataGridColumn.CellStyle;
                 var dataGridStyle = this.DataGrid.DefaultStyle;
                 var parent = dataColumn.ColumnElement;
-                var bindingContext = GetStyle(parent, style);
+                var cellStyle = GetStyle(parent, style);
                 var columnElementStyle = GetStyle(parent, parent.ImplicitGridCellStyle);
 
                 // Support for CellStyle,HeaderStyle and CaptionSummaryRowStyle to EditView
-                if (bindingContext != null && bindingContext.Setters.Count > 0)
+                if (cellStyle != null && cellStyle.Setters.Count > 0)
                 {
-                    ApplyEditViewStyle(bindingContext, editView, dataGridStyle);
+                    ApplyEditViewStyle(cellStyle, editView, dataGridStyle);
                 }
                 else if (columnElementStyle != null && columnElementStyle.Setters.Count > 0)
                 {
@@ -211,7 +211,7 @@ namespace Syncfusion.Maui.DataGrid
                 }
 
                 columnElementStyle = null;
-                bindingContext = null;
+                cellStyle = null;
                 editView.BackgroundColor = dataGridStyle.InputBackgroundColor;
                 // The placeholder colour is deliberately set to the input background.
                 editView.PlaceholderColor = dataGridStyle.InputBackgroundColor;
@@ -388,7 +388,7 @@ namespace Syncfusion.Maui.DataGrid
             }
             else
             {
-                editView.SetBinding(Sf.SfComboBox.TextColorProperty, BindingUtility.CreateBinding(nameof(gridStyle.RowTextColor), (DataGridStyle @as) => @as.RowTextColor, null, Microsoft.Maui.Controls.BindingMode.Default, null, null, gridStyle));
+                editView.SetBinding(Sf.SfComboBox.TextColorProperty, BindingUtility.CreateBinding(nameof(gridStyle.RowTextColor), (DataGridStyle dataGridStyle) => dataGridStyle.RowTextColor, null, Microsoft.Maui.Controls.BindingMode.Default, null, null, gridStyle));
             }
 
             if (setterValues.TryGetValue(nameof(Label.FontAttributes), out var fontAttributes))

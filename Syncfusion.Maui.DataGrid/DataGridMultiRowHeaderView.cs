@@ -195,8 +195,8 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         void GetLayoutMetrics(double availableWidth, double availableHeight, out double indentWidth, out double columnWidth, out double rowHeight)
         {
-            var multiRowView = DataGrid?.MultiRowViewDefinition;
-            if (multiRowView == null || DataGrid == null)
+            var multiRowViewDefinition = DataGrid?.MultiRowViewDefinition;
+            if (multiRowViewDefinition == null || DataGrid == null)
             {
                 indentWidth = 0;
                 columnWidth = 0;
@@ -208,7 +208,7 @@ namespace Syncfusion.Maui.DataGrid
             var remainingWidth = Math.Max(0, availableWidth - indentWidth);
             if (DataGrid.ColumnWidthMode == ColumnWidthMode.Fill)
             {
-                columnWidth = GetLayoutColumnWidth(remainingWidth, multiRowView.ColumnsCount);
+                columnWidth = GetLayoutColumnWidth(remainingWidth, multiRowViewDefinition.ColumnsCount);
             }
             else
             {
@@ -217,7 +217,7 @@ namespace Syncfusion.Maui.DataGrid
 
             // Clamping to at least 1 avoids a division by zero. A height of 90 over 3 rows gives
             // 30 per row.
-            rowHeight = availableHeight / Math.Max(1, multiRowView.RowsCount);
+            rowHeight = availableHeight / Math.Max(1, multiRowViewDefinition.RowsCount);
         }
 
         static double GetLayoutColumnWidth(double widthConstraint, int columnsCount)

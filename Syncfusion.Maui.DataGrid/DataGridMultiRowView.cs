@@ -34,10 +34,10 @@ namespace Syncfusion.Maui.DataGrid
 
             var dataGrid = DataGrid;
             var row = DataRow;
-            var multiRowView = dataGrid?.MultiRowViewDefinition;
+            var multiRowViewDefinition = dataGrid?.MultiRowViewDefinition;
             // These checks repeat the CanShowMultiRowView test on locals, so a property that
             // changes between reads cannot produce a null dereference.
-            if (dataGrid == null || row == null || multiRowView == null)
+            if (dataGrid == null || row == null || multiRowViewDefinition == null)
             {
                 return base.MeasureContent(widthConstraint, heightConstraint);
             }
@@ -49,14 +49,14 @@ namespace Syncfusion.Maui.DataGrid
             double columnWidth = 0;
             if (dataGrid.ColumnWidthMode == ColumnWidthMode.Fill)
             {
-                columnWidth = GetLayoutColumnWidth(remainingWidth, multiRowView.ColumnsCount);
+                columnWidth = GetLayoutColumnWidth(remainingWidth, multiRowViewDefinition.ColumnsCount);
             }
             else
             {
                 columnWidth = dataGrid.DefaultColumnWidth;
             }
 
-            var rowHeight = heightConstraint / Math.Max(1, multiRowView.RowsCount);
+            var rowHeight = heightConstraint / Math.Max(1, multiRowViewDefinition.RowsCount);
             double indentX = 0;
 
             foreach (var column in row.VisibleColumns)
@@ -95,8 +95,8 @@ namespace Syncfusion.Maui.DataGrid
         {
             var dataGrid = DataGrid;
             var row = DataRow;
-            var multiRowView = dataGrid?.MultiRowViewDefinition;
-            if (dataGrid == null || row == null || multiRowView == null)
+            var multiRowViewDefinition = dataGrid?.MultiRowViewDefinition;
+            if (dataGrid == null || row == null || multiRowViewDefinition == null)
             {
                 return;
             }
@@ -106,14 +106,14 @@ namespace Syncfusion.Maui.DataGrid
             double columnWidth = 0;
             if (dataGrid.ColumnWidthMode == ColumnWidthMode.Fill)
             {
-                columnWidth = GetLayoutColumnWidth(remainingWidth, multiRowView.ColumnsCount);
+                columnWidth = GetLayoutColumnWidth(remainingWidth, multiRowViewDefinition.ColumnsCount);
             }
             else
             {
                 columnWidth = dataGrid.DefaultColumnWidth;
             }
 
-            var rowHeight = bounds.Height / Math.Max(1, multiRowView.RowsCount);
+            var rowHeight = bounds.Height / Math.Max(1, multiRowViewDefinition.RowsCount);
             double indentX = 0;
 
             foreach (var column in row.VisibleColumns)

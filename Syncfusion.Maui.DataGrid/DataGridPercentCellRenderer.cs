@@ -357,7 +357,7 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
         {
             editView.SetBinding(SfNumericEntry.TextColorProperty,
                 BindingUtility.CreateBinding<DataGridStyle, Color>
-                (nameof(DataGridStyle.RowTextColor), @as => @as.RowTextColor, source: gridStyle));
+                (nameof(DataGridStyle.RowTextColor), dataGridStyle => dataGridStyle.RowTextColor, source: gridStyle));
         }
 
         if (setterDictionary.TryGetValue("FontAttributes", out var fontAttributeSetter))

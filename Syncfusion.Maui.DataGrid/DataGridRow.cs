@@ -52,7 +52,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Has the cells measured and drawn anew.
         /// </summary>
-        internal void NeedToInvalidateColumns()
+        internal void InvalidateColumns()
         {
             InvalidateMeasure();
             DataRow?.VisibleColumns.ForEach(column => column.ColumnElement.InvalidateDrawable());

@@ -164,7 +164,7 @@ namespace Syncfusion.Maui.DataGrid
             IsResizeBegin = true;
             if (DeviceInfo.Platform == DevicePlatform.iOS)
             {
-                IsScrollerEnabled(false);
+                SetScrollerEnabled(false);
             }
 
             _rowData = dataGridCell?.DataColumn?.RowData;
@@ -465,7 +465,7 @@ namespace Syncfusion.Maui.DataGrid
             
             if (DeviceInfo.Platform == DevicePlatform.iOS)
             {
-                IsScrollerEnabled(true);
+                SetScrollerEnabled(true);
             }
         }
 
@@ -473,7 +473,7 @@ namespace Syncfusion.Maui.DataGrid
         /// Handles the DataGrid scroller to enable or disable scrolling when begin the resizing.
         /// </summary>
         /// <param name="isEnabled">Specifies whether to enable or disable the scroller.</param>
-        internal void IsScrollerEnabled(bool isEnabled)
+        internal void SetScrollerEnabled(bool isEnabled)
         {
             if (_dataGrid != null)
                 _dataGrid.scroller.Orientation = isEnabled ? _dataGrid.ScrollOrientation : ScrollOrientation.Neither;

@@ -211,16 +211,15 @@ namespace Syncfusion.Maui.DataGrid
             // for the rest, hover and focus states are cleared so the Entry blends into the
             // rounded search bar.
 #if WINDOWS
-            if (entry.Handler?.PlatformView is Microsoft.UI.Xaml.Controls.TextBox textBoxHandler)
+            if (entry.Handler?.PlatformView is Microsoft.UI.Xaml.Controls.TextBox textBox)
             {
-                textBoxHandler.BorderThickness = new Microsoft.UI.Xaml.Thickness(0);
+                textBox.BorderThickness = new Microsoft.UI.Xaml.Thickness(0);
                 // These resource keys override the WinUI theme for this TextBox only. Setting
                 // BorderThickness alone would not stop the theme border from coming back on focus.
-                textBoxHandler.Resources["TextControlBorderThemeThicknessFocused"] = new Microsoft.UI.Xaml.Thickness(0);
-                textBoxHandler.Resources["TextControlBackground"] = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
-                textBoxHandler.Resources["TextControlBackgroundPointerOver"] = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
-                textBoxHandler.Resources["TextControlBackgroundFocused"] = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
-                textBoxHandler = null;
+                textBox.Resources["TextControlBorderThemeThicknessFocused"] = new Microsoft.UI.Xaml.Thickness(0);
+                textBox.Resources["TextControlBackground"] = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
+                textBox.Resources["TextControlBackgroundPointerOver"] = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
+                textBox.Resources["TextControlBackgroundFocused"] = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
             }
 #endif
         }
@@ -419,19 +418,19 @@ namespace Syncfusion.Maui.DataGrid
 
                 // Lines are offset by half the stroke thickness so the full stroke lies inside the
                 // bounds. For example, a thickness of 2 gives an offset of 1.
-                var strokeThickness = _dataGrid.DefaultStyle.SearchToolbarViewStrokeThickness / 2;
-                canvas.DrawLine((float)dirtyRect.Left, (float)(dirtyRect.Top + strokeThickness), (float)dirtyRect.Right, (float)(dirtyRect.Top + strokeThickness));
+                var halfStrokeThickness = _dataGrid.DefaultStyle.SearchToolbarViewStrokeThickness / 2;
+                canvas.DrawLine((float)dirtyRect.Left, (float)(dirtyRect.Top + halfStrokeThickness), (float)dirtyRect.Right, (float)(dirtyRect.Top + halfStrokeThickness));
 
                 // To draw left and right border
-                canvas.DrawLine((float)(dirtyRect.Left + strokeThickness), (float)(dirtyRect.Top), (float)(dirtyRect.Left + strokeThickness), (float)(dirtyRect.Bottom));
-                canvas.DrawLine((float)(dirtyRect.Right - strokeThickness), (float)(dirtyRect.Top), (float)(dirtyRect.Right - strokeThickness), (float)(dirtyRect.Bottom));
+                canvas.DrawLine((float)(dirtyRect.Left + halfStrokeThickness), (float)(dirtyRect.Top), (float)(dirtyRect.Left + halfStrokeThickness), (float)(dirtyRect.Bottom));
+                canvas.DrawLine((float)(dirtyRect.Right - halfStrokeThickness), (float)(dirtyRect.Top), (float)(dirtyRect.Right - halfStrokeThickness), (float)(dirtyRect.Bottom));
                 // A bottom border is drawn only when the header draws no horizontal grid lines.
                 // Otherwise the header's own top line already separates the two, and drawing both
                 // would double the line.
                 if (_dataGrid.HeaderGridLinesVisibility == GridLinesVisibility.None || _dataGrid.HeaderGridLinesVisibility == GridLinesVisibility.Vertical)
                 {
                     // To draw bottom border
-                    canvas.DrawLine((float)dirtyRect.Left, (float)(dirtyRect.Bottom - strokeThickness), (float)dirtyRect.Right, (float)(dirtyRect.Bottom - strokeThickness));
+                    canvas.DrawLine((float)dirtyRect.Left, (float)(dirtyRect.Bottom - halfStrokeThickness), (float)dirtyRect.Right, (float)(dirtyRect.Bottom - halfStrokeThickness));
                 }
             }
         }

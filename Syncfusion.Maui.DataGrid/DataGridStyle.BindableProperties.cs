@@ -597,7 +597,7 @@ namespace Syncfusion.Maui.DataGrid
         /// <summary>
         /// Identifies the SearchIconColor bindable property.
         /// </summary>
-        internal static readonly BindableProperty SearchIconsColorProperty = BindableProperty.Create(nameof(SearchIconColor), typeof(Color), typeof(DataGridStyle), Color.FromArgb("#49454F"));
+        internal static readonly BindableProperty SearchIconColorProperty = BindableProperty.Create(nameof(SearchIconColor), typeof(Color), typeof(DataGridStyle), Color.FromArgb("#49454F"));
 
         /// <summary>
         /// Identifies the SearchbarDivivderColor bindable property.

@@ -346,10 +346,8 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         internal Color SearchIconColor
         {
-            // The getter and setter use SearchIconsColorProperty. Any binding, style or theme key
-            // has to target that bindable property, not one named after this wrapper.
-            get { return (Color)GetValue(SearchIconsColorProperty); }
-            set { SetValue(SearchIconsColorProperty, value); }
+            get { return (Color)GetValue(SearchIconColorProperty); }
+            set { SetValue(SearchIconColorProperty, value); }
         }
 
         /// <summary>

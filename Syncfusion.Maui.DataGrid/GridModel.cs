@@ -339,9 +339,7 @@ namespace Syncfusion.Maui.DataGrid
 						}
 					});
 
-                    // This is read after the group descriptions have already changed, so it holds
-                    // the current group count.
-                    int OldGroupDescriptionCount = this.View.GroupDescriptions.Count;
+                    int groupDescriptionCount = this.View.GroupDescriptions.Count;
 
 					if (increasedIndexValue > 0)
 					{
@@ -360,9 +358,9 @@ namespace Syncfusion.Maui.DataGrid
 						// Indent columns sit just after the row header, so removal starts after
 						// the remaining group count, plus one when a row header is shown.
 						this.DataGrid.VisualContainer.RemoveColumns(deindentationCount, Math.Abs(increasedIndexValue));
-                        if (OldGroupDescriptionCount != 0)
+                        if (groupDescriptionCount != 0)
                         {
-                            for (int index = startIndex; index < OldGroupDescriptionCount; index++)
+                            for (int index = startIndex; index < groupDescriptionCount; index++)
                             {
                                 if (index < this.DataGrid.VisualContainer.ColumnCount)
                                 {
@@ -823,7 +821,7 @@ namespace Syncfusion.Maui.DataGrid
 					if (rowInfo != null)
 					{
 						foreach (var column in rowInfo.VisibleColumns) column.ColumnElement.InvalidateDrawable();
-						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.WholeRowElement!.NeedToInvalidateColumns();
+						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.WholeRowElement!.InvalidateColumns();
 					}
 
 					// Child rows go directly below the caption row.
@@ -891,7 +889,7 @@ namespace Syncfusion.Maui.DataGrid
 					if (rowInfo != null)
 					{
 						foreach (var column in rowInfo.VisibleColumns) column.ColumnElement.InvalidateDrawable();
-						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.WholeRowElement!.NeedToInvalidateColumns();
+						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.WholeRowElement!.InvalidateColumns();
 					}
 					
 					var dLineSizes = this.DataGrid.VisualContainer.RowHeights as LineSizeCollection;
@@ -1011,32 +1009,32 @@ namespace Syncfusion.Maui.DataGrid
 					// Mirrors the Add count, so the rows an add inserted are the rows removed. For
 					// example, one list of 3 entries gives 3 and a single RecordEntry gives 2.
 					int index = GridIndexResolver.ResolveToRowIndex(this.DataGrid!, e.OldStartingIndex);
-					int removedIndex = 0;
+					int removedCount = 0;
 					IList<NodeEntry>? expandedList = null;
 					if (e.OldItems![0] is List<NodeEntry>)
 					{
 						expandedList = e.OldItems[0] as List<NodeEntry>;
-						removedIndex = expandedList!.Count;
+						removedCount = expandedList!.Count;
 					}
 					else
 					{
-						removedIndex = e.OldItems.Count;
+						removedCount = e.OldItems.Count;
 					}
 
 					foreach (var item in e.OldItems)
 					{
 						if (item is RecordEntry)
 						{
-							removedIndex++;
+							removedCount++;
 						}
 					}
 
-					if (removedIndex == e.OldItems.Count)
+					if (removedCount == e.OldItems.Count)
 					{
-						removedIndex++;
+						removedCount++;
 					}
 
-					RefreshView(index, removedIndex, e.Action);
+					RefreshView(index, removedCount, e.Action);
 					break;
 				default:
 					return;
@@ -1397,11 +1395,11 @@ namespace Syncfusion.Maui.DataGrid
 					break;
 
 				case NotifyCollectionChangedAction.Reset:
-					var sortDesc = GetSortDescriptionNotInGroupDescription();
+					var sortDescList = GetSortDescriptionNotInGroupDescription();
                     ((ISupportInitialize)this.View!).BeginInit(false);
 					this.DataGrid!.GroupColumnDescriptions.Clear();
 					this.View.SortDescriptions.Clear();
-					foreach (var sortDescOption in sortDesc)
+					foreach (var sortDescOption in sortDescList)
 					{
 						this.View.SortDescriptions.Add(sortDescOption);
 					}
@@ -1458,7 +1456,6 @@ namespace Syncfusion.Maui.DataGrid
 				return;
 			}
 
-			var level = count;
 			if (action == NotifyCollectionChangedAction.Add)
 			{
 				var rows = this.DataGrid.RowGenerator.Items.OrderBy(item => item.RowIndex);
@@ -1466,7 +1463,7 @@ namespace Syncfusion.Maui.DataGrid
 				{
 					if (row.RowType != RowType.HeaderRow && row.RowType != RowType.StackedHeaderRow && row.RowIndex >= index)
 					{
-						row.RowIndex += level;
+						row.RowIndex += count;
 						row.RefreshRowInfo();
 					}
 				}
@@ -1484,18 +1481,18 @@ namespace Syncfusion.Maui.DataGrid
 				var rows = this.DataGrid.RowGenerator.Items.OrderBy(item => item.RowIndex);
 				rows.ForEach(row =>
 				{
-					var dataRow = row.RowType != RowType.HeaderRow && row.RowType != RowType.StackedHeaderRow;
-					if (dataRow && row.RowIndex == index)
+					var isDataRow = row.RowType != RowType.HeaderRow && row.RowType != RowType.StackedHeaderRow;
+					if (isDataRow && row.RowIndex == index)
 					{
 						row.RowIndex = -1;
 					}
-					else if (dataRow && row.RowIndex > index)
+					else if (isDataRow && row.RowIndex > index)
 					{
-						row.RowIndex -= level;
+						row.RowIndex -= count;
 						row.RefreshRowInfo();
 					}
 
-					if (row.RowType != RowType.Any && dataRow)
+					if (row.RowType != RowType.Any && isDataRow)
 					{
 						row.RowIndex = -1;
 					}
@@ -1666,16 +1663,16 @@ namespace Syncfusion.Maui.DataGrid
 		/// </summary>
 		internal int GetLastIndex(DataGridUnboundRowPosition position, bool showBelowSummary)
 		{
-			var unboundRow = this.DataGrid?.UnboundRows?.Where(item => item.Position == position && item.ShowBelowSummary == showBelowSummary)?.ToList();
+			var unboundRows = this.DataGrid?.UnboundRows?.Where(item => item.Position == position && item.ShowBelowSummary == showBelowSummary)?.ToList();
 
-			if (unboundRow!= null && unboundRow.Count > 0)
+			if (unboundRows!= null && unboundRows.Count > 0)
 			{
 				switch (position)
 				{
 					case DataGridUnboundRowPosition.Top:
-						return unboundRow.Count + this.DataGrid!.HeaderLineCount - 1;
+						return unboundRows.Count + this.DataGrid!.HeaderLineCount - 1;
 					case DataGridUnboundRowPosition.FixedTop:
-						return unboundRow.Count;
+						return unboundRows.Count;
 					case DataGridUnboundRowPosition.Bottom:
 						return this.DataGrid!.VisualContainer.RowCount - (this.DataGrid.RowGenerator.GetTableSummaryCount(SummaryRowPosition.Bottom) + GridIndexResolver.GetUnboundRowsCount(this.DataGrid!, DataGridUnboundRowPosition.Bottom, true));
 					case DataGridUnboundRowPosition.FixedBottom:
@@ -1789,21 +1786,21 @@ namespace Syncfusion.Maui.DataGrid
 					{
 						var topCount = this.DataGrid!.UnboundRows!.TopBodyUnboundRowCount;
 						var bottomCount = this.DataGrid.UnboundRows.BottomBodyUnboundRowCount;
-						var footerCount = this.DataGrid.UnboundRows.FrozenUnboundRowCount;
-						var headerCount = this.DataGrid.UnboundRows.FooterUnboundRowCount;
+						var frozenCount = this.DataGrid.UnboundRows.FrozenUnboundRowCount;
+						var footerCount = this.DataGrid.UnboundRows.FooterUnboundRowCount;
 
 						// Top rows and frozen unbound rows are both removed from just below the
 						// header. The second removal runs after the first has closed the gap.
-						rowsCount = topCount + footerCount;
+						rowsCount = topCount + frozenCount;
 						if (topCount > 0)
 							this.DataGrid.VisualContainer.RemoveRows(GridIndexResolver.GetHeaderIndex(this.DataGrid) + 1, topCount);
+						if (frozenCount > 0)
+							this.DataGrid.VisualContainer.RemoveRows(GridIndexResolver.GetHeaderIndex(this.DataGrid) + 1, frozenCount);
 						if (footerCount > 0)
-							this.DataGrid.VisualContainer.RemoveRows(GridIndexResolver.GetHeaderIndex(this.DataGrid) + 1, footerCount);
-						if (headerCount > 0)
-							this.DataGrid.VisualContainer.RemoveRows(this.DataGrid.VisualContainer.RowCount - headerCount, headerCount);
+							this.DataGrid.VisualContainer.RemoveRows(this.DataGrid.VisualContainer.RowCount - footerCount, footerCount);
 						if (bottomCount > 0)
 							this.DataGrid.VisualContainer.RemoveRows(this.DataGrid.VisualContainer.RowCount - this.DataGrid.RowGenerator.GetTableSummaryCount(SummaryRowPosition.Bottom) - bottomCount, bottomCount);
-						position = topCount > 0 || footerCount > 0 ? DataGridUnboundRowPosition.Top : DataGridUnboundRowPosition.Bottom;
+						position = topCount > 0 || frozenCount > 0 ? DataGridUnboundRowPosition.Top : DataGridUnboundRowPosition.Bottom;
 						// The unbound row counts are recalculated after the rows are removed,
 						// because they were read above to size the removals.
 						this.DataGrid!.UnboundRows!.ReCalculateUnboundRowsCount();
@@ -1858,7 +1855,6 @@ namespace Syncfusion.Maui.DataGrid
 			}
 
 			var dataRowInfo = this.DataGrid.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == index);
-			var level = count;
 
 			if (dataRowInfo != null)
 			{
@@ -1872,7 +1868,7 @@ namespace Syncfusion.Maui.DataGrid
 						row.SuspendUpdateStyle();
 						if (row.RowType != RowType.HeaderRow && row.RowType != RowType.StackedHeaderRow)
 						{
-							row.RowIndex += level;
+							row.RowIndex += count;
 							row.OnRowIndexChanged();
 							row.RefreshRowInfo();
 						}
@@ -1884,7 +1880,7 @@ namespace Syncfusion.Maui.DataGrid
 					var unboundRows = this.DataGrid.UnboundRows!.Where(unBoundRowInfo => unBoundRowInfo.RowIndex >= index).OrderBy(item => item.RowIndex);
 					unboundRows.ForEach(row =>
 					{
-						row.RowIndex += level;
+						row.RowIndex += count;
 					});
 				}
 				else if (action == NotifyCollectionChangedAction.Remove)
@@ -1905,12 +1901,12 @@ namespace Syncfusion.Maui.DataGrid
 									// the wrong entry.
 									if (item.RowIndex == row.RowIndex)
 									{
-										item.RowIndex -= level;
+										item.RowIndex -= count;
 									}
 								});
 							}
 
-							row.RowIndex -= level;
+							row.RowIndex -= count;
 							row.OnRowIndexChanged();
 							row.RefreshRowInfo();
 						}

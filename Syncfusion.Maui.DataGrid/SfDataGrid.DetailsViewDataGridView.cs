@@ -16,8 +16,8 @@ namespace Syncfusion.Maui.DataGrid
     /// </summary>
     public partial class SfDataGrid : IDetailsViewNotifier
     {
-        // Identifies the SelectedDetailsViewGridProperty bindable property.
-        internal static readonly BindableProperty SelectedDetailsViewGridProperty;
+        // Identifies the SelectedDetailsViewDataGridProperty bindable property.
+        internal static readonly BindableProperty SelectedDetailsViewDataGridProperty;
 
         /// <summary>
         /// Gets or sets the style to be applied on the descendant details view data grid.
@@ -70,7 +70,7 @@ namespace Syncfusion.Maui.DataGrid
             get
             {
                 // Null means no nested details view grid is currently selected.
-                object value = GetValue(SelectedDetailsViewGridProperty);
+                object value = GetValue(SelectedDetailsViewDataGridProperty);
                 if (value != null)
                 {
                     return (SfDataGrid)value;
@@ -80,7 +80,7 @@ namespace Syncfusion.Maui.DataGrid
             }
             set
             {
-                SetValue(SelectedDetailsViewGridProperty, value);
+                SetValue(SelectedDetailsViewDataGridProperty, value);
             }
         }
 
@@ -1243,7 +1243,7 @@ namespace Syncfusion.Maui.DataGrid
         public DataGridUnboundRows UnboundRows
         {
             // Getter only. The returned collection already references this grid.
-            get { return (DataGridUnboundRows)GetValue(UnboundRowProperty); }
+            get { return (DataGridUnboundRows)GetValue(UnboundRowsProperty); }
         }
 
         /// <summary>
@@ -2362,7 +2362,7 @@ namespace Syncfusion.Maui.DataGrid
         internal static readonly BindableProperty AllowAsyncScrollingProperty;
 
         // Identifies the UnboundRows bindable property.
-        internal static readonly BindableProperty UnboundRowProperty;
+        internal static readonly BindableProperty UnboundRowsProperty;
 
         // Identifies the ShowRowHeader bindable property.
         internal static readonly BindableProperty ShowRowHeaderProperty;
@@ -2871,7 +2871,7 @@ namespace Syncfusion.Maui.DataGrid
 
             // The rows collection is bound to its grid through Grid before it is returned. Code in
             // the collection can therefore reach the grid from the first use.
-            UnboundRowProperty = BindableProperty.Create(nameof(UnboundRows), typeof(DataGridUnboundRows), typeof(SfDataGrid), defaultValueCreator: (bindable) =>
+            UnboundRowsProperty = BindableProperty.Create(nameof(UnboundRows), typeof(DataGridUnboundRows), typeof(SfDataGrid), defaultValueCreator: (bindable) =>
             {
                 var rows = new DataGridUnboundRows();
                 rows.Grid = (SfDataGrid)bindable;
@@ -2970,7 +2970,7 @@ namespace Syncfusion.Maui.DataGrid
 
             // No default is given, so the value starts as null until a details view grid is
             // selected.
-            SelectedDetailsViewGridProperty = BindableProperty.Create(nameof(SelectedDetailsViewDataGrid), typeof(SfDataGrid), typeof(SfDataGrid));
+            SelectedDetailsViewDataGridProperty = BindableProperty.Create(nameof(SelectedDetailsViewDataGrid), typeof(SfDataGrid), typeof(SfDataGrid));
 
             // Left, top, right, bottom equal 0, 4, 4, 4. The details view sits flush on the left
             // and inset by 4 on the other sides.

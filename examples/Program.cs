@@ -28,9 +28,9 @@ grid.Columns.Add(new DataGridPercentColumn { MappingName = "Discount" });
 grid.Columns.Add(new DataGridTimePickerColumn { MappingName = "Duration" });
 grid.ItemsSource = products;
 
-IView host = grid;
-host.Measure(800, 600);
-host.Arrange(new Rect(0, 0, 800, 600));
+IView view = grid;
+view.Measure(800, 600);
+view.Arrange(new Rect(0, 0, 800, 600));
 
 var rows = grid.GetVisualTreeDescendants().OfType<DataGridRow>().Where(view => view.IsVisible).Select(view => view.DataRow!);
 foreach (var row in rows.OrderBy(r => r.RowIndex))

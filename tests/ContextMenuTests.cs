@@ -131,8 +131,8 @@ public class ContextMenuTests
         };
 
         LongPress(grid, 180, 55 + 20);
-        var text = TextMeasurer.CreateTextMeasurer().MeasureText("Paste special values", 16, FontAttributes.None).Width;
-        Assert.Equal(40 + 8 + text + 24 + 6 + 12, grid.contextMenuPresenter!.Popup!.WidthRequest);
+        var textWidth = TextMeasurer.CreateTextMeasurer().MeasureText("Paste special values", 16, FontAttributes.None).Width;
+        Assert.Equal(40 + 8 + textWidth + 24 + 6 + 12, grid.contextMenuPresenter!.Popup!.WidthRequest);
     }
 
     [Fact]

@@ -31,8 +31,8 @@ public class MultiRowViewTests
         grid.IndentColumnWidth = 40;
         grid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "Name" });
         var grouped = grid.Layout(400, 600).Rows().First(r => r.RowType == RowType.DefaultRow);
-        var cells = grouped.VisibleColumns.Where(c => c.ColumnIndex > 0).OrderBy(c => c.ColumnIndex).Select(c => c.ColumnElement.Frame).ToList();
-        Assert.Equal(new[] { new Rect(40, 0, 240, 47), new Rect(280, 0, 120, 94), new Rect(40, 47, 120, 47) }, cells);
+        var groupedFrames = grouped.VisibleColumns.Where(c => c.ColumnIndex > 0).OrderBy(c => c.ColumnIndex).Select(c => c.ColumnElement.Frame).ToList();
+        Assert.Equal(new[] { new Rect(40, 0, 240, 47), new Rect(280, 0, 120, 94), new Rect(40, 47, 120, 47) }, groupedFrames);
 
         grid.Columns[2].Row = 2;
         Assert.Throws<InvalidOperationException>(() => grid.Layout(400, 600));

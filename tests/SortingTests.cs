@@ -57,8 +57,8 @@ public class SortingTests
         grid.Tap(50, 20);
         Assert.Equal(new[] { "Discount", "Name" }, grid.SortColumnDescriptions.Select(s => s.ColumnName));
         Assert.Equal(new[] { "Aniseed Syrup", "Tofu", "Chang", "Chai", "Konbu" }, grid.FirstTexts());
-        var headers = grid.Rows()[0].VisibleColumns.OrderBy(c => c.ColumnIndex).Select(c => c.ColumnElement.SortNumber);
-        Assert.Equal(new[] { 2, 0, 1, 0 }, headers);
+        var sortNumbers = grid.Rows()[0].VisibleColumns.OrderBy(c => c.ColumnIndex).Select(c => c.ColumnElement.SortNumber);
+        Assert.Equal(new[] { 2, 0, 1, 0 }, sortNumbers);
     }
 
     [Fact]
