@@ -115,11 +115,6 @@ namespace Syncfusion.Maui.DataGrid
         internal bool IsValid { get; set; } = true;
 
         /// <summary>
-        /// Gets the manager that begins and ends the editing of the grid's cells.
-        /// </summary>
-        internal DataGridCurrentCellManager? EditingController => DataRow.DataGrid.CurrentCellManager;
-
-        /// <summary>
         /// Gets a value indicating whether the cell is shown.
         /// </summary>
         internal bool Visibility => ColumnIndex >= 0 && ColumnElement.IsVisible;

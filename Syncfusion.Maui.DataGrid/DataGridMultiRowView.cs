@@ -69,7 +69,7 @@ namespace Syncfusion.Maui.DataGrid
 
                 var rect = column.CellType == CellType.IndentCell
                     ? GetIndentCellRect(column, ref indentX, heightConstraint)
-                    : GetCellRect(column, indentWidth, columnWidth, rowHeight);
+                    : DataGridMultiRowHeaderView.MultiRowViewHelper.GetCellBounds(column, indentWidth, columnWidth, rowHeight);
                 visual.Measure(rect.Width, rect.Height);
             }
 
@@ -131,36 +131,12 @@ namespace Syncfusion.Maui.DataGrid
 
                 var rect = column.CellType == CellType.IndentCell
                     ? GetIndentCellRect(column, ref indentX, bounds.Height)
-                    : GetCellRect(column, indentWidth, columnWidth, rowHeight);
+                    : DataGridMultiRowHeaderView.MultiRowViewHelper.GetCellBounds(column, indentWidth, columnWidth, rowHeight);
                 // The arranged rect is stored on the column so other code can read this cell's
                 // multi row bounds.
                 column.MultiRowViewCellRect = rect;
                 visual.Arrange(rect);
             }
-        }
-
-        Rect GetCellRect(DataColumnBase column, double indentWidth, double columnWidth, double rowHeight)
-        {
-            var dataGridColumn = column.DataGridColumn;
-            if (dataGridColumn == null)
-            {
-                return Rect.Zero;
-            }
-
-            // Clamping matches the header geometry, so a given column gets the same slot in both
-            // rows. For example, Row 2 and RowSpan 1 at a row height of 20 gives y=40 and height
-            // 20.
-            var layoutRow = Math.Max(0, dataGridColumn.Row);
-            var layoutColumn = Math.Max(0, dataGridColumn.Column);
-            var rowSpan = Math.Max(1, dataGridColumn.RowSpan);
-            var columnSpan = Math.Max(1, dataGridColumn.ColumnSpan);
-
-            var cellX = indentWidth + layoutColumn * columnWidth;
-            var cellY = layoutRow * rowHeight;
-            var cellWidth = columnWidth * columnSpan;
-            var cellHeight = rowHeight * rowSpan;
-
-            return new Rect(cellX, cellY, cellWidth, cellHeight);
         }
 
         /// <summary>

@@ -157,11 +157,11 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
             var dataColumn = CurrentCellElement.DataColumn;
             if (dataColumn.DataRow != null && dataColumn.DataRow.DataGrid != null &&
                     dataColumn.DataRow.DataGrid.LostFocusBehavior == DataGridLostFocusBehavior.CommitEdit &&
-                    dataColumn.EditingController != null)
+                    dataColumn.DataRow.DataGrid.CurrentCellManager != null)
             {
                 // The edit is committed on focus loss only when the grid's LostFocusBehavior is
                 // CommitEdit; otherwise the editor stays in edit state.
-                dataColumn.EditingController.EndEdit(true, false);
+                dataColumn.DataRow.DataGrid.CurrentCellManager.EndEdit(true, false);
             }
         }
     }

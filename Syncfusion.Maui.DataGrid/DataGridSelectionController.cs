@@ -41,7 +41,7 @@ namespace Syncfusion.Maui.DataGrid
 
                 rowIndex = this.DataGrid.GetPreviousPageIndex();
 
-                if (rowIndex <= this.DataGrid.GetFirstDataRowIndex() && rowIndex == this.DataGrid.CurrentCellManager.RowColumnIndex.RowIndex)
+                if (rowIndex <= this.DataGrid.GetFirstRowIndex() && rowIndex == this.DataGrid.CurrentCellManager.RowColumnIndex.RowIndex)
                 {
                     return;
                 }

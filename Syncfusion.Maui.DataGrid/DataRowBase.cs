@@ -70,16 +70,6 @@ namespace Syncfusion.Maui.DataGrid
         public DataGridRow RowElement { get; }
 
         /// <summary>
-        /// Gets the view of the row.
-        /// </summary>
-        internal DataGridRow Element => RowElement;
-
-        /// <summary>
-        /// Gets the view of the whole row.
-        /// </summary>
-        internal DataGridRow? WholeRowElement => RowElement;
-
-        /// <summary>
         /// Gets or sets a value indicating whether the cells show the current row data. It is
         /// cleared when the row moves to another line, so every cell is prepared again.
         /// </summary>

@@ -821,7 +821,7 @@ namespace Syncfusion.Maui.DataGrid
 					if (rowInfo != null)
 					{
 						foreach (var column in rowInfo.VisibleColumns) column.ColumnElement.InvalidateDrawable();
-						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.WholeRowElement!.InvalidateColumns();
+						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.RowElement.InvalidateColumns();
 					}
 
 					// Child rows go directly below the caption row.
@@ -889,7 +889,7 @@ namespace Syncfusion.Maui.DataGrid
 					if (rowInfo != null)
 					{
 						foreach (var column in rowInfo.VisibleColumns) column.ColumnElement.InvalidateDrawable();
-						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.WholeRowElement!.InvalidateColumns();
+						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.RowElement.InvalidateColumns();
 					}
 					
 					var dLineSizes = this.DataGrid.VisualContainer.RowHeights as LineSizeCollection;
@@ -1473,9 +1473,9 @@ namespace Syncfusion.Maui.DataGrid
 				// Callers reach this only after checking that a generated row has this index,
 				// which First requires.
 				var rowInfo = (this.DataGrid.RowGenerator.Items)!.First(item => item.RowIndex == index);
-				if (this.DataGrid.VisualContainer.Children.Contains(rowInfo.Element))
+				if (this.DataGrid.VisualContainer.Children.Contains(rowInfo.RowElement))
 				{
-					this.DataGrid.VisualContainer.Remove(rowInfo.Element);
+					this.DataGrid.VisualContainer.Remove(rowInfo.RowElement);
 				}
 
 				var rows = this.DataGrid.RowGenerator.Items.OrderBy(item => item.RowIndex);

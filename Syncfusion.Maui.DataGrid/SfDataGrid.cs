@@ -722,11 +722,6 @@ namespace Syncfusion.Maui.DataGrid
         internal int GetFirstRowIndex() => (View?.GetDisplayElements().Count ?? 0) > 0 ? GridIndexResolver.ResolveToRowIndex(this, 0) : -1;
 
         /// <summary>
-        /// Gets the row line of the first record row, or -1 when there is none.
-        /// </summary>
-        internal int GetFirstDataRowIndex() => GetFirstRowIndex();
-
-        /// <summary>
         /// Gets the row line of the last entry the view shows, or -1 when it shows none.
         /// </summary>
         internal int GetLastRowIndex()
