@@ -338,13 +338,11 @@ namespace Syncfusion.Maui.DataGrid
         {
             // The handler gets a copy of the items, so changes it makes to the list do not change
             // menuItems.
-            List<MenuItem> menuItems = this.menuItems != null
-                ? this.menuItems.ToList()
-                : new List<MenuItem>();
-
             var eventArgs = new ContextMenuClosingEventArgs
             {
-                MenuItems = menuItems
+                MenuItems = this.menuItems != null
+                    ? this.menuItems.ToList()
+                    : new List<MenuItem>()
             };
 
             // The column is only set when the context column index falls inside Columns. For a

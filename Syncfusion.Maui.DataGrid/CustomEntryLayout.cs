@@ -27,8 +27,7 @@ namespace Syncfusion.Maui.DataGrid
             // becomes 150.
             double widthValue = widthConstraint <= 200 ? widthConstraint : 150;
             Size size = SearchEntry.Measure(widthValue, heightConstraint);
-            Size desiredSize = new Size(widthValue, size.Height);
-            return (desiredSize);
+            return new Size(widthValue, size.Height);
         }
 
         protected override Size ArrangeContent(Rect bounds)

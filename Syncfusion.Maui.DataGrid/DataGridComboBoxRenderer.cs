@@ -60,8 +60,7 @@ namespace Syncfusion.Maui.DataGrid
             // IEnumerable<object> leaves the column with null options.
             if (column is not null && column.ItemsSourceSelector != null)
             {
-                var bindingContext = this.DataGrid.BindingContext;
-                var itemsSource = column.ItemsSourceSelector?.GetItemsSource(dataColumn.RowData, bindingContext);
+                var itemsSource = column.ItemsSourceSelector?.GetItemsSource(dataColumn.RowData, this.DataGrid.BindingContext);
                 column.ItemsSource = itemsSource as System.Collections.Generic.IEnumerable<object>;
             }
 
@@ -82,8 +81,7 @@ namespace Syncfusion.Maui.DataGrid
             // The selection is found from the record's current cell value by matching on
             // SelectedValuePath, so the editor opens showing the stored value rather than nothing;
             // this must run after ItemsSource and the member paths are set above.
-            object item = DataGridColumn.FindSelectedItem(view.ItemsSource, view.SelectedValuePath, dataColumn.CellValue);
-            view.SelectedItem = item;
+            view.SelectedItem = DataGridColumn.FindSelectedItem(view.ItemsSource, view.SelectedValuePath, dataColumn.CellValue);
 
             if (this.DataGrid != null)
             {
@@ -210,8 +208,6 @@ namespace Syncfusion.Maui.DataGrid
                     editView.SetBinding(Sf.SfComboBox.TextColorProperty, BindingUtility.CreateBinding(nameof(DataGridStyle.RowTextColor), (DataGridStyle style) => { return style.RowTextColor; }, null, Microsoft.Maui.Controls.BindingMode.Default, null, null, dataGridStyle));
                 }
 
-                columnElementStyle = null;
-                cellStyle = null;
                 editView.BackgroundColor = dataGridStyle.InputBackgroundColor;
                 // The placeholder colour is deliberately set to the input background.
                 editView.PlaceholderColor = dataGridStyle.InputBackgroundColor;
@@ -285,8 +281,7 @@ namespace Syncfusion.Maui.DataGrid
         {
             if (editElement != null)
             {
-                Sf.SfComboBox sfComboBox = editElement;
-                object? platformListView = ReflectionHelper.GetPropertyValue(typeof(Sf.SfComboBox), "ListView", sfComboBox);
+                object? platformListView = ReflectionHelper.GetPropertyValue(typeof(Sf.SfComboBox), "ListView", editElement);
                 if (platformListView != null)
                 {
                     ReflectionHelper.SetPropertyValue(platformListView.GetType(), "ItemsSource", platformListView, null);
@@ -354,8 +349,7 @@ namespace Syncfusion.Maui.DataGrid
                 // value of any other type leaves the property unchanged.
                 if (fontSize is double)
                 {
-                    double propertyValue = (double)fontSize;
-                    editView.FontSize = propertyValue;
+                    editView.FontSize = (double)fontSize;
                 }
                 else if(fontSize is Microsoft.Maui.Controls.BindingBase bindingBase)
                 { 
@@ -395,8 +389,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (fontAttributes is FontAttributes)
                 {
-                    var propertyValue = (FontAttributes)fontAttributes;
-                    editView.FontAttributes = propertyValue;
+                    editView.FontAttributes = (FontAttributes)fontAttributes;
                 }
                 else if(fontAttributes is Microsoft.Maui.Controls.BindingBase bindingBase)
                 {
@@ -416,8 +409,7 @@ namespace Syncfusion.Maui.DataGrid
             {
                 if (fontFamily is string)
                 {
-                    string propertyValue = (string)fontFamily;
-                    editView.FontFamily = propertyValue;
+                    editView.FontFamily = (string)fontFamily;
                 }
                 else if(fontFamily is Microsoft.Maui.Controls.BindingBase bindingBase)
                 {

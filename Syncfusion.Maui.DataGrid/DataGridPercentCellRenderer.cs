@@ -62,11 +62,9 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
             // otherwise it falls to the clamp below.
             if(dataGridColumn is not null && dataGridColumn!.AllowNullValue && value is null)
             {
-                dataGridColumn = null;
                 return value;
             }  
 
-            dataGridColumn = null;
             return Math.Max(Convert.ToDouble(value),
             Convert.ToDouble(CurrentCellRendererElement?.GetValue(SfNumericEntry.MinimumProperty)));           
         }
@@ -189,7 +187,7 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
         var padding = CurrentCellElement?.DataColumn?.DataGridColumn?.CellPadding ?? Thickness.Zero;
 
 #if WINDOWS
-        if ((sender as SfNumericEntry)?.Handler?.PlatformView is Microsoft.UI.Xaml.FrameworkElement nativeView)
+        if (view.Handler?.PlatformView is Microsoft.UI.Xaml.FrameworkElement nativeView)
         {
             nativeView.IsTabStop = true;
         }
@@ -314,12 +312,10 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
         { 
             if (setter is double)
             {
-                var value = (double)setter;
-                editView.FontSize = value;
+                editView.FontSize = (double)setter;
             }
-            else if (setter is BindingBase)
+            else if (setter is BindingBase bindingBase)
             {
-                var bindingBase = setter as BindingBase;
                 var modifiedBindingBase = BindingUtility.CreateBinding(bindingBase);
 
                 if (modifiedBindingBase != null)
@@ -342,9 +338,8 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
             {
                 editView.TextColor = value; 
             }
-            else if (foreGroundSetter is BindingBase foreGroundSetterValueAsBindingBase)
+            else if (foreGroundSetter is BindingBase bindingBase)
             {
-                var bindingBase = foreGroundSetterValueAsBindingBase;
                 var modifiedBindingBase = BindingUtility.CreateBinding(bindingBase);
 
                 if (modifiedBindingBase != null)
@@ -364,12 +359,10 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
         {
             if (fontAttributeSetter is FontAttributes)
             {
-                var value = (FontAttributes)fontAttributeSetter;
-                editView.FontAttributes = value;
+                editView.FontAttributes = (FontAttributes)fontAttributeSetter;
             }
-            else if (fontAttributeSetter is BindingBase)
+            else if (fontAttributeSetter is BindingBase bindingBase)
             {
-                var bindingBase = fontAttributeSetter as BindingBase;
                 var modifiedBindingBase = BindingUtility.CreateBinding(bindingBase);
 
                 if (modifiedBindingBase != null)
@@ -390,9 +383,8 @@ public class DataGridPercentCellRenderer : DataGridCellRenderer<SfDataGridLabel,
             {
                 editView.FontFamily = value;
             }
-            else if (fontFamilySetter is BindingBase)
+            else if (fontFamilySetter is BindingBase bindingBase)
             {
-                var bindingBase = fontFamilySetter as BindingBase;
                 var modifiedBindingBase = BindingUtility.CreateBinding(bindingBase);
 
                 if (modifiedBindingBase != null)

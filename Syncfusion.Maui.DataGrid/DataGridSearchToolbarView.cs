@@ -419,18 +419,18 @@ namespace Syncfusion.Maui.DataGrid
                 // Lines are offset by half the stroke thickness so the full stroke lies inside the
                 // bounds. For example, a thickness of 2 gives an offset of 1.
                 var halfStrokeThickness = _dataGrid.DefaultStyle.SearchToolbarViewStrokeThickness / 2;
-                canvas.DrawLine((float)dirtyRect.Left, (float)(dirtyRect.Top + halfStrokeThickness), (float)dirtyRect.Right, (float)(dirtyRect.Top + halfStrokeThickness));
+                canvas.DrawLine(dirtyRect.Left, dirtyRect.Top + halfStrokeThickness, dirtyRect.Right, dirtyRect.Top + halfStrokeThickness);
 
                 // To draw left and right border
-                canvas.DrawLine((float)(dirtyRect.Left + halfStrokeThickness), (float)(dirtyRect.Top), (float)(dirtyRect.Left + halfStrokeThickness), (float)(dirtyRect.Bottom));
-                canvas.DrawLine((float)(dirtyRect.Right - halfStrokeThickness), (float)(dirtyRect.Top), (float)(dirtyRect.Right - halfStrokeThickness), (float)(dirtyRect.Bottom));
+                canvas.DrawLine(dirtyRect.Left + halfStrokeThickness, dirtyRect.Top, dirtyRect.Left + halfStrokeThickness, dirtyRect.Bottom);
+                canvas.DrawLine(dirtyRect.Right - halfStrokeThickness, dirtyRect.Top, dirtyRect.Right - halfStrokeThickness, dirtyRect.Bottom);
                 // A bottom border is drawn only when the header draws no horizontal grid lines.
                 // Otherwise the header's own top line already separates the two, and drawing both
                 // would double the line.
                 if (_dataGrid.HeaderGridLinesVisibility == GridLinesVisibility.None || _dataGrid.HeaderGridLinesVisibility == GridLinesVisibility.Vertical)
                 {
                     // To draw bottom border
-                    canvas.DrawLine((float)dirtyRect.Left, (float)(dirtyRect.Bottom - halfStrokeThickness), (float)dirtyRect.Right, (float)(dirtyRect.Bottom - halfStrokeThickness));
+                    canvas.DrawLine(dirtyRect.Left, dirtyRect.Bottom - halfStrokeThickness, dirtyRect.Right, dirtyRect.Bottom - halfStrokeThickness);
                 }
             }
         }
@@ -657,7 +657,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         private Label CreateIconLabel(string iconName)
         {
-            var label = new Label
+            return new Label
             {
                 Text = GetMaterialIcon(iconName),
                 FontFamily = "MauiMaterialAssets.ttf#MauiMaterialAssets",
@@ -665,8 +665,6 @@ namespace Syncfusion.Maui.DataGrid
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.Center
             };
-
-            return label;
         }
 
         /// <summary>
@@ -697,7 +695,7 @@ namespace Syncfusion.Maui.DataGrid
 
             effectsView.TouchUp += (sender, e) => buttonAction?.Invoke();
 
-            var buttonBorder = new Border
+            return new Border
             {
                 Content = effectsView,
                 WidthRequest = 32,
@@ -709,8 +707,6 @@ namespace Syncfusion.Maui.DataGrid
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.Center
             };
-
-            return buttonBorder;
         }
 
         /// <summary>

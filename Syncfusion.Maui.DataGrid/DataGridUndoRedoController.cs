@@ -9,7 +9,6 @@ namespace Syncfusion.Maui.DataGrid
     using Syncfusion.Maui.DataGrid.Helper;
     using Syncfusion.Maui.GridCommon.ScrollAxis;
     using KeyEventArgs = Syncfusion.Maui.Core.Internals.KeyEventArgs;
-    using Convert = System.Convert;
 
     /// <summary>
     /// Manages the undo and redo history for a <see cref="SfDataGrid"/>.

@@ -78,8 +78,8 @@ namespace Syncfusion.Maui.DataGrid
                 // The source, record and top-level group handlers are skipped only when the mode
                 // has CollectionChange without PropertyChange. Any other combination, including
                 // neither flag, subscribes them.
-                if (!(((CollectionViewAdv)View as CollectionViewAdv)!).NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.CollectionChange) ||
-                    ((CollectionViewAdv)View as CollectionViewAdv)!.NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.PropertyChange))
+                if (!((CollectionViewAdv)View).NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.CollectionChange) ||
+                    ((CollectionViewAdv)View).NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.PropertyChange))
                 {
                     this.View.SourceCollectionChanged += OnSourceCollectionChanged;
                     (this.View as CollectionViewAdv)!.CollectionChanged += OnRecordCollectionChanged;
@@ -88,14 +88,14 @@ namespace Syncfusion.Maui.DataGrid
 
                 // The record property handler follows the same rule, with
                 // CellPropertyAndUnBoundPropertyChange in place of PropertyChange.
-                if (!((CollectionViewAdv)View as CollectionViewAdv)!.NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.CollectionChange) ||
-                    ((CollectionViewAdv)View as CollectionViewAdv)!.NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.CellPropertyAndUnBoundPropertyChange))
+                if (!((CollectionViewAdv)View).NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.CollectionChange) ||
+                    ((CollectionViewAdv)View).NotificationSubscriptionMode.HasFlag(NotificationSubscriptionMode.CellPropertyAndUnBoundPropertyChange))
                     this.View.RecordPropertyChanged += OnRecordPropertyChanged;
             }
 
             if (this.DataGrid != null)
             {
-                ((INotifyCollectionChanged)this.DataGrid.SortColumnDescriptions).CollectionChanged += OnSortColumnDescriptionsCollectionChanged;
+                this.DataGrid.SortColumnDescriptions.CollectionChanged += OnSortColumnDescriptionsCollectionChanged;
                 this.DataGrid.SortComparers.CollectionChanged += OnSortComparersCollectionChanged;
                 this.DataGrid.GroupColumnDescriptions.CollectionChanged += DataGridOnGroupColumnDescriptionsChanged;
                 if (this.DataGrid.TableSummaryRows != null)
@@ -134,7 +134,7 @@ namespace Syncfusion.Maui.DataGrid
                 return;
             }
 
-            var dLineSizes = this.DataGrid!.VisualContainer.RowHeights as LineSizeCollection;
+            var dLineSizes = this.DataGrid!.VisualContainer.RowHeights;
 
             // Suspends row height updates so the remove and the insert apply as one change.
             dLineSizes!.SuspendUpdates();
@@ -193,7 +193,7 @@ namespace Syncfusion.Maui.DataGrid
 			}
             if (this.DataGrid != null)
             {
-                ((INotifyCollectionChanged)this.DataGrid.SortColumnDescriptions).CollectionChanged -= OnSortColumnDescriptionsCollectionChanged;
+                this.DataGrid.SortColumnDescriptions.CollectionChanged -= OnSortColumnDescriptionsCollectionChanged;
                 this.DataGrid.SortComparers.CollectionChanged -= OnSortComparersCollectionChanged;
                 this.DataGrid.GroupColumnDescriptions.CollectionChanged -= DataGridOnGroupColumnDescriptionsChanged;
                 if (this.DataGrid.TableSummaryRows != null)
@@ -307,7 +307,7 @@ namespace Syncfusion.Maui.DataGrid
 		/// </summary>
 		internal void ResetColumns(bool removeIndents = false)
 		{
-            (this.DataGrid!.VisualContainer.ColumnWidths as LineSizeCollection)!.SuspendUpdates();
+            this.DataGrid!.VisualContainer.ColumnWidths.SuspendUpdates();
 
             if (this.DataGrid.View!.GroupDescriptions.Count > 0 || removeIndents == true)
 			{
@@ -375,7 +375,7 @@ namespace Syncfusion.Maui.DataGrid
 			// Width updates stay suspended until freeze panes are recalculated, and the column
 			// sizer runs only after widths resume.
 			this.DataGrid.UpdateFreezePaneColumns();
-			(this.DataGrid.VisualContainer.ColumnWidths as LineSizeCollection)!.ResumeUpdates();
+			this.DataGrid.VisualContainer.ColumnWidths.ResumeUpdates();
 			this.DataGrid.ColumnSizer.Refresh();
 		}
 
@@ -420,8 +420,6 @@ namespace Syncfusion.Maui.DataGrid
                             this.DataGrid!.VisualContainer.FooterRowsCount += 1;
                             this.DataGrid.InsertRow(this.DataGrid.VisualContainer.RowCount, 1);
                         }
-
-                        summaryRow = null;
 					}
 
 					break;
@@ -607,7 +605,7 @@ namespace Syncfusion.Maui.DataGrid
 								GroupColumnDescription? description = null;
 								if (this.View.GroupDescriptions.Count > 0)
 								{
-									description = this.DataGrid.GroupColumnDescriptions.FirstOrDefault(desc => desc.ColumnName == (this.View.GroupDescriptions[0] as PropertyGroupDescription)!.PropertyName);
+									description = this.DataGrid.GroupColumnDescriptions.FirstOrDefault(desc => desc.ColumnName == this.View.GroupDescriptions[0].PropertyName);
 								}
 								else
 								{
@@ -621,7 +619,7 @@ namespace Syncfusion.Maui.DataGrid
 								if (description != null)
 								{
 									this.DataGrid.GroupColumnDescriptions.Remove(description);
-									var groupDescription = this.View.GroupDescriptions.FirstOrDefault(desc => (desc as PropertyGroupDescription)!.PropertyName == description.ColumnName);
+									var groupDescription = this.View.GroupDescriptions.FirstOrDefault(desc => desc.PropertyName == description.ColumnName);
 									if (groupDescription != null)
 									{
 										this.View.GroupDescriptions.Remove(groupDescription);
@@ -666,7 +664,7 @@ namespace Syncfusion.Maui.DataGrid
 					foreach (var item in e.OldItems!)
 					{
 						var column = item as GroupColumnDescription;
-						var groupDescription = this.View.GroupDescriptions.FirstOrDefault(desc => (desc as PropertyGroupDescription)!.PropertyName == column!.ColumnName);
+						var groupDescription = this.View.GroupDescriptions.FirstOrDefault(desc => desc.PropertyName == column!.ColumnName);
 						var sortDescription = this.View.SortDescriptions.FirstOrDefault(desc => desc.PropertyName == column!.ColumnName);
 						// Every removed group column must have a matching view group description,
 						// because its PropertyName is read with the null-forgiving operator.
@@ -826,7 +824,7 @@ namespace Syncfusion.Maui.DataGrid
 
 					// Child rows go directly below the caption row.
 					var resolveRowIndex = GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group) + 1;
-					var dLineSizes = this.DataGrid.VisualContainer.RowHeights as LineSizeCollection;
+					var dLineSizes = this.DataGrid.VisualContainer.RowHeights;
 					dLineSizes!.SuspendUpdates();
 					this.DataGrid.InsertRow(resolveRowIndex, childRowCount);
 					if (this.DataGrid.CanQueryRowHeight())
@@ -892,7 +890,7 @@ namespace Syncfusion.Maui.DataGrid
 						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.RowElement.InvalidateColumns();
 					}
 					
-					var dLineSizes = this.DataGrid.VisualContainer.RowHeights as LineSizeCollection;
+					var dLineSizes = this.DataGrid.VisualContainer.RowHeights;
 					dLineSizes!.SuspendUpdates();
 					this.DataGrid.VisualContainer.RemoveRows(startingIndex, childRowCount);
 					if (this.DataGrid.CanQueryRowHeight())
@@ -1094,7 +1092,7 @@ namespace Syncfusion.Maui.DataGrid
 			switch (e.Action)
 			{
 				case NotifyCollectionChangedAction.Add:
-					var addedRowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, (int)e.NewStartingIndex!);
+					var addedRowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, e.NewStartingIndex);
 					// If a generated row already sits at the target index, rows are shifted in
 					// place. Otherwise the rows are inserted and all rows are re-placed.
 					if (this.DataGrid.RowGenerator.Items.Any(row => row.RowIndex == addedRowIndex))
@@ -1103,7 +1101,7 @@ namespace Syncfusion.Maui.DataGrid
 						this.RefreshView(addedRowIndex, 1, e.Action);
 					break;
 				case NotifyCollectionChangedAction.Remove:
-					var removedRowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, (int)e.OldStartingIndex!);
+					var removedRowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, e.OldStartingIndex);
 					if (this.DataGrid.RowGenerator.Items.Any(row => row.RowIndex == removedRowIndex))
 						UpdateDataRow(removedRowIndex, 1, e.Action);
 					else
@@ -1125,7 +1123,7 @@ namespace Syncfusion.Maui.DataGrid
 					break;
 
 				case NotifyCollectionChangedAction.Replace:
-					var rowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, (int)e.NewStartingIndex!);
+					var rowIndex = GridIndexResolver.ResolveToRowIndex(this.DataGrid, e.NewStartingIndex);
 					var dataRow = this.DataGrid.RowGenerator.Items.FirstOrDefault(row => row.RowIndex == rowIndex);
 					if (dataRow != null)
 						this.ResetRowIndex(dataRow);
@@ -1356,20 +1354,20 @@ namespace Syncfusion.Maui.DataGrid
 				case NotifyCollectionChangedAction.Add:
 					foreach (ColumnGroupDescription description in e.NewItems!)
 					{
-						if (this.View!.GroupDescriptions.Count(desc => (desc as PropertyGroupDescription)!.PropertyName == description.PropertyName) > 1)
+						if (this.View!.GroupDescriptions.Count(desc => desc.PropertyName == description.PropertyName) > 1)
 						{
 							throw new InvalidOperationException("GroupDescription already exist in View.GroupDescriptions");
 						}
 
 						// Groups that already have a matching group column are skipped, so the
 						// grid list never receives the same column twice.
-						if (CheckForExistingGroupColumn(((PropertyGroupDescription)description).PropertyName)) continue;
-						if (this.DataGrid!.CheckColumnNameInItemProperties(((PropertyGroupDescription)description).PropertyName) || this.DataGrid.IsComplexType(((PropertyGroupDescription)description).PropertyName))
+						if (CheckForExistingGroupColumn(description.PropertyName)) continue;
+						if (this.DataGrid!.CheckColumnNameInItemProperties(description.PropertyName) || this.DataGrid.IsComplexType(description.PropertyName))
 						{
 							((ISupportInitialize)this.View!).BeginInit(false);
-							this.DataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription() { ColumnName = ((PropertyGroupDescription)description).PropertyName, Converter = ((PropertyGroupDescription)description).Converter!, KeySelector = (Func<string, object, object>)description.KeySelector });
-							if (this.View.SortDescriptions.FirstOrDefault(desc => desc.PropertyName == ((PropertyGroupDescription)description).PropertyName) == null)
-								this.View.SortDescriptions.Add(new SortDescription(((PropertyGroupDescription)description).PropertyName, ListSortDirection.Ascending));
+							this.DataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription() { ColumnName = description.PropertyName, Converter = description.Converter!, KeySelector = description.KeySelector });
+							if (this.View.SortDescriptions.FirstOrDefault(desc => desc.PropertyName == description.PropertyName) == null)
+								this.View.SortDescriptions.Add(new SortDescription(description.PropertyName, ListSortDirection.Ascending));
 							isColumnChanged = true;
 						}
 
@@ -1382,9 +1380,9 @@ namespace Syncfusion.Maui.DataGrid
 					{
 						// First throws if no group column matches the removed description, so the
 						// two lists must stay paired.
-						var column = this.DataGrid!.GroupColumnDescriptions.First(col => col.ColumnName == ((PropertyGroupDescription)description).PropertyName);
+						var column = this.DataGrid!.GroupColumnDescriptions.First(col => col.ColumnName == description.PropertyName);
 						this.DataGrid.GroupColumnDescriptions.Remove(column);
-						var sortDescription = this.View.SortDescriptions.FirstOrDefault(desc => desc.PropertyName == ((PropertyGroupDescription)description).PropertyName);
+						var sortDescription = this.View.SortDescriptions.FirstOrDefault(desc => desc.PropertyName == description.PropertyName);
 
 						if (sortDescription != null)
 							this.View.SortDescriptions.Remove(sortDescription);

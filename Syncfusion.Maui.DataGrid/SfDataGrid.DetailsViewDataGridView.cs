@@ -942,8 +942,8 @@ namespace Syncfusion.Maui.DataGrid
         {
             get 
             {
-                // The cast to object is redundant. Null means no row is selected.
-                return (object)GetValue(SelectedRowProperty); 
+                // Null means no row is selected.
+                return GetValue(SelectedRowProperty); 
             }
             set 
             {
@@ -961,7 +961,7 @@ namespace Syncfusion.Maui.DataGrid
         public object SelectedRows
         {
             // Without an explicit set, this returns the per-instance ObservableCollection of the selected records.
-            get { return (object)GetValue(SelectedRowsProperty); }
+            get { return GetValue(SelectedRowsProperty); }
             set { SetValue(SelectedRowsProperty, value); }
         }
 
@@ -970,7 +970,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </summary>
         public object CurrentRow
         {
-            get { return (object)GetValue(CurrentRowProperty); }
+            get { return GetValue(CurrentRowProperty); }
             set { SetValue(CurrentRowProperty, value); }
         }
 
@@ -1343,7 +1343,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </value>
         public object? CellTappedCommandParameter
         {
-            get { return (object)GetValue(CellTappedCommandParameterProperty); }
+            get { return GetValue(CellTappedCommandParameterProperty); }
             set { SetValue(CellTappedCommandParameterProperty, value); }
         }
 
@@ -1367,7 +1367,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </value>
         public object? CellDoubleTappedCommandParameter
         {
-            get { return (object)GetValue(CellDoubleTappedCommandParameterProperty); }
+            get { return GetValue(CellDoubleTappedCommandParameterProperty); }
             set { SetValue(CellDoubleTappedCommandParameterProperty, value); }
         }
 
@@ -1391,7 +1391,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </value>
         public object CellEnteredCommandParameter
         {
-            get { return (object)GetValue(CellEnteredCommandParameterProperty); }
+            get { return GetValue(CellEnteredCommandParameterProperty); }
             set { SetValue(CellEnteredCommandParameterProperty, value); }
         }
 
@@ -1415,7 +1415,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </value>
         public object CellLongPressCommandParameter
         {
-            get { return (object)GetValue(CellLongPressCommandParameterProperty); }
+            get { return GetValue(CellLongPressCommandParameterProperty); }
             set { SetValue(CellLongPressCommandParameterProperty, value); }
         }
 
@@ -1439,7 +1439,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </value>
         public object CellExitedCommandParameter
         {
-            get { return (object)GetValue(CellExitedCommandParameterProperty); }
+            get { return GetValue(CellExitedCommandParameterProperty); }
             set { SetValue(CellExitedCommandParameterProperty, value); }
         }
 
@@ -1463,7 +1463,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </value>
         public object CellHoveredCommandParameter
         {
-            get { return (object)GetValue(CellHoveredCommandParameterProperty); }
+            get { return GetValue(CellHoveredCommandParameterProperty); }
             set { SetValue(CellHoveredCommandParameterProperty, value); }
         }
 
@@ -1487,7 +1487,7 @@ namespace Syncfusion.Maui.DataGrid
         /// </value>
         public object CellRightTappedCommandParameter
         {
-            get { return (object)GetValue(CellRightTappedCommandParameterProperty); }
+            get { return GetValue(CellRightTappedCommandParameterProperty); }
             set { SetValue(CellRightTappedCommandParameterProperty, value); }
         }
 
@@ -1703,7 +1703,7 @@ namespace Syncfusion.Maui.DataGrid
         {
             get
             {
-                return (object)GetValue(EmptyViewProperty);
+                return GetValue(EmptyViewProperty);
             }
 
             set
@@ -2655,8 +2655,7 @@ namespace Syncfusion.Maui.DataGrid
                 SfDataGrid? grid = bindable as SfDataGrid;
                 // The null-forgiving operator is used because the bindable is always the
                 // SfDataGrid that owns this property.
-                var sortedColumn = new SortColumnDescriptionCollection(grid!.Columns, grid);
-                return sortedColumn;
+                return new SortColumnDescriptionCollection(grid!.Columns, grid);
             }, propertyChanged: OnSortColumnDescriptionChanged, defaultBindingMode: BindingMode.TwoWay);
 
             // The creator runs only when the style is read before one is assigned. It flags
@@ -2667,8 +2666,7 @@ namespace Syncfusion.Maui.DataGrid
                 // This flag is set only on this path. Assigning DefaultStyle directly does not
                 // pass through here.
                 grid.isDefaultStyle = true;
-                var style = new DataGridStyle();
-                return style;
+                return new DataGridStyle();
             }, propertyChanged: OnDefaultStyleChanged, defaultBindingMode: BindingMode.OneWay);
 
             HeaderGridLinesVisibilityProperty = BindableProperty.Create(nameof(HeaderGridLinesVisibility), typeof(GridLinesVisibility), typeof(SfDataGrid), Syncfusion.Maui.DataGrid.GridLinesVisibility.Horizontal, propertyChanged: OnHeaderGridLinesVisibilityChanged);
@@ -2838,9 +2836,7 @@ namespace Syncfusion.Maui.DataGrid
             // owning grid.
             GroupColumnDescriptionsProperty = BindableProperty.Create(nameof(GroupColumnDescriptions), typeof(GroupColumnDescriptionCollection), typeof(SfDataGrid), defaultValueCreator: (bindable) =>
             {
-                var descriptions = new GroupColumnDescriptionCollection(bindable as SfDataGrid);
-
-                return descriptions;
+                return new GroupColumnDescriptionCollection(bindable as SfDataGrid);
             }, propertyChanged: OnGroupColumnDescriptionChanged, defaultBindingMode: BindingMode.TwoWay);
 
             // Each grid gets its own stacked header collection.

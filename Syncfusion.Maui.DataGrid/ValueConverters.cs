@@ -234,8 +234,8 @@ namespace Syncfusion.Maui.DataGrid
 
 			// Check the edit mode of the column to determine the format
 			var formatted = cacheColumn?.PercentEditMode == DataGridPercentEditMode.DecimalMode
-				? ((double)numericValue).ToString("N2", cacheColumn?.GetCulture())
-				: ((double)(numericValue * 100)).ToString("N2", cacheColumn?.GetCulture()); // Multiply by 100 for Percent Mode
+				? numericValue.ToString("N2", cacheColumn?.GetCulture())
+				: (numericValue * 100).ToString("N2", cacheColumn?.GetCulture()); // Multiply by 100 for Percent Mode
 
 			return formatted + symbol;
 		}

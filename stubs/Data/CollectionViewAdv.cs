@@ -494,8 +494,7 @@ namespace Syncfusion.Maui.Data
 
         private int GetSortedIndex(RecordEntry record)
         {
-            var sorted = Sort(Records.Append(record)).ToList();
-            return sorted.IndexOf(record);
+            return Sort(Records.Append(record)).ToList().IndexOf(record);
         }
 
         private void OnSourceCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
