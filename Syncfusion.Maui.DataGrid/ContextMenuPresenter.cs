@@ -650,8 +650,8 @@ namespace Syncfusion.Maui.DataGrid
 
             var grid = new Grid
             {
-                Padding = new Thickness(12, 8),
-                ColumnSpacing = 6,
+                Padding = this.padding,
+                ColumnSpacing = this.columnSpacing,
                 RowSpacing = 0,
                 Margin = new Thickness(0)
             };
