@@ -134,10 +134,10 @@ namespace Syncfusion.Maui.DataGrid
                 return;
             }
 
-            var dLineSizes = this.DataGrid!.VisualContainer.RowHeights;
+            var rowHeights = this.DataGrid!.VisualContainer.RowHeights;
 
             // Suspends row height updates so the remove and the insert apply as one change.
-            dLineSizes!.SuspendUpdates();
+            rowHeights.SuspendUpdates();
 
             if ((SummaryRowPosition)position == SummaryRowPosition.Bottom)
             {
@@ -164,7 +164,7 @@ namespace Syncfusion.Maui.DataGrid
             // Overrides the += and -= adjustments above, so the frozen rows always equal the
             // header line count at this point.
             this.DataGrid.VisualContainer.FrozenRows = this.DataGrid.HeaderLineCount;
-            dLineSizes.ResumeUpdates();
+            rowHeights.ResumeUpdates();
 
             // Unbound rows are refreshed before RefreshView resets row indexes, because their
             // positions depend on the header and footer counts just changed.
@@ -824,8 +824,8 @@ namespace Syncfusion.Maui.DataGrid
 
 					// Child rows go directly below the caption row.
 					var resolveRowIndex = GridIndexResolver.ResolveStartIndexOfGroup(this.DataGrid, group) + 1;
-					var dLineSizes = this.DataGrid.VisualContainer.RowHeights;
-					dLineSizes!.SuspendUpdates();
+					var rowHeights = this.DataGrid.VisualContainer.RowHeights;
+					rowHeights.SuspendUpdates();
 					this.DataGrid.InsertRow(resolveRowIndex, childRowCount);
 					if (this.DataGrid.CanQueryRowHeight())
 					{
@@ -836,7 +836,7 @@ namespace Syncfusion.Maui.DataGrid
 						this.DataGrid.VisualContainer.RowHeights.SetRange(resolveRowIndex, this.DataGrid.VisualContainer.RowCount - 1, this.DataGrid.RowHeight);
 					}
 
-					dLineSizes.ResumeUpdates();
+					rowHeights.ResumeUpdates();
 
 					this.DataGrid.VisualContainer.ScrollRows.MarkDirty();
 					this.DataGrid.UpdateFreezePaneRows();
@@ -890,8 +890,8 @@ namespace Syncfusion.Maui.DataGrid
 						if (this.DataGrid.View!.GroupDescriptions.Count > 0) rowInfo.RowElement.InvalidateColumns();
 					}
 					
-					var dLineSizes = this.DataGrid.VisualContainer.RowHeights;
-					dLineSizes!.SuspendUpdates();
+					var rowHeights = this.DataGrid.VisualContainer.RowHeights;
+					rowHeights.SuspendUpdates();
 					this.DataGrid.VisualContainer.RemoveRows(startingIndex, childRowCount);
 					if (this.DataGrid.CanQueryRowHeight())
 					{
@@ -901,7 +901,7 @@ namespace Syncfusion.Maui.DataGrid
 						this.DataGrid.VisualContainer.RowHeights.SetRange(startingIndex - 1, this.DataGrid.VisualContainer.RowCount - 1, this.DataGrid.RowHeight);
 					}
 
-					dLineSizes.ResumeUpdates();
+					rowHeights.ResumeUpdates();
 
 					this.DataGrid.UpdateFreezePaneRows();
 					this.DataGrid.VisualContainer.ScrollRows.MarkDirty();
