@@ -50,11 +50,10 @@ namespace Syncfusion.Maui.Core
             set => IsClippedToBounds = value;
         }
 
-        /// <summary>Gets the number of times a redraw was asked for since the view was made.</summary>
-        internal int DrawRequests { get; private set; }
-
         /// <summary>Asks for the drawing to be redone; a platform would redraw on its next frame.</summary>
-        public void InvalidateDrawable() => DrawRequests++;
+        public void InvalidateDrawable()
+        {
+        }
 
         void IDrawable.Draw(ICanvas canvas, RectF dirtyRect) => OnDraw(canvas, dirtyRect);
 
