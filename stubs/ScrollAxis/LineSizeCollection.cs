@@ -44,9 +44,6 @@ namespace Syncfusion.Maui.GridCommon.ScrollAxis
             }
         }
 
-        /// <summary>Gets a value indicating whether updates are suspended.</summary>
-        public bool IsSuspendUpdates => suspendCount > 0;
-
         /// <summary>Gets or sets the size of a line.</summary>
         public double this[int index]
         {
